@@ -1,0 +1,1354 @@
+using Pelnovex.Web.Storage;
+
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Globalization;
+
+namespace Pelnovex.Web.Admin
+{
+    /// <summary>
+    /// Generador de scripts SQL para manipular documentos en Inventarios
+    /// </summary>
+    public class DocumentScript
+    {
+        /// <summary>
+        /// Diccionario, contenido de campos y valores para SQL actioms
+        /// </summary>
+        public Dictionary<string, object> DictFldVal = new Dictionary<string, object>();
+        string longDateYMD = "yyyy-MM-dd HH:mm:ss";
+        string shortDateYMD = "yyyy-MM-dd";
+        const string SQLERRORCOUNT = " SET @NUMERRORS = @NUMERRORS + @@ERROR;";
+        const string SQLINSERT = " INSERT INTO [TABLE] ([FIELDS]) VALUES([VALUES])\n";
+        const string SQLUPDATE = " UPDATE [TABLE] SET [VALUES]";
+        const string SQLSELECT = " SELECT [FIELDS] FROM [TABLE] WITH (NOLOCK)";
+        const string SQLDELETE = " DELETE FROM [TABLE]";
+        /// <summary>
+        /// Documento a generar en formato SQL, propiedad interna
+        /// </summary>
+        Document dG;
+        StringBuilder sqlCmd;
+        string stMainWhere = string.Empty;
+        int Signo;
+        List<String> KeyWords;
+        int itCount, ptCount;
+        string LastN;
+        double CantMayor;
+        string parseVal, parsefld, parseSet, parseCmd, parseWhere;
+        List<char> ListA, ListB, ListC;
+
+        void UpdateMainTable()
+        {
+        }
+
+        void SqlBeginTran()
+        {
+            SqlAdd("BEGIN TRANSACTION OPERATIONUNIQUE", false);
+            SqlAdd("\nSET DATEFORMAT YMD;", false);
+            SqlAdd("\nDECLARE", false);
+            SqlAdd("\n @MONTO        DECIMAL(28,4),", false);
+            SqlAdd("\n @PORCT        DECIMAL(28,4),", false);
+            SqlAdd("\n @NUMERODOC    VARCHAR(20),", false);
+            SqlAdd("\n @NROUNICODOC  INT,", false);
+            SqlAdd("\n @NROUNICOLOT  INT,", false);
+            SqlAdd("\n @CORRELATIVO  INT,", false);
+            SqlAdd("\n @NUMERRORS    INT,", false);
+            SqlAdd("\n @EXISTANT     DECIMAL(28,4),", false);
+            SqlAdd("\n @EXISTANTUND  DECIMAL(28,4);", false);
+            SqlAdd("\nSET @NROUNICODOC = 0;", false);
+            SqlAdd("\nSET @NROUNICOLOT = 0;", false);
+            SqlAdd("\nSET @NUMERRORS = 0;\n", false);
+        }
+        /// <summary>
+        /// Establece el tipo de documento con el cual estaremos trabajando
+        /// </summary>
+        /// <param name="docType">A-Factura, B-Devolución, C-N/Entrega, D-Nota Crédio, E-Pedido,F-Pre Factura, G-Factura Cotiza, H-Compra, I-Devolción Compra, J-Nota Débito, K-Nota de Crédito, L-Órden Compra, M-O.C. Salida</param>
+        private void SetDefaultsTypes(char docType)
+        {
+            switch (docType)
+            {
+                case 'A':
+                case 'B':
+                case 'C':
+                case 'D':
+                case 'E':
+                case 'F':
+                case 'G':
+                    DefaultsTypes.trType = "TipoFac";
+                    DefaultsTypes.trPersonFld = "CodClie";
+                    DefaultsTypes.trMainTable = "SAFACT";
+                    DefaultsTypes.trDetailTable = "SAITEMFAC";
+                    DefaultsTypes.trMainTaxTable = "SATAXVTA";
+                    DefaultsTypes.trDetailTaxTable = "SATAXITF";
+                    DefaultsTypes.trSerialTable = "SASEPRFAC";
+                    DefaultsTypes.trItemsPersonTable = "SACLPR";
+                    break;
+                case 'H':   //"Compra"
+                case 'I':   //"Dev Compra"
+                case 'J':   //"Nota Débito"
+                case 'K':   //"Nota Crédito"
+                case 'L':   //"Orden C.Ent"
+                case 'M':   //"Orden C. Sal"
+                case 'S':   //"Cotización"
+                    DefaultsTypes.trType = "TipoCom";
+                    DefaultsTypes.trPersonFld = "CodProv";
+                    DefaultsTypes.trMainTable = "SACOMP";
+                    DefaultsTypes.trDetailTable = "SAITEMCOM";
+                    DefaultsTypes.trMainTaxTable = "SATAXCOM";
+                    DefaultsTypes.trDetailTaxTable ="SATAXITC";
+                    DefaultsTypes.trSerialTable = "SASEPRCOM";
+                    DefaultsTypes.trItemsPersonTable = "SAPVPR";
+                    break;
+                case 'N':    //"Traslado"
+                case 'O':    //"Carg Ajuste"
+                case 'P':    //"Descg Ajuste"
+                case 'Q':    //"Cambio Ajuste"
+                case 'R':    //"Opera. Espec."
+                    DefaultsTypes.trType = "TipoOpI";
+                    DefaultsTypes.trPersonFld = string.Empty;
+                    DefaultsTypes.trMainTable = "SAFACT";
+                    DefaultsTypes.trDetailTable = "SAITEMOPI";
+                    DefaultsTypes.trMainTaxTable = string.Empty;
+                    DefaultsTypes.trDetailTaxTable = string.Empty;
+                    DefaultsTypes.trSerialTable = "SASEPROPI";
+                    DefaultsTypes.trItemsPersonTable = string.Empty;
+                    break;
+            }
+        }
+        /// <param name="docMode">0-Normal,1-PuntoVenta, 2-Contingencia</param>
+        private void GetNroCorrelativo(char docType, int docMode)
+        {
+            
+            string tmpDigCorr = string.Empty;
+
+            switch (docType)
+            {
+                case 'A': //FACTURA
+                    if (docMode > 0)
+                        tmpDigCorr = "PrxFactPV";
+                    else
+                        tmpDigCorr = "PrxFact";
+                    break;
+                case 'C': //N/ENTREGA
+                    tmpDigCorr = "PrxNotaEn";
+                    break;
+                case 'D': //NO.DEV.VTA
+                    tmpDigCorr = "PrxDevNEV";
+                    break;
+                case 'F': //P/FACTURA
+                    tmpDigCorr = "PrxProf";
+                    break;
+                case 'B': //DEV.VTA
+                    tmpDigCorr = "PrxDevVta";
+                    break;
+                case 'E': //PEDIDO
+                    tmpDigCorr = "PrxPedido";
+                    break;
+                case 'G': //FACT.COTIZA
+                    tmpDigCorr = "PrxFactEs";
+                    break;
+                case 'L': //O.C.ENT
+                    tmpDigCorr = "PrxOrdenC";
+                    break;
+                case 'M': //Orden C. Salida
+                    tmpDigCorr = "PrxCompE";
+                    break;
+                case 'S': //Cotiza
+                    tmpDigCorr = "PrxCotiza";
+                    break;
+                case 'N': //Traslado
+                    tmpDigCorr = "PrxTras";
+                    break;
+                case 'O': //Cargo
+                    tmpDigCorr = "PrxCargo";
+                    break;
+                case 'P': //Descargo
+                    tmpDigCorr = "PrxDesc";
+                    break;
+                case 'Q': //Ajuste
+                    tmpDigCorr = "PrxAjust";
+                    break;
+                case 'R': //Operación Especial
+                    tmpDigCorr = "PrxOpIEsp";
+                    break;
+            }
+            //Esos si necesitan correlativo
+            if (ListA.Contains(docType) || ListC.Contains(docType) || docType == 'L' || docType == 'S'|| docType=='M')
+                SqlAdd(" EXEC SP_ADM_PROXCORREL '00000',NULL," + QuotedStr(tmpDigCorr) + ", @NUMERODOC OUTPUT;\n", false);
+            else
+                SqlAdd(" SET @NUMERONCR = @NUMERODOC;\n", false);
+        }
+
+        private void SaveFactura()
+        {
+            SaveCommonFieldsSalesPurchases();
+
+            DictFldVal.Add("EsCorrel", "@CORRELATIVO");
+            DictFldVal.Add("NumeroF", dG.SalesPurchaseDetail.FiscalNumber.FNumber);
+            DictFldVal.Add("NumeroP", dG.SalesPurchaseDetail.FiscalNumber.Printer);
+            DictFldVal.Add("NumeroC", dG.SalesPurchaseDetail.FiscalNumber.Voucher);
+            DictFldVal.Add("CodVend", dG.SalesPurchaseDetail.SalesMen);
+            DictFldVal.Add("CodConv", dG.SalesPurchaseDetail.Agreement);
+            DictFldVal.Add("NumeroR", dG.SalesPurchaseDetail.ReturnInvoice.CodInvoice);
+            if (dG.SalesPurchaseDetail.WithHoldingTax.Amount > 0)
+            {
+                DictFldVal.Add("NumeroT", dG.SalesPurchaseDetail.WithHoldingTax.Code);
+                DictFldVal.Add("FechaR", dG.SalesPurchaseDetail.WithHoldingTax.Emission);
+            }
+
+            SqlSetFld(DictFldVal);
+            SqlAdd(SqlUpdateFields(), true);
+            SqlAdd(" SET @NROUNICODOC = IDENT_CURRENT("+ QuotedStr(DefaultsTypes.trMainTable) +")\n", false);
+            SaveTaxesSales(DefaultsTypes.trMainTaxTable, new string[] { }, new string[] { });
+            SaveAdditionalFlds(dG.AdditionalField, new string[] { }, new string[] { });
+        }
+
+        private string QuotedStr(string str)
+        {
+            string strOut = string.Empty;
+            if (!KeyWords.Contains(str))
+            {
+                string escaped = str.Trim().Replace("'", "''");
+                strOut = escaped.PadLeft(escaped.Length + 1, '\'').PadRight(escaped.Length + 2, '\'');
+            }
+            else
+                strOut = str;
+            return strOut;
+        }
+
+        private bool Datatype(object obj)
+        {
+            if (obj.GetType() == typeof(int))
+            {
+                if ((int)obj > 0)
+                    return true;
+            }
+            else if (obj.GetType() == typeof(string))
+            {
+                if (((string)obj != "0") & (!string.IsNullOrWhiteSpace((string)obj)))
+                    return true;
+            }
+            else if (obj.GetType() == typeof(char))
+            {
+                if (((char)obj != '0') & (!char.IsWhiteSpace((char)obj)))
+                    return true;
+            }
+            else if (obj.GetType() == typeof(decimal))
+            {
+                if ((decimal)obj > 0)
+                    return true;
+            }
+            else if (obj.GetType() == typeof(double))
+                if ((double)obj > 0)
+                    return true;
+            return false;
+        }
+
+        public DocumentScript()
+        {
+            sqlCmd = new StringBuilder(string.Empty);
+            KeyWords = new List<string>() { "GETDATE()", "@NUMERODOC", "@CORRELATIVO", "@EXISTANTUND", "@EXISTANT" };
+            ListA = new List<char>() { 'A', 'B', 'C', 'D', 'E', 'F', 'G' };
+            ListB = new List<char>() { 'H', 'I', 'J', 'K', 'L', 'M' };
+            ListC = new List<char>() { 'N', 'O', 'P', 'Q', 'R' };
+
+        }
+
+        private void SqlAdd(string st, bool trace = false)
+        {
+            sqlCmd.Append(st);
+            if (trace)
+                sqlCmd.AppendLine(SQLERRORCOUNT);
+        }
+
+        private void sqlCommitTran()
+        {
+            SqlAdd("\nIF @NUMERRORS > 0", false);
+            SqlAdd("\n ROLLBACK TRANSACTION OPERATIONUNIQUE;", false);
+            SqlAdd("\nELSE", false);
+            SqlAdd("\n COMMIT TRANSACTION OPERATIONUNIQUE;", false);
+            SqlAdd("\nSELECT @NUMERRORS AS ERROR, ISNULL(@NUMERODOC, '') AS NUMEROD, ISNULL(@NROUNICODOC, 0) AS NROUNICODOC;", false);
+        }
+
+        private string SqlIfNotExistIns(string fileName, string[] fldNames, string[] fldValues)
+        {
+            string stIns = string.Empty;
+
+            stIns = " IF NOT EXISTS(" + SqlSelect(fileName, "*", SqlWhere(fldNames, fldValues)) + ")\n" + SqlInsert(fileName, fldNames, fldValues);
+            return stIns;
+        }
+
+        private string SqlUpdateFields()
+        {
+            StringBuilder stIns = new StringBuilder();
+            if (!string.IsNullOrWhiteSpace(parsefld) && !string.IsNullOrWhiteSpace(parseVal))
+            {
+                if (string.IsNullOrWhiteSpace(parseWhere))
+                {
+                    stIns = new StringBuilder(SQLINSERT);
+                    stIns.Replace("[TABLE]", parseCmd);
+                    stIns.Replace("[FIELDS]", parsefld);
+                    stIns.Replace("[VALUES]", parseVal);
+                }
+                else
+                    stIns.Append(SqlUpdate(parseCmd, parseSet, parseWhere));
+            }
+            return stIns.ToString();
+        }
+
+        private void SqlPrepareFields(string fileName, string condicStr)
+        {
+            DictFldVal.Clear();
+            parseVal = string.Empty;
+            parsefld = string.Empty;
+            parseSet = string.Empty;
+            parseCmd = fileName;
+            parseWhere = condicStr;
+        }
+
+        private void SqlSetFld(Dictionary<string, object> kvp)
+        {
+            foreach (KeyValuePair<string, object> kv in kvp)
+            {
+                //Primer filtro es cuando el campo no tiene criterio valido,
+                //no se agrega
+                if (string.IsNullOrWhiteSpace(parseWhere) && (Datatype(kv.Value)))
+                {
+                    parsefld += (string.IsNullOrWhiteSpace(parsefld) ? "" : ",") + '[' + kv.Key + ']';
+                    if ((kv.Value.GetType() == typeof(string)) || (kv.Value.GetType() == typeof(char)))
+                    {
+                        parseVal += (string.IsNullOrWhiteSpace(parseVal) ? "" : ",") + QuotedStr(kv.Value.ToString());
+                        parseSet += ( string.IsNullOrWhiteSpace(parseSet) ? "" : ",") + '[' + kv.Key + ']' + '=' + QuotedStr(kv.Value.ToString());
+                    }
+                    else if ((kv.Value.GetType() == typeof(decimal)) || (kv.Value.GetType() == typeof(double)))
+                    {
+                        parseVal += (string.IsNullOrWhiteSpace(parseVal) ? "" : ",") + Convert.ToDecimal(kv.Value).ToString(CultureInfo.InvariantCulture);
+                        parseSet += (string.IsNullOrWhiteSpace(parseSet) ? "" : ",") + '[' + kv.Key + ']' + '=' + Convert.ToDecimal(kv.Value).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    else if ((kv.Value.GetType() == typeof(int)))
+                    {
+                        parseVal += (string.IsNullOrWhiteSpace(parseVal) ? "" : ",") + kv.Value.ToString();
+                        parseSet += (string.IsNullOrWhiteSpace(parseSet) ? "" : ",") + '[' + kv.Key + ']' + '=' + kv.Value.ToString();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Creates the [keydata=od]+'='+[data]List used on UPDATE statements
+        /// </summary>
+        /// <param name="kvp">Key and data</param>
+        /// <param name="ins">Formart for insert?apha</param>
+        public string SetFields(Dictionary<string, object> kvp, bool ins)
+        {
+            string vl = string.Empty;
+            foreach (KeyValuePair<string, object> kv in kvp)
+            {
+                if (ins && (Datatype(kv.Value)))
+                {
+                    if ((kv.Value.GetType() == typeof(string)) || (kv.Value.GetType() == typeof(char)))
+                        vl += (string.IsNullOrWhiteSpace(vl) ? "" : ",") + '[' + kv.Key + ']' + '=' + QuotedStr(kv.Value.ToString());
+                    else if ((kv.Value.GetType() == typeof(decimal)) || (kv.Value.GetType() == typeof(double)))
+                        vl += (string.IsNullOrWhiteSpace(vl) ? "" : ",") + '[' + kv.Key + ']' + '=' + Convert.ToDecimal(kv.Value).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    else if ((kv.Value.GetType() == typeof(int)))
+                        vl += (string.IsNullOrWhiteSpace(vl) ? "" : ",") + '[' + kv.Key + ']' + '=' + kv.Value.ToString();
+                }
+            }
+            return vl;
+        }
+
+        private string SqlSelect(string fileName, string fieldStr, string whereStr)
+        {
+            StringBuilder stSel = new StringBuilder(SQLSELECT);
+            if (string.IsNullOrWhiteSpace(fieldStr))
+                fieldStr = "*";
+            //Command        
+            stSel.Replace("[FIELDS]", fieldStr);
+            stSel.Replace("[TABLE]", fileName);
+            if (!string.IsNullOrWhiteSpace(whereStr)) stSel.Append(" WHERE " + whereStr);
+
+            return stSel.ToString();
+        }
+
+        private string SqlWhere(string[] fldNames, string[] fldValues)
+        {
+            string st = string.Empty;
+            for (int i = 0; i < fldNames.Length; i++)
+            {
+                st += "(" + fldNames[i] + " = " + fldValues[i] + ")";
+                if (i < fldNames.Length - 1)
+                    st += " AND ";
+            }
+            return st;
+        }
+
+        private string SqlInsert(string fileName, string[] fldNames, string[] fldValues)
+        {
+            StringBuilder stIns = new StringBuilder(SQLINSERT);
+            string stFields = string.Empty, stVals = string.Empty;
+            //Field array
+            for (int i = 0; i < fldNames.Length; i++)
+            {
+                stFields += fldNames[i] + (i < (fldNames.Length - 1) ? "," : "");
+                stVals += fldValues[i] + (i < (fldValues.Length - 1) ? "," : "");
+            }
+            //Command        
+            stIns.Replace("[TABLE]", fileName);
+            stIns.Replace("[FIELDS]", stFields);
+            stIns.Replace("[VALUES]", stVals);
+
+            return stIns.ToString();
+        }
+
+        private string SqlUpdate(string fileName, string setStr, string whereStr)
+        {
+            StringBuilder stUpd = new StringBuilder(SQLUPDATE);
+            //Command        
+            stUpd.Replace("[TABLE]", fileName);
+            stUpd.Replace("[VALUES]", setStr);
+            if (!string.IsNullOrWhiteSpace(whereStr)) stUpd.Append(" WHERE " + whereStr);
+            stUpd.Append("\n");
+            return stUpd.ToString();
+        }
+
+        private string SqlDelete(string filename, string whereStr)
+        {
+            StringBuilder stDel = new StringBuilder(SQLDELETE);
+            stDel.Replace("[TABLE]", filename);
+            if (!string.IsNullOrWhiteSpace(whereStr)) stDel.Append(" WHERE " + whereStr);
+            return stDel.ToString();
+        }
+
+        private void SaveCommonFields()
+        {
+            Signo = 1;
+            if ((dG.DocType == 'D') || (dG.DocType == 'B') || (dG.DocType == 'I') || (dG.DocType == 'K') || (dG.DocType == 'P'))
+                Signo = -1;
+            SqlPrepareFields(DefaultsTypes.trMainTable, stMainWhere);
+            DictFldVal.Add("CodSucu", dG.DefaultBranch);
+            DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+            DictFldVal.Add("Signo", Signo);
+            DictFldVal.Add("NumeroD", "@NUMERODOC");
+            DictFldVal.Add("FechaT", "GETDATE()");
+            DictFldVal.Add("FechaI", dG.PostingDate.ToString(longDateYMD));
+            DictFldVal.Add("FechaE", dG.EmissionDate.ToString(longDateYMD));
+            DictFldVal.Add("FechaV", dG.ExpirationDate.ToString(longDateYMD));
+            DictFldVal.Add("CodUsua", dG.UserCode);
+            DictFldVal.Add("CodEsta", dG.StationCode);
+            DictFldVal.Add("CodOper", dG.OperationCode);
+            int i;
+            for (i = 0; i < dG.Comments.Count; i++)
+                DictFldVal.Add("Notas" + (i + 1), dG.Comments[i]);
+
+            //Saves Additional Infos is stype CAMPOS EXTRAS, ESPECIFICO TRANSPORTADORA
+            foreach (AdditionalInfos info in dG.AdditionalInfo)
+            {
+                switch (info.Id)
+                {
+                    case 593:
+                        if (!string.IsNullOrWhiteSpace(info.Info))
+                        {
+                            if (info.Field== "Type")
+                                DictFldVal.Add("TipoTraE", info.Info);
+                            else if (info.Field == "Autorization")
+                                DictFldVal.Add("AutSRI", info.Info);
+                            else if (info.Field == "Expiration")
+                                DictFldVal.Add("FechaSRI", info.Info);
+                            else if (info.Field == "Location")
+                                DictFldVal.Add("NroEstable", info.Info);
+                            else if (info.Field == "Locale")
+                                DictFldVal.Add("PtoEmision", info.Info);
+                        }
+                        break;
+                }
+            }
+        }
+
+        private void SaveCommonFieldsSalesPurchases()
+        {
+            SaveCommonFields();
+            DictFldVal.Add("Monto", dG.Amount);
+            DictFldVal.Add("TotalPrd", dG.ProductAmount);
+            DictFldVal.Add("TotalSrv", dG.ServiceAmount);
+            DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
+            DictFldVal.Add("ID3", dG.SalesPurchaseDetail.Person.FiscalId);
+            DictFldVal.Add("Descrip", dG.SalesPurchaseDetail.Person.Description);
+            DictFldVal.Add("Direc1", dG.SalesPurchaseDetail.Person.Addres1);
+            DictFldVal.Add("Direc2", dG.SalesPurchaseDetail.Person.Addres2);
+            DictFldVal.Add("Telef", dG.SalesPurchaseDetail.Person.Phones);
+            DictFldVal.Add("OrdenC", dG.Documents.PurchaseOrder);
+            DictFldVal.Add("NroCtrol", dG.Documents.ControlNumber);
+            DictFldVal.Add("MtoTotal", dG.SalesPurchaseDetail.TotalAmount);
+            DictFldVal.Add("Factor", dG.SalesPurchaseDetail.Currency.Factor);
+            DictFldVal.Add("MontoMEx", dG.SalesPurchaseDetail.Currency.Currency);
+            DictFldVal.Add("Fletes", dG.SalesPurchaseDetail.Freight);
+            DictFldVal.Add("TGravable", dG.SalesPurchaseDetail.Taxable);
+            DictFldVal.Add("TExento", dG.SalesPurchaseDetail.Exempt);
+            DictFldVal.Add("DesctoP", dG.SalesPurchaseDetail.PartialDiscount);
+            DictFldVal.Add("Descto1", dG.SalesPurchaseDetail.FirstDiscount);
+            DictFldVal.Add("Descto2", dG.SalesPurchaseDetail.SecondDiscount);
+            DictFldVal.Add("MtoTax", dG.SalesPurchaseDetail.Taxes.Amount);
+            DictFldVal.Add("RetenIVA", dG.SalesPurchaseDetail.WithHoldingTax.Amount);
+            DictFldVal.Add("MtoExtra", dG.SalesPurchaseDetail.OtherCharge);
+            DictFldVal.Add("MtoFinanc", dG.SalesPurchaseDetail.Financing.Amount);
+            DictFldVal.Add("NGiros", dG.SalesPurchaseDetail.Financing.Months);
+            DictFldVal.Add("NMeses", dG.SalesPurchaseDetail.Financing.Months);
+            for (int i = 0; i < dG.SalesPurchaseDetail.Financing.Interest.Count; i++)
+            {
+                switch (i)
+                {
+                    case 0: DictFldVal.Add("PctAnual", dG.SalesPurchaseDetail.Financing.Interest[i].Percentage);
+                        break;
+                    case 1: DictFldVal.Add("PctManejo", dG.SalesPurchaseDetail.Financing.Interest[i].Percentage);
+                        break;
+                }
+                DictFldVal.Add("MtoInt", dG.SalesPurchaseDetail.Financing.Interest[i].Amount);
+            }
+            DictFldVal.Add("Contado", dG.SalesPurchaseDetail.Payment.Amount);
+            DictFldVal.Add("Credito", dG.SalesPurchaseDetail.TotalAmount - dG.SalesPurchaseDetail.Payment.Amount);
+            foreach (Pay pay in dG.SalesPurchaseDetail.Payment.Pays)
+            {
+                switch (pay.Type)
+                {
+                    case 0: DictFldVal.Add("CancelE", pay.Amount);
+                        break;
+                    case 1: DictFldVal.Add("CancelC", pay.Amount);
+                        DictFldVal.Add("DetalChq", pay.Description);
+                        break;
+                    case 2: DictFldVal.Add("CancelT", pay.Amount);
+                        break;
+                    case 3: DictFldVal.Add("CancelI", pay.Amount);
+                        break;
+                    case 4: DictFldVal.Add("CancelA", pay.Amount);
+                        break;
+                    case 5: DictFldVal.Add("CancelG", pay.Amount);
+                        break;
+                    case 6: DictFldVal.Add("CancelP", pay.Amount);
+                        break;
+
+                }
+            }
+        }
+
+        private void SaveAdditionalFlds(List<AdditionalFields> AdditionalFields, string[] flds, string[] values)
+        {
+            string previousTableName = string.Empty;
+            int NumFlds = 0;
+            foreach (AdditionalFields item in AdditionalFields)
+            {
+
+                if (previousTableName != item.Table)
+                {
+                    if (NumFlds > 0)
+                        SqlAdd(SqlUpdateFields(), true);
+
+                    previousTableName = item.Table;
+                    SqlPrepareFields(previousTableName, stMainWhere);
+                    DictFldVal.Add("CodSucu", dG.DefaultBranch);
+                    if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+                        DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
+                    DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+                    DictFldVal.Add("NumeroD", "@NUMERODOC");
+                    for (int o = 0; o < flds.Length; o++)
+                        DictFldVal.Add(flds[o], values[o]);
+                    NumFlds = 0;
+                }
+                //Solo se agrega si la info no es vacia
+                if (!string.IsNullOrWhiteSpace(item.Value.ToString()))
+                {
+                    switch (item.Type)
+                    {
+                        case "_fldMemo":
+                        case "_fldStr":
+                            {
+                                DictFldVal.Add(item.Field, Convert.ToString(item.Value));
+                                NumFlds++;
+                            }
+                            break;
+                        case "_fldInt":
+                        case "_fldBool":
+                            DictFldVal.Add(item.Field, Convert.ToInt32(item.Value));
+                            NumFlds++;
+                            break;
+                        case "_fldReal":
+                            DictFldVal.Add(item.Field, Convert.ToDecimal(item.Value));
+                            NumFlds++;
+                            break;
+                        case "_fldDate":
+                            {
+                                DictFldVal.Add(item.Field, Convert.ToDateTime(item.Value));
+                                NumFlds++;
+                            }
+                            break;
+                    }
+                }
+            }
+            if (NumFlds > 0)
+            {
+                SqlSetFld(DictFldVal);
+                SqlAdd(SqlUpdateFields(), true);
+            }
+        }
+
+        private void SaveUpdateItems()
+        {
+            itCount = 0;
+            LastN = string.Empty;
+
+            foreach (Item it in dG.Items)
+            {
+                itCount++;
+                ptCount = 0;
+                CantMayor = 1;
+
+                if ((dG.DocType != 'F') && (dG.DocType != 'S'))
+                {
+                    if (it.Type == 0)
+                    {
+                        UpdateProduct(it);//Actualiza existencia producto
+                        if ((dG.DocType != 'G') && (dG.DocType != 'M') && (dG.DocType != 'R'))
+                        {
+                            if (it.Serial.Count > 0) 
+                                SaveUpdateSerials(it);//Serial
+                            if (it.Lote.Id != -1) 
+                                SaveUpdateLotes(it);//Lotes
+                        }
+                    }
+                }
+                SaveItemRenglon(it);
+                SaveAdditionalFlds(it.AdditionalField, new string[] { "NroLinea", "NroLineaC", "CodItem" },
+                    new string[] { itCount.ToString(), ptCount.ToString(), it.Id });
+
+                //Impuestos por item (Solo para facturas y compras)
+                if ((dG.DocType == 'A') || (dG.DocType == 'B') || (dG.DocType == 'H') || (dG.DocType == 'D'))
+                {
+                    SaveTaxesItem(it.Tax, new string[] { "NroLinea", "NroLineaC", "CodItem" }, new string[] { itCount.ToString(), ptCount.ToString(), it.Id });
+                    SaveItemsPerson(it);
+                }
+
+                CantMayor = it.Quantity;
+                ProcessCompuesto(it.Part);
+                ProcessItemOperacion(it);
+            }
+        }
+
+        private void ProcessCompuesto(List<Parts> listParts)
+        {
+            ptCount = 0;
+            foreach (Parts it in listParts)
+            {
+                ptCount++;
+                if ((dG.DocType != 'F') && (dG.DocType != 'S'))
+                {
+                    if (it.Type == 0)
+                    {
+                        UpdateProduct(it);//Actualiza existencia producto
+                        if ((dG.DocType != 'G') && (dG.DocType != 'M') && (dG.DocType != 'R'))
+                        {
+                            if (it.Serial.Count > 0)
+                                SaveUpdateSerials(it);
+                            if (it.Lote.Id != -1)
+                                SaveUpdateLotes(it);
+                        }
+                    }
+                }
+                SaveItemRenglon(it);
+            }
+        }
+
+
+        private void SaveUpdateSerials(Item item)
+        {
+            string wSeriales = string.Empty;
+
+            foreach (string srl in item.Serial)
+            {
+                //Insertar seriales
+                SqlPrepareFields(DefaultsTypes.trSerialTable, "");
+                DictFldVal.Add("CodSucu", dG.DefaultBranch);
+                if (dG.DocType == 'S' || ListB.Contains(dG.DocType))
+                    DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
+                DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+                DictFldVal.Add("NumeroD", "@NUMERODOC");
+                DictFldVal.Add("CodUbic", item.Ubication);
+                DictFldVal.Add("CodItem", item.Id);
+                DictFldVal.Add("NroLinea", itCount);
+                DictFldVal.Add("NroLineaC", ptCount);
+                DictFldVal.Add("NroSerial", srl);
+               
+                SqlSetFld(DictFldVal);
+                SqlAdd(SqlUpdateFields(),true);
+
+                //Eliminar de la SASERI
+                wSeriales = SqlWhere(new string[] { "CodProd", "CodUbic", "NroSerial" }, new string[] { QuotedStr(item.Id), QuotedStr(item.Ubication), QuotedStr(srl) });
+                switch (dG.DocType)
+                {
+                    case 'A':
+                    case 'C':
+                        SqlAdd(SqlDelete("SASERI", wSeriales + '\n'), false);
+                        break;
+                    case 'B':
+                    case 'D':
+                        SqlAdd(SqlIfNotExistIns("SASERI", new string[] { "CodProd", "CodUbic", "NroSerial" }, new string[] { QuotedStr(item.Id), QuotedStr(item.Ubication), QuotedStr(srl) }), false);
+                        break;
+                    case 'H':
+                    case 'J':
+                        if (!string.IsNullOrWhiteSpace(item.OriginalDoc.Type.ToString()) && item.OriginalDoc.Type != 'J')
+                            SqlAdd(SqlIfNotExistIns("SASERI", new string[] { "CodProd", "CodUbic", "NroSerial" }, new string[] { QuotedStr(item.Id), QuotedStr(item.Ubication), QuotedStr(srl) }), false);
+                        else
+                            SqlAdd(SqlDelete("SASERI", wSeriales + '\n'), true);
+                        break;
+                    case 'I':
+                    case 'K':
+                        if (!string.IsNullOrWhiteSpace(item.OriginalDoc.Type.ToString()))
+                        {
+                            if ((item.OriginalDoc.Type != 'M') && (item.OriginalDoc.Type != 'S') && (item.OriginalDoc.Type != 'L'))
+                                SqlAdd(SqlDelete("SASERI", wSeriales + '\n'), true);
+                        }
+                        break;
+                    case 'N':
+                        SqlAdd(SqlUpdate("SASERI", "CodUbic=" + QuotedStr(item.Ubication), wSeriales), false);
+                        break;
+                    case 'P':
+                        SqlAdd(SqlDelete("SASERI", wSeriales + '\n'), false);
+                        break;
+                    case 'O':
+                        SqlAdd(SqlIfNotExistIns("SASERI", new string[] { "CodProd", "CodUbic", "NroSerial" }, new string[] { QuotedStr(item.Id), QuotedStr(item.Ubication), QuotedStr(srl) }), false);
+                        break;
+                }
+            }
+        }
+
+        private void SaveUpdateSerials(Parts part)
+        {
+            char origenDocType = new char();
+            string wSeriales = string.Empty;
+
+            foreach (string srl in part.Serial)
+            {
+                //Insertar seriales
+                SqlPrepareFields(DefaultsTypes.trSerialTable, "");
+                DictFldVal.Add("CodSucu", dG.DefaultBranch);
+                if (dG.DocType == 'S' || ListB.Contains(dG.DocType))
+                    DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
+                DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+                DictFldVal.Add("NumeroD", "@NUMERODOC");
+                DictFldVal.Add("CodUbic", part.Ubication);
+                DictFldVal.Add("CodItem", part.Id);
+                DictFldVal.Add("NroLinea", itCount);
+                DictFldVal.Add("NroLineaC", ptCount);
+                DictFldVal.Add("NroSerial", srl);
+
+                SqlSetFld(DictFldVal);
+                SqlAdd(SqlUpdateFields(), true);
+
+                //Eliminar de la SASERI
+                wSeriales = SqlWhere(new string[] { "CodProd", "CodUbic", "NroSerial" }, new string[] { QuotedStr(part.Id), QuotedStr(part.Ubication), QuotedStr(srl) });
+                switch (dG.DocType)
+                {
+                    case 'A':
+                    case 'C':
+                        SqlAdd(SqlDelete("SASERI", wSeriales + '\n'), false);
+                        break;
+                    case 'B':
+                    case 'D':
+                        SqlAdd(SqlIfNotExistIns("SASERI", new string[] { "CodProd", "CodUbic", "NroSerial" }, new string[] { QuotedStr(part.Id), QuotedStr(part.Ubication), QuotedStr(srl) }), false);
+                        break;
+                    case 'H':
+                    case 'J':
+                        if (!string.IsNullOrWhiteSpace(origenDocType.ToString()) && origenDocType != 'J') 
+                            SqlAdd(SqlIfNotExistIns("SASERI", new string[] { "CodProd", "CodUbic", "NroSerial" }, new string[] { QuotedStr(part.Id), QuotedStr(part.Ubication), QuotedStr(srl) }), false);
+                            else
+                            SqlAdd(SqlDelete("SASERI", wSeriales + '\n'), true);
+                        break;
+                    case 'I':
+                    case 'K':
+                        if (!string.IsNullOrWhiteSpace(origenDocType.ToString()))
+                            if (origenDocType != 'M' && origenDocType != 'S' && origenDocType != 'L' && !string.IsNullOrWhiteSpace(origenDocType.ToString()))
+                                SqlAdd(SqlDelete("SASERI", wSeriales), true);
+                        break;
+                    case 'N':
+                        SqlAdd(SqlUpdate("SASERI", "CodUbic=" + QuotedStr(part.Ubication), wSeriales), false);
+                        break;
+                    case 'P':
+                        SqlAdd(SqlDelete("SASERI", wSeriales + '\n'), false);
+                        break;
+                    case 'O':
+                        SqlAdd(SqlIfNotExistIns("SASERI", new string[] { "CodProd", "CodUbic", "NroSerial" }, new string[] { QuotedStr(part.Id), QuotedStr(part.Ubication), QuotedStr(srl) }), false);
+                        break;
+                }
+            }
+        }
+
+        private void SaveUpdateLotes(Parts part)
+        {
+            string fldCantStr = string.Empty;
+            string setFldStr = string.Empty;
+            //SALOTE
+            if (part.IsUnit > 0)
+                fldCantStr = "CantidadU";
+            else
+                fldCantStr = "Cantidad";
+
+            if (part.Lote.Id == 0)
+            {
+                SqlAdd(SqlInsert("SALOTE", new string[] { "CodProd", "CodUbic", "NroLote" }, new string[] { QuotedStr(part.Id), QuotedStr(part.Ubication), QuotedStr(part.Lote.Number) }), true);
+                SqlAdd(" SET @NROUNICOLOT = IDENT_CURRENT(" + QuotedStr("SALOTE") + ")\n", false);
+            }
+            else
+                SqlAdd(" SET @NROUNICOLOT = " + part.Lote.Id.ToString() + "\n", false);
+
+            setFldStr = SqlSuma(fldCantStr, part.Sign * part.Quantity * CantMayor);
+
+            if (part.Lote.Info != null)
+            {
+                Dictionary<string, object> dctLoteinfo = new Dictionary<string, object>();
+                dctLoteinfo.Add("Precio1", part.Lote.Info.Price1);
+                dctLoteinfo.Add("PrecioU1", part.Lote.Info.UPrice1);
+                dctLoteinfo.Add("Precio2", part.Lote.Info.Price2);
+                dctLoteinfo.Add("PrecioU2", part.Lote.Info.UPrice2);
+                dctLoteinfo.Add("Precio3", part.Lote.Info.Price3);
+                dctLoteinfo.Add("PrecioU3", part.Lote.Info.UPrice3);
+                dctLoteinfo.Add("FechaE", part.Lote.Info.Emission);
+                dctLoteinfo.Add("FechaV", part.Lote.Info.Expiration);
+
+                setFldStr += ", " + SetFields(dctLoteinfo, part.Lote.Id == 0);
+            }
+            SqlAdd(SqlUpdate("SALOTE", setFldStr, "NroUnico = @NROUNICOLOT"), false);
+        }
+
+        private void SaveUpdateLotes(Item item)
+        {
+            string fldCantStr = string.Empty;
+            string setFldStr = string.Empty;
+            //SALOTE
+            if (item.IsUnit > 0)
+                fldCantStr = "CantidadU";
+            else
+                fldCantStr = "Cantidad";
+
+            if (item.Lote.Id == 0)
+            {
+                SqlAdd(SqlInsert("SALOTE", new string[] { "CodProd", "CodUbic", "NroLote" }, new string[] { QuotedStr(item.Id), QuotedStr(item.Ubication), QuotedStr(item.Lote.Number) }), true);
+                SqlAdd(" SET @NROUNICOLOT = IDENT_CURRENT(" + QuotedStr("SALOTE") + ")\n", false);
+            }
+            else
+                SqlAdd(" SET @NROUNICOLOT = " + item.Lote.Id.ToString() + "\n", false);
+
+            setFldStr = SqlSuma(fldCantStr, item.Sign * item.Quantity * CantMayor);
+
+            if (item.Lote.Info != null)
+            {
+                Dictionary<string, object> dctLoteinfo = new Dictionary<string, object>();
+                dctLoteinfo.Add("Precio1", item.Lote.Info.Price1);
+                dctLoteinfo.Add("PrecioU1", item.Lote.Info.UPrice1);
+                dctLoteinfo.Add("Precio2", item.Lote.Info.Price2);
+                dctLoteinfo.Add("PrecioU2", item.Lote.Info.UPrice2);
+                dctLoteinfo.Add("Precio3", item.Lote.Info.Price3);
+                dctLoteinfo.Add("PrecioU3", item.Lote.Info.UPrice3);
+                dctLoteinfo.Add("FechaE", item.Lote.Info.Emission);
+                dctLoteinfo.Add("FechaV", item.Lote.Info.Expiration);
+
+                setFldStr += ", " + SetFields(dctLoteinfo, item.Lote.Id == 0);
+            }
+            SqlAdd(SqlUpdate("SALOTE", setFldStr, "NroUnico = @NROUNICOLOT"), false);
+        }
+
+        private string SqlSuma(string fldName, decimal fldValue)
+        {
+            return '[' + fldName + ']' + " = " + '[' + fldName + ']' + " + " + fldValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+        private string SqlSuma(string fldName, double fldValue)
+        {
+            return '[' + fldName + ']' + " = " + '[' + fldName + ']' + " + " + fldValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+        private string SqlSuma(string fldName, int fldValue)
+        {
+            return '[' + fldName + ']' + " = " + '[' + fldName + ']' + " + " + fldValue;
+        }
+
+        private void ProcessItemOperacion(Item item)
+        {
+            List<char> usaOrigen = new List<char>() { 'C', 'G', 'M', 'J', 'L', 'R' };
+            double cant;
+            string sqlC2;
+            string condic2 = string.Empty;
+            Signo = 1;
+            if (dG.DocType == 'B')
+                Signo = -1;
+            if(item.Quantity > item.OriginalDoc.Quantity)
+                cant = item.OriginalDoc.Quantity;
+            else
+                cant = item.Quantity;
+
+            //Detalle
+            switch (dG.DocType)
+            {
+                case 'A':
+                case 'C':
+                    usaOrigen.Add('F');
+                    usaOrigen.Add('E');
+                    break;
+                case 'H':
+                case 'J':
+                    usaOrigen.Add('S');
+                    usaOrigen.Add('L');
+                    break;
+                case 'B':
+                case 'I':
+                    break;
+            }
+
+            if (item.OriginalDoc.Type != ' ' && usaOrigen.Contains(item.OriginalDoc.Type))
+            {
+                sqlC2 = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD", "NroLinea", "NroLineaC" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc), item.OriginalDoc.Line.ToString(), item.OriginalDoc.LineC.ToString() });
+                if (ListB.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
+                    sqlC2 += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
+                SqlAdd(" UPDATE " + DefaultsTypes.trDetailTable + " WITH (ROWLOCK) SET " + SqlSuma("Cantidad", cant) + " WHERE " + sqlC2, false);
+
+                //UPDATE PARA SAEXIS  . SOLO DESDE FACTURAS Y COMPRAS ESTIONDS
+                if (dG.DocType == 'A' || dG.DocType =='H')
+                {
+                    if (item.OriginalDoc.Type == 'E' || item.OriginalDoc.Type == 'L')
+                    {
+                        SqlAdd(" UPDATE SAEXIS WITH (ROWLOCK) SET ", false);
+                        if (item.OriginalDoc.Type == 'E')
+                        {
+                            if (item.IsUnit > 0)
+                                SqlAdd(" UNIDCOM = UNIDCOM-" + cant.ToString(CultureInfo.InvariantCulture), false);
+                            else
+                                SqlAdd(" CANTCOM = CANTCOM-" + cant.ToString(CultureInfo.InvariantCulture), false);
+                        }
+                        else
+                        {
+                            if (item.IsUnit > 0)
+                                SqlAdd( " UNIDPED = UNIDPED-" + cant.ToString(CultureInfo.InvariantCulture), false);
+                            else
+                                SqlAdd( " CANTPED = CANTPED-" + cant.ToString(CultureInfo.InvariantCulture), false);
+                        }
+                        SqlAdd(" WHERE " + SqlWhere(new string[] { "CodProd", "CodUbic" }, new string[] { QuotedStr(item.Id), QuotedStr(item.OriginalDoc.Ubication) }), false);
+                    }
+                }
+
+                if (LastN != (item.OriginalDoc.Branch+item.OriginalDoc.Vendor+item.OriginalDoc.Type+item.OriginalDoc.Doc))
+                {
+                    if (dG.KeepOriginal <= 0)
+                    {
+                        condic2 = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc) });
+                        if (ListB.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
+                            condic2 += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
+                        sqlC2 = condic2 + " AND " + SqlWhere(new string[] { "NroLinea", "Cantidad" }, new string[] { item.OriginalDoc.Line.ToString(), "0" });
+                        SqlAdd(SqlDelete(DefaultsTypes.trDetailTable, sqlC2 + '\n' ), false);
+                        SqlAdd(SqlDelete(DefaultsTypes.trDetailTable, sqlC2 + " AND "), false);
+                        SqlAdd("       (NOT (NroLinea In (SELECT NROLINEA FROM " + DefaultsTypes.trDetailTable + " WHERE " + condic2 + " AND (NROLINEAC=0))))\n", false);
+                        SqlAdd(" IF NOT EXISTS(SELECT NumeroD FROM " + DefaultsTypes.trDetailTable + " WITH (NOLOCK)  WHERE " + condic2 + ")\n", false);
+                        SqlAdd(" " + SqlDelete(DefaultsTypes.trMainTable, condic2 + '\n' ), false);
+                    }
+                    LastN = (item.OriginalDoc.Branch + item.OriginalDoc.Vendor + item.OriginalDoc.Type + item.OriginalDoc.Doc);
+                }
+            }
+        }
+
+        private void SaveItemsPerson(Item item)
+        {
+            //DOCUMENTO PERSONA ITEM
+            //SAVE,Ultima Compra, Último Costo, Última venta,Último precio, 
+            SqlAdd(SqlIfNotExistIns(DefaultsTypes.trItemsPersonTable, new string[] { DefaultsTypes.trPersonFld, "CodItem" }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id), QuotedStr(item.Id) }), false);
+            SqlPrepareFields(DefaultsTypes.trItemsPersonTable, SqlWhere(new string[] { DefaultsTypes.trPersonFld, "CodItem" }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id), QuotedStr(item.Id) }));
+
+            DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+            DictFldVal.Add("NumeroD", "@NUMERODOC");
+            DictFldVal.Add("Cantidad", item.Quantity);
+            DictFldVal.Add("FechaE", dG.EmissionDate.ToString(longDateYMD));
+            switch (dG.DocType)
+            {
+                case 'A'://Venta
+                case 'B':
+                    DictFldVal.Add("Precio", item.Total);
+                    break;
+                case 'H'://compra
+                case 'I':
+                    DictFldVal.Add("Costo", item.Total);
+                    break;
+            }
+            SqlSetFld(DictFldVal);
+            SqlAdd(SqlUpdateFields(), true);
+        }
+
+        private void SaveItemRenglon(Item item)
+        {
+            SqlPrepareFields(DefaultsTypes.trDetailTable, stMainWhere);
+            if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+                DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
+            DictFldVal.Add("CodSucu", dG.DefaultBranch);
+            DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+            DictFldVal.Add("NumeroD", "@NUMERODOC");
+            DictFldVal.Add("NroLinea", itCount);
+            DictFldVal.Add("NroLineaC", ptCount);
+            DictFldVal.Add("Signo", item.Sign);
+            DictFldVal.Add("EsServ", item.Type);
+            DictFldVal.Add("DEsComp",(item.Part.Count>0)?1:0);
+            DictFldVal.Add("DEsSeri", ((item.Serial.Count > 0) ? 1 : 0));
+            DictFldVal.Add("FechaE", dG.EmissionDate.ToString(longDateYMD));
+            DictFldVal.Add("CodItem", item.Id);
+            DictFldVal.Add("Refere", item.Reference);
+            DictFldVal.Add("CodUbic", item.Ubication);
+            DictFldVal.Add("CantMayor", CantMayor);
+            int i;
+            for (i = 0; i < item.Description.Count; i++)
+                DictFldVal.Add("Descrip" + (i + 1), item.Description[i]);
+            DictFldVal.Add("Cantidad", item.Quantity);
+            DictFldVal.Add("TotalItem", item.Total);
+            DictFldVal.Add("EsUnid", (item.IsUnit > 0) ? 1 : 0);
+            DictFldVal.Add("EsFreeP", (item.Free > 0) ? 1 : 0);
+            DictFldVal.Add("EsExento", (item.Exempt > 0) ? 1 : 0);
+            if (item.Lote.Info != null)
+            {
+                DictFldVal.Add("DEsLote", 1);
+                DictFldVal.Add("NroLote", item.Lote.Number);
+                DictFldVal.Add("FechaL", item.Lote.Info.Emission);
+                DictFldVal.Add("FechaV", item.Lote.Info.Expiration);
+                DictFldVal.Add("NroUnicoL", item.Lote.Id);
+            }
+            switch (dG.DocType)
+            {
+                case 'A':
+                case 'B':
+                case 'C':
+                case 'D':
+                case 'E':
+                case 'F':
+                case 'G':
+                    DictFldVal.Add("CodVend", item.SalesMan);
+                    DictFldVal.Add("UsaServ", (string.IsNullOrWhiteSpace(item.ServerMan)) ? 0 : 1);
+                    DictFldVal.Add("CodMeca", item.ServerMan);
+                    DictFldVal.Add("Precio", item.Price);
+                    DictFldVal.Add("Descto", item.Discount);
+                    DictFldVal.Add("Costo", item.Cost);
+                    break;
+                case 'H':
+                case 'I':
+                case 'J':
+                case 'K':
+                case 'L':
+                case 'M':
+                case 'S':
+                    DictFldVal.Add("Costo", item.Cost);
+                    DictFldVal.Add("Descto", item.Discount);
+                    break;
+                case 'N':
+                case 'O':
+                case 'P':
+                case 'Q':
+                case 'R':
+                    DictFldVal.Add("Costo", item.Cost);
+                    break;
+            }
+            if ((item.Type == 0) && (dG.DocType != 'G') && (dG.DocType != 'F') && (dG.DocType != 'S') && (dG.DocType != 'M') && (dG.DocType != 'R'))
+            {
+                DictFldVal.Add("ExistAntU", "@EXISTANTUND");
+                DictFldVal.Add("ExistAnt", "@EXISTANT");
+            }
+            SqlSetFld(DictFldVal);
+            SqlAdd(SqlUpdateFields(),true);
+        }
+        private void SaveItemRenglon(Parts part)
+        {
+            SqlPrepareFields(DefaultsTypes.trDetailTable, stMainWhere);
+            if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+                DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
+            DictFldVal.Add("CodSucu", dG.DefaultBranch);
+            DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+            DictFldVal.Add("NumeroD", "@NUMERODOC");
+            DictFldVal.Add("NroLinea", itCount);
+            DictFldVal.Add("NroLineaC", ptCount);
+            DictFldVal.Add("Signo", part.Sign);
+            DictFldVal.Add("EsServ", part.Type);
+            DictFldVal.Add("DEsComp", 0);
+            DictFldVal.Add("DEsSeri", ((part.Serial.Count > 0) ? 1 : 0));
+            DictFldVal.Add("FechaE", dG.EmissionDate.ToString(longDateYMD));
+            DictFldVal.Add("CodItem", part.Id);
+            DictFldVal.Add("Refere", part.Reference);
+            DictFldVal.Add("CodUbic", part.Ubication);
+            DictFldVal.Add("CantMayor", CantMayor);
+            int i;
+            for (i = 0; i < part.Description.Count; i++)
+                DictFldVal.Add("Descrip" + (i + 1), part.Description[i]);
+            DictFldVal.Add("Cantidad", part.Quantity);
+            DictFldVal.Add("TotalItem", part.Total);
+            DictFldVal.Add("EsUnid", (part.IsUnit> 0) ? 1 : 0);
+            DictFldVal.Add("EsFreeP", (part.Free > 0) ? 1 : 0);
+            DictFldVal.Add("EsExento", (part.Exempt> 0) ? 1 : 0);
+
+            if (part.Lote.Info != null)
+            {
+                DictFldVal.Add("DEsLote", 1);
+                DictFldVal.Add("NroLote", part.Lote.Number);
+                DictFldVal.Add("FechaL", part.Lote.Info.Emission);
+                DictFldVal.Add("FechaV", part.Lote.Info.Expiration);
+                DictFldVal.Add("NroUnicoL", part.Lote.Id);
+            }
+            switch (dG.DocType)
+            {
+                case 'A':
+                case 'B':
+                case 'C':
+                case 'D':
+                case 'E':
+                case 'F':
+                case 'G':
+                    DictFldVal.Add("CodVend", part.SalesMan);
+                    DictFldVal.Add("UsaServ", (string.IsNullOrWhiteSpace(part.ServerMan)) ? 0 : 1);
+                    DictFldVal.Add("CodMeca", part.ServerMan);
+                    DictFldVal.Add("Precio", part.Price);
+                    DictFldVal.Add("Descto", part.Discount);
+                    DictFldVal.Add("Costo", part.Cost);
+                    break;
+                case 'H':
+                case 'I':
+                case 'J':
+                case 'K':
+                case 'L':
+                case 'M':
+                case 'S':
+                    DictFldVal.Add("Costo", part.Cost);
+                    DictFldVal.Add("Descto", part.Discount);
+                    break;
+                case 'N':
+                case 'O':
+                case 'P':
+                case 'Q':
+                case 'R':
+                    DictFldVal.Add("Costo", part.Cost);
+                    break;
+            }
+            if ((part.Type == 0) && (dG.DocType != 'G') && (dG.DocType != 'F') && (dG.DocType != 'S') && (dG.DocType != 'M') && (dG.DocType != 'R'))
+            {
+                DictFldVal.Add("ExistAntU", "@EXISTANTUND");
+                DictFldVal.Add("ExistAnt", "@EXISTANT");
+            }
+            SqlSetFld(DictFldVal);
+            SqlAdd(SqlUpdateFields(), true);
+        }
+
+        private void SaveTaxesItem(List<ItemsTaxes> aTaxesItem, string[] flds, string[] values)
+        {
+            for (int o = 0; o < aTaxesItem.Count; o++)
+            {
+                //"3.ImpuestosItems
+                SqlPrepareFields(DefaultsTypes.trDetailTaxTable, stMainWhere);
+
+                DictFldVal.Add("CodSucu", dG.DefaultBranch);
+                if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+                    DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
+
+                DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+                DictFldVal.Add("NumeroD", "@NUMERODOC");
+                for (int i = 0; i < flds.Length; i++)
+                    DictFldVal.Add(flds[i], values[i]);
+                DictFldVal.Add("CodTaxs", aTaxesItem[o].Id);
+                DictFldVal.Add("TGravable", aTaxesItem[o].Base);
+                DictFldVal.Add("MtoTax", aTaxesItem[o].Percentage);
+                DictFldVal.Add("Monto", aTaxesItem[o].Amount);
+
+                SqlSetFld(DictFldVal);
+                SqlAdd(SqlUpdateFields(), true);
+            }
+
+        }
+
+        private void SaveTaxesSales(string txTable, string[] flds, string[] values)
+        {
+            foreach (Tax taxs in dG.SalesPurchaseDetail.Taxes.Taxs)
+            {
+                SqlPrepareFields(txTable, stMainWhere);
+                DictFldVal.Add("CodSucu", dG.DefaultBranch);
+                if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+                    DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
+                DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+                DictFldVal.Add("NumeroD", "@NUMERODOC");
+                for (int i = 0; i < flds.Length; i++)
+                    DictFldVal.Add(flds[i], values[i]);
+                DictFldVal.Add("CodTaxs", taxs.CodTax);
+                DictFldVal.Add("TGravable", taxs.Base);
+                DictFldVal.Add("MtoTax", taxs.Percentage);
+                DictFldVal.Add("Monto", taxs.Amount);
+                SqlSetFld(DictFldVal);
+                SqlAdd(SqlUpdateFields(), true);
+            }
+        }
+
+        private void UpdateProduct(Item item)
+        {
+            //"2.- EXISTENCIAS
+            SqlAdd(" SELECT @EXISTANT = EXISTEN, @EXISTANTUND = EXUNIDAD FROM SAEXIS WITH (NOLOCK) WHERE " + SqlWhere(new string[] { "CodProd", "CodUbic" }, new string[] { QuotedStr(item.Id), QuotedStr(item.Ubication) }) + "\n", false);
+            //"Only for non free items
+            if (item.Free <= 0 && item.Composed <= 0)
+            {
+                switch (dG.DocType)
+                {
+                    case 'A':
+                    case 'C':
+                    case 'I':
+                    case 'J':
+                    case 'P'://this should be substractive, is a loss
+                        UpdateExist(item, -1);
+                        break;
+                    case 'B':
+                    case 'D':
+                    case 'H':
+                    case 'K':
+                    case 'O':
+                        UpdateExist(item, 1);
+                        break;
+                    case 'N':
+                        UpdateExist(item, -1);
+                        UpdateExist(item, 1);
+                        break;
+                }
+            }
+        }
+        private void UpdateExist(Item item, int fact = 1)
+        {
+            SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(item.Id) + "," + QuotedStr(item.Ubication) + "," + (Signo * (item.Quantity * fact)).ToString(CultureInfo.InvariantCulture) + "," + item.IsUnit + "," + QuotedStr (dG.EmissionDate.ToString(shortDateYMD)) + "\n", false);
+        }
+
+        private void UpdateProduct(Parts part)
+        {
+            //"2.- EXISTENCIAS
+            SqlAdd(" SELECT @EXISTANT = EXISTEN, @EXISTANTUND = EXUNIDAD FROM SAEXIS WITH (NOLOCK) WHERE " + SqlWhere(new string[] { "CodProd", "CodUbic" }, new string[] { QuotedStr(part.Id), QuotedStr(part.Ubication) }) + "\n", false);
+            //"Only for non free items
+
+            if (part.Free <= 0 && part.Composed <= 0)
+            {
+                switch (dG.DocType)
+                {
+                    case 'A':
+                    case 'C':
+                    case 'I':
+                    case 'J':
+                    case 'P'://this should be substractive, is a loss
+                        UpdateExist(part, -1);
+                        break;
+                    case 'B':
+                    case 'D':
+                    case 'H':
+                    case 'K':
+                    case 'O':
+                        UpdateExist(part, 1);
+                        break;
+                    case 'N':
+                        UpdateExist(part, -1);
+                        UpdateExist(part, 1);
+                        break;
+                }
+            }
+        }
+        private void UpdateExist(Parts part, int fact = 1)
+        {
+            SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(part.Id) + "," + QuotedStr(part.Ubication) + "," + (Signo * (part.Quantity * fact)).ToString(CultureInfo.InvariantCulture) + "," + part.IsUnit + "," + QuotedStr(dG.EmissionDate.ToString(shortDateYMD)) + "\n", false);
+        }
+
+        private void SaveOperacionInv()
+        {
+            SaveCommonFields();
+            if (dG.DocType == 'R')
+                DictFldVal.Add("Autori", "TRANSACCION EN ESPERA");
+            else 
+                DictFldVal.Add("Autori", dG.InventoryDetail.Authorized);
+            DictFldVal.Add("CodUbic2", dG.InventoryDetail.UbicationCode);
+            DictFldVal.Add("Respon", dG.InventoryDetail.Responsible);
+            DictFldVal.Add("UsoMat", dG.InventoryDetail.Use);
+            DictFldVal.Add("UsoInterno", dG.InventoryDetail.Internal);
+
+            SqlSetFld(DictFldVal);
+            SqlAdd(SqlUpdateFields(), true);
+            SqlAdd(" SET @NROUNICODOC = IDENT_CURRENT(" + QuotedStr(DefaultsTypes.trMainTable) + ")\n", false);
+            SaveAdditionalFlds(dG.AdditionalField, new string[] { }, new string[] { });
+        }
+
+        private void SaveCompra()
+        {
+            SaveCommonFieldsSalesPurchases();            
+            DictFldVal.Add("NumeroP", dG.Documents.Importation);
+            DictFldVal.Add("NumeroN", dG.SalesPurchaseDetail.ReturnInvoice.CodInvoice);
+            DictFldVal.Add("OtrosC", dG.SalesPurchaseDetail.OtherCharge);
+
+            SqlSetFld(DictFldVal);
+            SqlAdd(SqlUpdateFields(), true);
+            SqlAdd(" SET @NROUNICODOC = IDENT_CURRENT(" + QuotedStr(DefaultsTypes.trMainTable) + ")\n", false);
+
+            SaveTaxesSales(DefaultsTypes.trMainTaxTable, new string[] { }, new string[] { });
+            SaveAdditionalFlds(dG.AdditionalField, new string[] { }, new string[] { });
+
+        }
+
+        /// <summary>
+        /// Genera el script para transacción sql en documentos de Inventarios
+        /// </summary>
+        /// <param name="doc"></param>
+        /// <returns></returns>
+        public string Generate(Document doc)
+        {
+            dG = doc;
+            SqlBeginTran();
+            SetDefaultsTypes(dG.DocType);
+            SqlAdd("SET @CORRELATIVO = " + Convert.ToInt32((string.IsNullOrWhiteSpace(dG.DocNumber))) + ";\n", false);
+
+
+            //Asigna un número de documento Confirmado solo si este tiene un valor asignado
+            if (!string.IsNullOrWhiteSpace(dG.DocNumber))
+                SqlAdd("SET @NUMERODOC = " + QuotedStr(dG.DocNumber) + ";\n", false);
+            else
+                GetNroCorrelativo(dG.DocType, doc.DocMode);
+
+            //Si aun no existe el documento con ese nro de documento
+            SqlAdd("IF NOT EXISTS(SELECT NUMEROD FROM " + DefaultsTypes.trMainTable + " WITH (NOLOCK) WHERE " +
+                "(CODSUCU = " + QuotedStr(dG.DefaultBranch) + ") AND " 
+                + "(" + DefaultsTypes.trType + " = " + QuotedStr(dG.DocType.ToString()) + ") AND "
+                + "(NUMEROD = @NUMERODOC)",false);
+            if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+                SqlAdd(" AND " +"(CODPROV = " + QuotedStr(dG.SalesPurchaseDetail.Person.Id) + ")", false);
+            SqlAdd(")\nBEGIN\n", false);
+
+            if (!string.IsNullOrWhiteSpace(dG.FirstSql))
+                SqlAdd(dG.FirstSql + "\n", false);
+
+            switch (dG.DocType)
+            {
+                case 'A': //Factura Venta
+                case 'B': //Devolución Venta
+                case 'C': //Notas de Entrea
+                case 'D': //Notas Devolución Venta
+                case 'E': //Pedido
+                case 'F': //Pró-Factura
+                case 'G': //Factura Cotización
+                    SaveFactura();
+                    break;
+                case 'H': //Compra
+                case 'I': //Devolución de Compra
+                case 'J': //Nota Débito
+                case 'K': //Nota Crédito
+                case 'L': //Orden de Compra
+                case 'M': //Orden de Salida
+                case 'S': //Cotización
+                    SaveCompra();
+                    break;
+                case 'N': //Traslado
+                case 'O': //Cargo Ajuste
+                case 'P': //Descargo Ajuste
+                case 'Q': //cambio de ítem Ajuste
+                case 'R': //Operación Especial
+                    SaveOperacionInv();
+                    break;
+            }
+            SaveUpdateItems();
+            if (!string.IsNullOrWhiteSpace(dG.LastSql))
+                SqlAdd(doc.LastSql, false);
+            SqlAdd("END\n" + "ELSE\n"
+                + " SET @NUMERRORS=1004;", false);
+            sqlCommitTran();
+            return sqlCmd.ToString();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace Pelnovex.Web.Storage
+{
+	using System;
+	using System.Collections.Generic;
+
+	using System.Data.SqlClient;
+
+	/// <summary>
+	/// Keys are column names; Fill throws ArgumentException if a result has two columns with the
+	/// same name.
+	/// </summary>
+	public sealed class DataRow : Dictionary<string, Object>
+	{
+		// Methods
+		public void Fill(SqlDataReader data)
+		{
+			for (int index = 0; index < data.FieldCount; index++)
+			{
+				// SQL NULL arrives as DBNull.Value, not null.
+				this.Add(data.GetName(index), data.GetValue(index));
+			}
+		}
+	}
+}
