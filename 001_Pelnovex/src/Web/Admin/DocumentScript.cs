@@ -502,7 +502,7 @@ namespace Pelnovex.Web.Admin
                     case 1: DictFldVal.Add("PctManejo", dG.SalesPurchaseDetail.Financing.Interest[i].Percentage);
                         break;
                 }
-                DictFldVal.Add("MtoInt", dG.SalesPurchaseDetail.Financing.Interest[i].Amount);
+                DictFldVal.Add("MtoInt" + (i + 1), dG.SalesPurchaseDetail.Financing.Interest[i].Amount);
             }
             DictFldVal.Add("Contado", dG.SalesPurchaseDetail.Payment.Amount);
             DictFldVal.Add("Credito", dG.SalesPurchaseDetail.TotalAmount - dG.SalesPurchaseDetail.Payment.Amount);
@@ -540,7 +540,10 @@ namespace Pelnovex.Web.Admin
                 if (previousTableName != item.Table)
                 {
                     if (NumFlds > 0)
+                    {
+                        SqlSetFld(DictFldVal);
                         SqlAdd(SqlUpdateFields(), true);
+                    }
 
                     previousTableName = item.Table;
                     SqlPrepareFields(previousTableName, stMainWhere);

@@ -54,6 +54,7 @@ namespace Pelnovex.Web.Admin
             Ubication = "";
             Reference = "";
             Lote = new Lot();
+            OriginalDoc = new OriginalDocs();
             this.Description = new List<string>();
             this.Tax = new List<ItemsTaxes>();
             this.Serial = new List<string>();
@@ -117,6 +118,7 @@ namespace Pelnovex.Web.Admin
             Unit = "";
             Ubication = "";
             Reference = "";
+            Lote = new Lot();
             Description = new List<string>();
             Serial = new List<string>();
         }
