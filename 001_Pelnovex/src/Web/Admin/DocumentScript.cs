@@ -106,7 +106,7 @@ namespace Pelnovex.Web.Admin
                 case 'R':    //"Opera. Espec."
                     DefaultsTypes.trType = "TipoOpI";
                     DefaultsTypes.trPersonFld = string.Empty;
-                    DefaultsTypes.trMainTable = "SAFACT";
+                    DefaultsTypes.trMainTable = "SAOPEI";
                     DefaultsTypes.trDetailTable = "SAITEMOPI";
                     DefaultsTypes.trMainTaxTable = string.Empty;
                     DefaultsTypes.trDetailTaxTable = string.Empty;

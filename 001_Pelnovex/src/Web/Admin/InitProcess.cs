@@ -10,7 +10,7 @@ namespace Pelnovex.Web.Admin
     public sealed class InitProcess : System.IDisposable
     {
         #region Sql
-        private const string SqlGetAdditionalFields = @"SELECT TBLNAME, CODTBL, TIPOCPO, NROOPER, NUMGRP, ALIASGRP, NOMBCPO, ALIASCPO, LONGITUD, REQUERIDO, COLORDER FROM VW_ADM_FLDSADDVTA WITH (NOLOCK) WHERE NROOPER IN (@TypeOper) ORDER BY TBLNAME";
+        private const string SqlGetAdditionalFields = @"SELECT TBLNAME, CODTBL, TIPOCPO, NROOPER, NUMGRP, ALIASGRP, NOMBCPO, ALIASCPO, LONGITUD, REQUERIDO, COLORDER FROM VW_ADM_FLDSADDVTA WITH (NOLOCK) WHERE NROOPER IN (@TypeOper, @TypeOperItem) ORDER BY TBLNAME";
 
         private const string SqlGetCorrelatesOperation = @"SELECT COALESCE(VALUESTR,'') AS PREFIJO, COALESCE(VALUEINT,0) AS CORRELATIVO FROM SACORRELSIS WHERE CODSUCU = @CodSucu AND FIELDNAME = @FieldName";
 
@@ -56,8 +56,10 @@ namespace Pelnovex.Web.Admin
             {
                 List<DataRow> Datos = new List<DataRow>();
 
+                // Cada operación son dos números: un parámetro por número
+                string[] Operacion = Operaciones[typeOperation].Split(',');
                 Datos = m_Context.Select(InitProcess.SqlGetAdditionalFields, 
-                    new DataParam("TypeOper", Operaciones[typeOperation]));
+                    new DataParam("TypeOper", Operacion[0]), new DataParam("TypeOperItem", Operacion[1]));
                 Return = JsonConvert.SerializeObject(Datos, Formatting.None);
             }
             catch (DbException err)
