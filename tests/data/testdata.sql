@@ -341,6 +341,12 @@ VALUES
   ('SAFACT_02', 3, 1, 331, 1, 'Devolucion', 'Motivo', 'Motivo', 60, 1, 1)
 GO
 
+-- The additional-field tables of the invoice that those definitions name.
+CREATE TABLE SAFACT_01 (CodSucu VARCHAR(10) NOT NULL, TipoFac VARCHAR(1) NOT NULL, NumeroD VARCHAR(20) NOT NULL, Campo1 VARCHAR(30) NULL, Campo2 INT NULL)
+GO
+CREATE TABLE SAITEMFAC_01 (CodSucu VARCHAR(10) NOT NULL, TipoFac VARCHAR(1) NOT NULL, NumeroD VARCHAR(20) NOT NULL, NroLinea INT NOT NULL, NroLineaC INT NOT NULL DEFAULT 0, CodItem VARCHAR(15) NULL, CampoI DECIMAL(28,4) NULL)
+GO
+
 -- Users: the level is SData1[192] + SData2[76], trimmed: '001' -> '05', '002' -> '7'.
 INSERT INTO SSUSRS (CodUsua, SData1, SData2, SData3)
 VALUES

@@ -1213,7 +1213,7 @@ namespace Pelnovex.Web.Admin
         }
         private void UpdateExist(Item item, int fact = 1)
         {
-            SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(item.Id) + "," + QuotedStr(item.Ubication) + "," + (Signo * (item.Quantity * fact)).ToString(CultureInfo.InvariantCulture) + "," + item.IsUnit + "," + QuotedStr (dG.EmissionDate.ToString(shortDateYMD)) + "\n", false);
+            SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(item.Id) + "," + QuotedStr(item.Ubication) + "," + (item.Quantity * fact).ToString(CultureInfo.InvariantCulture) + "," + item.IsUnit + "," + QuotedStr (dG.EmissionDate.ToString(shortDateYMD)) + "\n", false);
         }
 
         private void UpdateProduct(Parts part)
@@ -1249,7 +1249,7 @@ namespace Pelnovex.Web.Admin
         }
         private void UpdateExist(Parts part, int fact = 1)
         {
-            SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(part.Id) + "," + QuotedStr(part.Ubication) + "," + (Signo * (part.Quantity * fact)).ToString(CultureInfo.InvariantCulture) + "," + part.IsUnit + "," + QuotedStr(dG.EmissionDate.ToString(shortDateYMD)) + "\n", false);
+            SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(part.Id) + "," + QuotedStr(part.Ubication) + "," + (part.Quantity * fact).ToString(CultureInfo.InvariantCulture) + "," + part.IsUnit + "," + QuotedStr(dG.EmissionDate.ToString(shortDateYMD)) + "\n", false);
         }
 
         private void SaveOperacionInv()
