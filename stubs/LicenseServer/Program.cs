@@ -144,9 +144,6 @@ namespace LicenseServer
                         string id = r.String();
                         Ok(w, () => w.Byte((byte)(Array.IndexOf(TypeIds, id) >= 0 ? 1 : 0)));
                         break;
-                    case "ice_ping":
-                        Ok(w, () => { });
-                        break;
                     default:
                         w.Byte(4); // operation does not exist
                         WriteRequestFailed(w, name, category, facet, operation);

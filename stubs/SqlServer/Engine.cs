@@ -45,7 +45,6 @@ namespace SqlServerStandIn
         readonly Dictionary<string, TableDef> tables = new(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, RoutineDef> routines = new(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, long[]> idents = new(StringComparer.OrdinalIgnoreCase); // current, increment, used, seed
-        readonly Dictionary<string, int> objectIds = new(StringComparer.OrdinalIgnoreCase);
         bool disposed;
 
         public SqliteEngine()
@@ -107,38 +106,25 @@ namespace SqlServerStandIn
 
         internal void AddTable(TableDef t)
         {
-            lock (gate) { tables[t.Name] = t; if (!objectIds.ContainsKey(t.Name)) objectIds[t.Name] = objectIds.Count + 1000; }
+            lock (gate) tables[t.Name] = t;
         }
 
         internal void DropTable(string name) { lock (gate) { tables.Remove(name); idents.Remove(name); } }
 
         internal RoutineDef? FindRoutine(string name) { lock (gate) return routines.TryGetValue(name, out var r) ? r : null; }
 
-        internal void AddRoutine(RoutineDef r, bool replace)
+        internal void AddRoutine(RoutineDef r)
         {
             lock (gate)
             {
-                if (!replace && (routines.ContainsKey(r.Name) || tables.ContainsKey(r.Name)))
+                if (routines.ContainsKey(r.Name) || tables.ContainsKey(r.Name))
                     throw new SqlError(2714, $"There is already an object named '{r.Name}' in the database.");
                 routines[r.Name] = r;
-                if (!objectIds.ContainsKey(r.Name)) objectIds[r.Name] = objectIds.Count + 1000;
             }
         }
 
-        internal bool DropRoutine(string name) { lock (gate) return routines.Remove(name); }
-
-        internal object? ObjectId(string name)
-        {
-            name = name.Replace("[", "").Replace("]", "");
-            int dot = name.LastIndexOf('.');
-            if (dot >= 0) name = name.Substring(dot + 1);
-            lock (gate) return (tables.ContainsKey(name) || routines.ContainsKey(name)) && objectIds.TryGetValue(name, out var id) ? (long)id : null;
-        }
 
         internal void RegisterIdentity(string table, long seed, long incr) { lock (gate) idents[table] = new[] { seed, incr, 0, seed }; }
-
-        /// <summary>TRUNCATE TABLE: the identity starts again at its seed.</summary>
-        internal void ResetIdentity(string table) { lock (gate) if (idents.TryGetValue(table, out var s)) { s[0] = s[3]; s[2] = 0; } }
 
         /// <summary>The next identity value of a table (shared by all sessions, not rolled back, as in SQL Server).</summary>
         internal long NextIdentity(string table)

@@ -38,11 +38,8 @@ namespace SqlServerStandIn
             c.CreateFunction("tsql_substring", (object?[] a) => Run(() => Substring(a[0], a[1], a[2])), true);
             c.CreateFunction("tsql_right", (object?[] a) => a[0] == null || a[1] == null ? null : (object)Right(Convert.ToString(a[0], CultureInfo.InvariantCulture)!, I(a[1])), true);
             c.CreateFunction("tsql_replicate", (object?[] a) => a[0] == null || a[1] == null || I(a[1]) < 0 ? null : (object)string.Concat(System.Linq.Enumerable.Repeat(Convert.ToString(a[0], CultureInfo.InvariantCulture), I(a[1]))), true);
-            c.CreateFunction("tsql_len", (object?[] a) => a[0] == null ? null : (object)(long)Convert.ToString(a[0], CultureInfo.InvariantCulture)!.TrimEnd(' ').Length, true);
-            c.CreateFunction("tsql_charindex", (object?[] a) => a[0] == null || a[1] == null ? null : (object)(long)(Convert.ToString(a[1], CultureInfo.InvariantCulture)!.IndexOf(Convert.ToString(a[0], CultureInfo.InvariantCulture)!, StringComparison.OrdinalIgnoreCase) + 1), true);
             c.CreateFunction("tsql_ident", (object?[] a) => (object?)engine.NextIdentity((string)a[0]!), false);
             c.CreateFunction("tsql_identcurrent", (object?[] a) => a[0] == null ? null : engine.IdentCurrent((string)a[0]!), false);
-            c.CreateFunction("tsql_objectid", (object?[] a) => a[0] == null ? null : engine.ObjectId((string)a[0]!), false);
         }
 
         /// <summary>Division; integer division when both operands are of integer types (intDiv).</summary>

@@ -43,8 +43,6 @@ namespace SqlServerStandIn
 
         /// <summary>Ends the batch (scope = only the current procedure) after a batch-aborting error.</summary>
         sealed class Abort : Exception { public readonly bool Scope; public Abort(bool scope) { Scope = scope; } }
-        sealed class LoopBreak : Exception { }
-        sealed class LoopContinue : Exception { }
         sealed class ReturnSignal : Exception
         {
             public readonly object? Value; public readonly TT Type;
@@ -151,7 +149,7 @@ namespace SqlServerStandIn
         {
             var w = new VarWalker();
             foreach (var n in nodes)
-                if (n is not (CreateProcedureStatement or AlterProcedureStatement or CreateFunctionStatement or AlterFunctionStatement)) n.Accept(w);
+                if (n is not (CreateProcedureStatement or CreateFunctionStatement)) n.Accept(w);
             foreach (var d in w.Decls)
                 if (d.DataType != null && !f.Vars.ContainsKey(d.VariableName.Value))
                     f.Vars[d.VariableName.Value] = new Var(Types.FromDataType(d.DataType, 1), null);
@@ -242,13 +240,9 @@ namespace SqlServerStandIn
                     for (int n = 0; Test(w, w.Predicate, f) == true; n++)
                     {
                         if (n > 10_000_000) throw new SqlError(50000, "Stand-in: WHILE loop runs too long.");
-                        try { Run(w.Statement, f); }
-                        catch (LoopBreak) { break; }
-                        catch (LoopContinue) { }
+                        Run(w.Statement, f);
                     }
                     return;
-                case BreakStatement: throw new LoopBreak();
-                case ContinueStatement: throw new LoopContinue();
                 case ReturnStatement r:
                     if (r.Expression == null) throw new ReturnSignal(null, TT.Int);
                     var rc = Get(r, f, t => t.Scalar(r.Expression));
@@ -472,14 +466,6 @@ namespace SqlServerStandIn
                         if (def.Temp) temps.Remove(def.Name); else Engine.DropTable(def.Name);
                     }
                     break;
-                case TruncateTableStatement tt:
-                    {
-                        var def = FindTable(tt.TableName.BaseIdentifier.Value);
-                        if (def == null || def.IsView) throw new SqlError(4701, $"Cannot find the object \"{tt.TableName.BaseIdentifier.Value}\" because it does not exist or you do not have permissions.");
-                        Exec($"DELETE FROM {Translator.Q(def.Name)}");
-                        Engine.ResetIdentity(def.Name);
-                        break;
-                    }
                 case CreateViewStatement cv:
                     {
                         var (def, ddl) = new Translator(this, f, new Compiled()).CreateView(cv);
@@ -488,45 +474,10 @@ namespace SqlServerStandIn
                         Engine.AddTable(def);
                         break;
                     }
-                case DropViewStatement dv:
-                    foreach (var o in dv.Objects)
-                    {
-                        var def = Engine.FindTable(o.BaseIdentifier.Value);
-                        if (def == null || !def.IsView) throw new SqlError(3701, $"Cannot drop the view '{o.BaseIdentifier.Value}', because it does not exist or you do not have permission.");
-                        Ddl($"DROP VIEW {Translator.Q(def.Name)}");
-                        Engine.DropTable(def.Name);
-                    }
-                    break;
-                case CreateIndexStatement ci:
-                    {
-                        var def = FindTable(ci.OnName.BaseIdentifier.Value) ?? throw new SqlError(1088, $"Cannot find the object \"{ci.OnName.BaseIdentifier.Value}\" because it does not exist or you do not have permissions.");
-                        string cols = string.Join(", ", ci.Columns.Select(x => Translator.Q(x.Column.MultiPartIdentifier.Identifiers[^1].Value)));
-                        Ddl($"CREATE {(ci.Unique ? "UNIQUE " : "")}INDEX {(def.Temp ? "temp." : "")}{Translator.Q(def.Name + "_" + ci.Name.Value)} ON {Translator.Q(def.Name)} ({cols})");
-                        break;
-                    }
                 case ProcedureStatementBody pb: DefineRoutine(pb, f); break;
                 case FunctionStatementBody fb: DefineRoutine(fb, f); break;
-                case DropProcedureStatement dp:
-                    foreach (var o in dp.Objects)
-                        if (!Engine.DropRoutine(o.BaseIdentifier.Value)) throw new SqlError(3701, $"Cannot drop the procedure '{o.BaseIdentifier.Value}', because it does not exist or you do not have permission.");
-                    break;
-                case DropFunctionStatement df:
-                    foreach (var o in df.Objects)
-                        if (!Engine.DropRoutine(o.BaseIdentifier.Value)) throw new SqlError(3701, $"Cannot drop the function '{o.BaseIdentifier.Value}', because it does not exist or you do not have permission.");
-                    break;
-                case RaiseErrorStatement re:
-                    {
-                        var c = Get(re, f, t => t.Scalar(re.FirstParameter));
-                        var sev = Get(re.SecondParameter, f, t => t.Scalar(re.SecondParameter));
-                        throw new SqlError(50000, Convert.ToString(Scalar(c, f)) ?? "", (byte)Convert.ToInt64(Scalar(sev, f)));
-                    }
-                case PrintStatement:
                 case SetCommandStatement:
                 case PredicateSetStatement:
-                case SetIdentityInsertStatement:
-                case SetTransactionIsolationLevelStatement:
-                case SetRowCountStatement:
-                case UseStatement:
                     break;
                 default: throw new SqlError(50000, $"Stand-in: statement {st.GetType().Name} is not supported (line {st.StartLine}).");
             }
@@ -591,7 +542,6 @@ namespace SqlServerStandIn
         {
             var r = new RoutineDef();
             IList<ProcedureParameter> ps;
-            bool replace = st is AlterProcedureStatement or AlterFunctionStatement;
             if (st is ProcedureStatementBody pb)
             {
                 r.Name = pb.ProcedureReference.Name.BaseIdentifier.Value;
@@ -615,7 +565,7 @@ namespace SqlServerStandIn
             var check = new Frame(f.Sink);
             foreach (var p in r.Params) check.Vars[p.Name] = new Var(p.Type, null);
             Declare(r.Body, check);
-            Engine.AddRoutine(r, replace);
+            Engine.AddRoutine(r);
         }
 
         Frame Enter(RoutineDef r, IResultSink sink, Func<int, RoutineParam, (bool given, object? value, TT type)> arg)
@@ -641,17 +591,6 @@ namespace SqlServerStandIn
         void Execute(ExecuteStatement ex, Frame f)
         {
             var spec = ex.ExecuteSpecification;
-            if (spec.ExecutableEntity is ExecutableStringList sl)
-            {
-                string text = string.Concat(sl.Strings.Select(x => x is StringLiteral lit ? lit.Value : Convert.ToString(GetVar(f, ((VariableReference)x).Name.ToLowerInvariant()))));
-                var frag = new TSql100Parser(true).Parse(new StringReader(text), out var errors);
-                if (errors.Count > 0) throw new SqlError(102, errors[0].Message);
-                var inner = new Frame(f.Sink);
-                try { foreach (var b in ((TSqlScript)frag).Batches) RunBatch(b.Statements, inner); }
-                catch (Abort a) when (a.Scope) { }
-                catch (ReturnSignal) { }
-                return;
-            }
             if (spec.ExecutableEntity is not ExecutableProcedureReference pr || pr.ProcedureReference.ProcedureReference == null)
                 throw new SqlError(50000, "Stand-in: only EXEC procedure is supported.");
             string name = pr.ProcedureReference.ProcedureReference.Name.BaseIdentifier.Value;

@@ -534,7 +534,6 @@ namespace SqlServerStandIn
                     return Numeric(il.Value);
                 case NumericLiteral nl: return Numeric(nl.Value);
                 case RealLiteral rl: { double d = double.Parse(rl.Value, CultureInfo.InvariantCulture); return new X(Conv.Literal(d), TT.Float, true, d); }
-                case MoneyLiteral ml: { double d = double.Parse(ml.Value.TrimStart('$'), CultureInfo.InvariantCulture); return new X(Conv.Literal(d), TT.Dec(19, 4), true, d); }
                 case StringLiteral sl: return new X(Conv.Literal(sl.Value), TT.Str(Math.Max(1, sl.Value.Length), sl.IsNational), true, sl.Value);
                 case NullLiteral: return new X("NULL", TT.Null, true, null);
                 case VariableReference vr: return new X(Param(vr.Name), VarType(vr.Name));
@@ -799,25 +798,8 @@ namespace SqlServerStandIn
                     return new X($"tsql_datepart('{name.ToLowerInvariant()}', {P(0).Sql})", TT.Int);
                 case "SUBSTRING":
                     { var x = Str(P(0)); return new X($"tsql_substring({x.Sql}, {P(1).Sql}, {P(2).Sql})", x.T); }
-                case "LEN":
-                    return new X($"tsql_len({P(0).Sql})", TT.Int);
-                case "LTRIM":
-                case "RTRIM":
-                case "UPPER":
-                case "LOWER":
-                    {
-                        var x = Str(P(0));
-                        string fn = name.ToLowerInvariant();
-                        return new X(name.EndsWith("TRIM") ? $"{fn}({x.Sql}, ' ')" : $"{fn}({x.Sql})", x.T);
-                    }
-                case "REPLACE":
-                    { var x = Str(P(0)); return new X($"replace({x.Sql}, {P(1).Sql}, {P(2).Sql})", new TT(x.T.K, x.T.Len < 0 ? -1 : 8000)); }
                 case "REPLICATE":
                     { var x = Str(P(0)); return new X($"tsql_replicate({x.Sql}, {P(1).Sql})", new TT(x.T.K, 8000)); }
-                case "SPACE":
-                    return new X($"tsql_replicate(' ', {P(0).Sql})", TT.Str(8000));
-                case "CHARINDEX":
-                    return new X($"tsql_charindex({Str(P(0)).Sql}, {Str(P(1)).Sql})", TT.Int);
                 case "ROUND":
                     {
                         var x = P(0);
@@ -829,8 +811,6 @@ namespace SqlServerStandIn
                     { var x = P(0); return new X($"abs({x.Sql})", x.T); }
                 case "IDENT_CURRENT":
                     return new X($"tsql_identcurrent({P(0).Sql})", TT.Dec(38, 0));
-                case "OBJECT_ID":
-                    return new X($"tsql_objectid({P(0).Sql})", TT.Int);
                 default:
                     throw new SqlError(195, $"'{fc.FunctionName.Value}' is not a recognized built-in function name.");
             }

@@ -117,8 +117,6 @@ namespace SqlServerStandIn
         /// <summary>The type named in a DECLARE, CREATE TABLE, CAST or CONVERT.</summary>
         public static TT FromDataType(DataTypeReference dt, int defaultLen)
         {
-            if (dt is UserDataTypeReference u && string.Equals(u.Name.BaseIdentifier.Value, "sysname", StringComparison.OrdinalIgnoreCase))
-                return TT.Str(128, true);
             if (dt is not SqlDataTypeReference s) throw new SqlError(2715, $"Column, parameter, or variable: Cannot find data type {dt.Name?.BaseIdentifier?.Value}.");
             int Arg(int i, int def)
             {
@@ -135,20 +133,15 @@ namespace SqlServerStandIn
                 case SqlDataTypeOption.Bit: return TT.Bit;
                 case SqlDataTypeOption.Decimal:
                 case SqlDataTypeOption.Numeric: return TT.Dec(Arg(0, 18), Arg(1, 0));
-                case SqlDataTypeOption.Money: return TT.Dec(19, 4);
-                case SqlDataTypeOption.SmallMoney: return TT.Dec(10, 4);
                 case SqlDataTypeOption.Float:
-                case SqlDataTypeOption.Real: return TT.Float;
-                case SqlDataTypeOption.DateTime:
-                case SqlDataTypeOption.DateTime2: return TT.DateTime;
+                    return TT.Float;
+                case SqlDataTypeOption.DateTime: return TT.DateTime;
                 case SqlDataTypeOption.SmallDateTime: return new TT(K.SmallDateTime);
                 case SqlDataTypeOption.Date: return TT.Date;
                 case SqlDataTypeOption.Char: return new TT(K.Char, Arg(0, defaultLen));
                 case SqlDataTypeOption.VarChar: return new TT(K.VarChar, Arg(0, defaultLen));
                 case SqlDataTypeOption.NChar: return new TT(K.NChar, Arg(0, defaultLen));
                 case SqlDataTypeOption.NVarChar: return new TT(K.NVarChar, Arg(0, defaultLen));
-                case SqlDataTypeOption.Text: return new TT(K.VarChar, -1);
-                case SqlDataTypeOption.NText: return new TT(K.NVarChar, -1);
                 default: throw new SqlError(50000, $"Stand-in: data type {s.SqlDataTypeOption} is not supported.");
             }
         }

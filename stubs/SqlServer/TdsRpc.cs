@@ -99,8 +99,6 @@ namespace SqlServerStandIn
                 case 0x3E: p.Type = SqlType.Float; return BitConverter.Int64BitsToDouble(r.I64());
                 case 0x3D: p.Type = SqlType.DateTime; return ReadDateTime(r, 8);
                 case 0x3A: p.Type = SqlType.DateTime; return ReadDateTime(r, 4);
-                case 0x3C: return Money(p, r, 8);
-                case 0x7A: return Money(p, r, 4);
 
                 // BYTELEN types
                 case 0x26:  // INTN
@@ -125,12 +123,6 @@ namespace SqlServerStandIn
                     p.Type = SqlType.Float;
                     return len switch { 0 => null, 4 => (double)BitConverter.Int32BitsToSingle(r.I32()), 8 => BitConverter.Int64BitsToDouble(r.I64()), _ => throw Bad(index, name, type) };
                 }
-                case 0x6E:  // MONEYN
-                {
-                    r.U8(); int len = r.U8();
-                    if (len == 0) { Money(p, null, 8); return null; }
-                    return Money(p, r, len);
-                }
                 case 0x6F:  // DATETIMN
                 {
                     r.U8(); int len = r.U8();
@@ -146,33 +138,6 @@ namespace SqlServerStandIn
                     bool positive = r.U8() != 0;
                     return TdsTokens.DecodeDecimal(positive, r.Bytes(len - 1), p.Scale);
                 }
-                case 0x24:  // GUIDTYPE, passed on as its string form
-                {
-                    r.U8(); int len = r.U8();
-                    p.Type = SqlType.VarChar; p.Length = 36;
-                    return len == 0 ? null : new Guid(r.Bytes(16)).ToString().ToUpperInvariant();
-                }
-                case 0x28:  // DATEN
-                {
-                    p.Type = SqlType.DateTime;
-                    int len = r.U8();
-                    return len == 0 ? null : DateTime.MinValue.AddDays(Date3(r));
-                }
-                case 0x2A: case 0x2B:   // DATETIME2N, DATETIMEOFFSETN (local time of the offset)
-                {
-                    int scale = r.U8(), len = r.U8();
-                    p.Type = SqlType.DateTime;
-                    if (len == 0) return null;
-                    int timeLen = len - 3 - (type == 0x2B ? 2 : 0);
-                    byte[] t = new byte[8];
-                    Buffer.BlockCopy(r.Bytes(timeLen), 0, t, 0, timeLen);
-                    long ticks = BitConverter.ToInt64(t, 0);
-                    for (int i = scale; i < 7; i++) ticks *= 10;
-                    var v = DateTime.MinValue.AddDays(Date3(r)).AddTicks(ticks);
-                    if (type == 0x2B) v = v.AddMinutes((short)r.U16());
-                    return v;
-                }
-
                 // character types with collation
                 case 0xA7: case 0xAF: case 0xE7: case 0xEF:   // BIGVARCHAR, BIGCHAR, NVARCHAR, NCHAR
                 {
@@ -212,17 +177,6 @@ namespace SqlServerStandIn
             }
             int d = r.I32();
             return TdsTokens.ReadDateTime(d, r.U32());
-        }
-
-        static int Date3(TdsReader r) { int a = r.U8(), b = r.U8(), c = r.U8(); return a | b << 8 | c << 16; }
-
-        static object? Money(Param p, TdsReader? r, int len)
-        {
-            p.Type = SqlType.Decimal; p.Precision = (byte)(len == 4 ? 10 : 19); p.Scale = 4;
-            if (r == null) return null;
-            long v = len == 4 ? r.I32() : ((long)r.I32() << 32) | r.U32();
-            ulong a = (ulong)Math.Abs(v);
-            return new decimal((int)(uint)a, (int)(uint)(a >> 32), 0, v < 0, 4);
         }
 
         static byte[]? ReadPlp(TdsReader r)
