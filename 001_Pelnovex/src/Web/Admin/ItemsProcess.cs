@@ -108,6 +108,9 @@ namespace Pelnovex.Web.Admin
                 new DataParam("precio", precio), new DataParam("cantidad", cantidad), new DataParam("esunid", esUnid));
         }
 
+        /// <summary>
+        /// Producto por su código
+        /// </summary>
         public string GetProduct(string codProd)
         {
             return FindJson(SqlGetProduct, new DataParam("codprod", codProd));
@@ -131,6 +134,9 @@ namespace Pelnovex.Web.Admin
                 new DataParam("page", page), new DataParam("pagesize", pagesize));
         }
 
+        /// <summary>
+        /// Partes del producto compuesto con su existencia; codUbic "*" o vacío suma todos los depósitos
+        /// </summary>
         public string GetPartsProduct(string codInv, string codUbic)
         {
             return SelectJson(SqlGetPartsProduct, new DataParam("codinv", codInv), new DataParam("codubic", codUbic ?? ""));
@@ -144,26 +150,41 @@ namespace Pelnovex.Web.Admin
             return SelectJson((type == 1) ? SqlGetTaxesServ : SqlGetTaxesProd, new DataParam("codice", codice));
         }
 
+        /// <summary>
+        /// Servicio por su código
+        /// </summary>
         public string GetService(string codServ)
         {
             return FindJson(SqlGetService, new DataParam("codserv", codServ));
         }
 
+        /// <summary>
+        /// Existencia del producto en el depósito
+        /// </summary>
         public string ProdExistence(string codProd, string codUbic)
         {
             return FindJson(SqlProdExistence, new DataParam("codprod", codProd), new DataParam("codubic", codUbic));
         }
 
+        /// <summary>
+        /// Lotes del producto
+        /// </summary>
         public string GetLotes(string codProd)
         {
             return SelectJson(SqlGetLotes, new DataParam("codprod", codProd));
         }
 
+        /// <summary>
+        /// Seriales del producto
+        /// </summary>
         public string GetSerials(string codProd)
         {
             return SelectJson(SqlGetSerials, new DataParam("codprod", codProd));
         }
 
+        /// <summary>
+        /// Productos con la referencia dada
+        /// </summary>
         public string GetProductRef(string refere)
         {
             return SelectJson(SqlGetProductRef, new DataParam("refere", refere));

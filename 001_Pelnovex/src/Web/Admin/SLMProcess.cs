@@ -49,6 +49,9 @@ namespace Pelnovex.Web.Admin
             return license;
         }
 
+        /// <summary>
+        /// Activa la licencia del producto en el servidor
+        /// </summary>
         public string Activate(string serial, string key, string product, string version)
         {
             string sis;
@@ -56,17 +59,26 @@ namespace Pelnovex.Web.Admin
             return JsonConvert.SerializeObject(new SLMLicense { Status = status, Sis = sis }, Formatting.None);
         }
 
+        /// <summary>
+        /// Desactiva la licencia en el servidor
+        /// </summary>
         public string Desactivate(string serial, string key)
         {
             int status = m_Manager.setDesactivation(serial, key);
             return JsonConvert.SerializeObject(new SLMLicense { Status = status }, Formatting.None);
         }
 
+        /// <summary>
+        /// Valida la licencia del producto
+        /// </summary>
         public string Validate(string serial, string key, string product, string version)
         {
             return JsonConvert.SerializeObject(ValidateSDK(serial, key, product, version), Formatting.None);
         }
 
+        /// <summary>
+        /// Valida la licencia sin el producto ni su versión
+        /// </summary>
         public string ValidateForce(string serial, string key)
         {
             string sis;
