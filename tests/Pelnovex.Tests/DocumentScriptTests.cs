@@ -61,7 +61,7 @@ namespace Pelnovex.Tests
             Assert.Contains(" INSERT INTO SAFACT_02 ([CodSucu],[TipoFac],[NumeroD],[Km]) VALUES('00000','A',@NUMERODOC,1500)", sql);
             Assert.Contains(" EXEC TR_ADM_UPDATE_EXISTENCIAS 'P001','01',-2,0,'2026-03-01'", sql);
             Assert.Contains(" INSERT INTO SALOTE (CodProd,CodUbic,NroLote) VALUES('P001','01','L1')", sql);
-            Assert.Contains(" UPDATE SALOTE SET [Cantidad] = [Cantidad] + 2, [Precio1]=55.5,[FechaE]='2026-01-15',[FechaV]='2027-01-31' WHERE NroUnico = @NROUNICOLOT", sql);
+            Assert.Contains(" UPDATE SALOTE SET [Cantidad] = [Cantidad] + -2, [Precio1]=55.5,[FechaE]='2026-01-15',[FechaV]='2027-01-31' WHERE NroUnico = @NROUNICOLOT", sql);
             Assert.Contains(" INSERT INTO SAITEMFAC ([CodSucu],[TipoFac],[NumeroD],[NroLinea],[Signo],[FechaE],[CodItem],[CodUbic],[CantMayor],[Descrip1],[Cantidad],[TotalItem],[DEsLote],[NroLote],[FechaL],[FechaV],[Precio],[ExistAntU],[ExistAnt]) VALUES('00000','A',@NUMERODOC,1,1,'2026-03-01 10:20:30','P001','01',1,'Tornillo 3/4',2,100.00,1,'L1','2026-01-15','2027-01-31',50.00,@EXISTANTUND,@EXISTANT)", sql);
             Assert.Contains(" INSERT INTO SATAXITF ([CodSucu],[TipoFac],[NumeroD],[NroLinea],[CodItem],[CodTaxs],[TGravable],[MtoTax],[Monto]) VALUES('00000','A',@NUMERODOC,'1','P001','IVA',100.00,12,12.00)", sql);
             Assert.EndsWith("\nSELECT @NUMERRORS AS ERROR, ISNULL(@NUMERODOC, '') AS NUMEROD, ISNULL(@NROUNICODOC, 0) AS NROUNICODOC;", sql);

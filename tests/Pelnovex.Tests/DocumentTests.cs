@@ -87,6 +87,7 @@ namespace Pelnovex.Tests
             Assert.StartsWith("{\"ERROR\":0,\"NUMEROD\":\"DS00000003\",", Save(release));
             Assert.Equal("{\"CodItem\":\"P001\",\"Cantidad\":5.000}", Row("SELECT CodItem, Cantidad FROM SAITEMOPI WHERE TipoOpI = 'P' AND NumeroD = 'DS00000003'"));
             Assert.Equal("{\"Existen\":35.000}", Row("SELECT Existen FROM SAEXIS WHERE CodProd = 'P001' AND CodUbic = 'DEP1'"));
+            Assert.Equal("{\"Signo\":-1}", Row("SELECT Signo FROM SAOPEI WHERE TipoOpI = 'P' AND NumeroD = 'DS00000003'"));
             using (ReportProcess report = new ReportProcess(m_ConnectionString))
                 Assert.Equal("[{\"DOCUMENTO\":\"DS00000003\",\"FECHA\":\"2026-07-01\",\"USO\":\"Consumo interno\",\"OPERACION\":\"\",\"DESCARGOS\":0.0000}]",
                     report.DischargeInventoryD("2026-07-01", "2026-07-31"));
@@ -98,10 +99,36 @@ namespace Pelnovex.Tests
             // Una descripción más larga que SAFACT.Descrip: el INSERT falla y el lote se deshace.
             string sale = Sale.Replace("'DocNumber': ''", "'DocNumber': 'X-1'").Replace("'Cliente Sin Saldo'", "'" + new string('x', 70) + "'")
                 .Replace("'P003'", "'P002'");
+            string stock = Row("SELECT Existen FROM SAEXIS WHERE CodProd = 'P002' AND CodUbic = 'DEP1'");
 
             Assert.Contains("String or binary data would be truncated", Save(sale));
             Assert.Equal("{\"N\":0}", Row("SELECT COUNT(*) AS N FROM SAITEMFAC WHERE NumeroD = 'X-1'"));
-            Assert.Equal("{\"Existen\":20.000}", Row("SELECT Existen FROM SAEXIS WHERE CodProd = 'P002' AND CodUbic = 'DEP1'"));
+            Assert.Equal(stock, Row("SELECT Existen FROM SAEXIS WHERE CodProd = 'P002' AND CodUbic = 'DEP1'"));
+        }
+
+        [Fact]
+        public void ASaleFromAnExistingLotLowersTheLotLikeTheStockAndKeepsItsPrices()
+        {
+            string sale = Sale.Replace("'DocNumber': ''", "'DocNumber': 'L-900'").Replace("'P003'", "'P002'")
+                .Replace("'Total': 100.00,", "'Total': 100.00, 'Lote': { 'Id': 2, 'Number': 'L-002', 'Info': { 'Price1': 56, 'Emission': '2026-02-10', 'Expiration': '2026-11-01' } },");
+            string stock = Row("SELECT Existen - 2 AS Existen FROM SAEXIS WHERE CodProd = 'P002' AND CodUbic = 'DEP1'");
+
+            Assert.StartsWith("{\"ERROR\":0,\"NUMEROD\":\"L-900\",", Save(sale));
+            Assert.Equal(stock, Row("SELECT Existen FROM SAEXIS WHERE CodProd = 'P002' AND CodUbic = 'DEP1'"));
+            Assert.Equal("{\"Cantidad\":6.000,\"Precio1\":105.0000,\"FechaV\":\"2027-03-01T00:00:00\"}", Row("SELECT Cantidad, Precio1, FechaV FROM SALOTE WHERE NroUnico = 2"));
+        }
+
+        [Fact]
+        public void ASalesReturnIsStoredWithSignMinusOneAndLowersTheSalesOfItsDate()
+        {
+            string salesReturn = Sale.Replace("'DocType': 'A', 'DocNumber': ''", "'DocType': 'B', 'DocNumber': 'DV-900'")
+                .Replace("2026-07-01T09", "2026-07-20T09").Replace("'P003', 'Type': 0, 'Sign': 1", "'P006', 'Type': 0, 'Sign': -1");
+
+            Assert.StartsWith("{\"ERROR\":0,\"NUMEROD\":\"DV-900\",", Save(salesReturn));
+            Assert.Equal("{\"Signo\":-1}", Row("SELECT Signo FROM SAFACT WHERE TipoFac = 'B' AND NumeroD = 'DV-900'"));
+            Assert.Equal("{\"Signo\":-1}", Row("SELECT Signo FROM SAITEMFAC WHERE TipoFac = 'B' AND NumeroD = 'DV-900'"));
+            using (ReportProcess report = new ReportProcess(m_ConnectionString))
+                Assert.StartsWith("{\"TOTALFACTURACION\":-100.0000,\"IMPUESTOS\":-16.0000,", report.TotalSales("2026-07-20", "2026-07-20"));
         }
     }
 }

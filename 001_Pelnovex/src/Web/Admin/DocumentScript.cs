@@ -30,6 +30,10 @@ namespace Pelnovex.Web.Admin
         StringBuilder sqlCmd;
         string stMainWhere = string.Empty;
         int Signo;
+        /// <summary>
+        /// Sentido en que UpdateProduct movió la existencia del renglón (-1 descarga, 1 carga, 0 no la movió); el lote se mueve igual
+        /// </summary>
+        int SignoExist;
         List<String> KeyWords;
         int itCount, ptCount;
         string LastN;
@@ -220,7 +224,7 @@ namespace Pelnovex.Web.Admin
         {
             if (obj.GetType() == typeof(int))
             {
-                if ((int)obj > 0)
+                if ((int)obj != 0)
                     return true;
             }
             else if (obj.GetType() == typeof(string))
@@ -801,7 +805,7 @@ namespace Pelnovex.Web.Admin
             else
                 SqlAdd(" SET @NROUNICOLOT = " + part.Lote.Id.ToString() + "\n", false);
 
-            setFldStr = SqlSuma(fldCantStr, part.Sign * part.Quantity * CantMayor);
+            setFldStr = SqlSuma(fldCantStr, SignoExist * part.Quantity * CantMayor);
 
             if (part.Lote.Info != null)
             {
@@ -815,7 +819,9 @@ namespace Pelnovex.Web.Admin
                 dctLoteinfo.Add("FechaE", part.Lote.Info.Emission);
                 dctLoteinfo.Add("FechaV", part.Lote.Info.Expiration);
 
-                setFldStr += ", " + SetFields(dctLoteinfo, part.Lote.Id == 0);
+                string infoStr = SetFields(dctLoteinfo, part.Lote.Id == 0);
+                if (!string.IsNullOrWhiteSpace(infoStr))
+                    setFldStr += ", " + infoStr;
             }
             SqlAdd(SqlUpdate("SALOTE", setFldStr, "NroUnico = @NROUNICOLOT"), false);
         }
@@ -838,7 +844,7 @@ namespace Pelnovex.Web.Admin
             else
                 SqlAdd(" SET @NROUNICOLOT = " + item.Lote.Id.ToString() + "\n", false);
 
-            setFldStr = SqlSuma(fldCantStr, item.Sign * item.Quantity * CantMayor);
+            setFldStr = SqlSuma(fldCantStr, SignoExist * item.Quantity * CantMayor);
 
             if (item.Lote.Info != null)
             {
@@ -852,7 +858,9 @@ namespace Pelnovex.Web.Admin
                 dctLoteinfo.Add("FechaE", item.Lote.Info.Emission);
                 dctLoteinfo.Add("FechaV", item.Lote.Info.Expiration);
 
-                setFldStr += ", " + SetFields(dctLoteinfo, item.Lote.Id == 0);
+                string infoStr = SetFields(dctLoteinfo, item.Lote.Id == 0);
+                if (!string.IsNullOrWhiteSpace(infoStr))
+                    setFldStr += ", " + infoStr;
             }
             SqlAdd(SqlUpdate("SALOTE", setFldStr, "NroUnico = @NROUNICOLOT"), false);
         }
@@ -1011,7 +1019,8 @@ namespace Pelnovex.Web.Admin
                 DictFldVal.Add("NroLote", item.Lote.Number);
                 DictFldVal.Add("FechaL", item.Lote.Info.Emission);
                 DictFldVal.Add("FechaV", item.Lote.Info.Expiration);
-                DictFldVal.Add("NroUnicoL", item.Lote.Id);
+                if (item.Lote.Id != -1)
+                    DictFldVal.Add("NroUnicoL", item.Lote.Id);
             }
             switch (dG.DocType)
             {
@@ -1089,7 +1098,8 @@ namespace Pelnovex.Web.Admin
                 DictFldVal.Add("NroLote", part.Lote.Number);
                 DictFldVal.Add("FechaL", part.Lote.Info.Emission);
                 DictFldVal.Add("FechaV", part.Lote.Info.Expiration);
-                DictFldVal.Add("NroUnicoL", part.Lote.Id);
+                if (part.Lote.Id != -1)
+                    DictFldVal.Add("NroUnicoL", part.Lote.Id);
             }
             switch (dG.DocType)
             {
@@ -1183,6 +1193,7 @@ namespace Pelnovex.Web.Admin
 
         private void UpdateProduct(Item item)
         {
+            SignoExist = 0;
             //"2.- EXISTENCIAS
             SqlAdd(" SELECT @EXISTANT = EXISTEN, @EXISTANTUND = EXUNIDAD FROM SAEXIS WITH (NOLOCK) WHERE " + SqlWhere(new string[] { "CodProd", "CodUbic" }, new string[] { QuotedStr(item.Id), QuotedStr(item.Ubication) }) + "\n", false);
             //"Only for non free items
@@ -1213,11 +1224,13 @@ namespace Pelnovex.Web.Admin
         }
         private void UpdateExist(Item item, int fact = 1)
         {
+            SignoExist += fact;
             SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(item.Id) + "," + QuotedStr(item.Ubication) + "," + (item.Quantity * fact).ToString(CultureInfo.InvariantCulture) + "," + item.IsUnit + "," + QuotedStr (dG.EmissionDate.ToString(shortDateYMD)) + "\n", false);
         }
 
         private void UpdateProduct(Parts part)
         {
+            SignoExist = 0;
             //"2.- EXISTENCIAS
             SqlAdd(" SELECT @EXISTANT = EXISTEN, @EXISTANTUND = EXUNIDAD FROM SAEXIS WITH (NOLOCK) WHERE " + SqlWhere(new string[] { "CodProd", "CodUbic" }, new string[] { QuotedStr(part.Id), QuotedStr(part.Ubication) }) + "\n", false);
             //"Only for non free items
@@ -1249,6 +1262,7 @@ namespace Pelnovex.Web.Admin
         }
         private void UpdateExist(Parts part, int fact = 1)
         {
+            SignoExist += fact;
             SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(part.Id) + "," + QuotedStr(part.Ubication) + "," + (part.Quantity * fact).ToString(CultureInfo.InvariantCulture) + "," + part.IsUnit + "," + QuotedStr(dG.EmissionDate.ToString(shortDateYMD)) + "\n", false);
         }
 
