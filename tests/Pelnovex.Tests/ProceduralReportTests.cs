@@ -42,9 +42,13 @@ namespace Pelnovex.Tests
         [Fact]
         public void FeesCosts()
         {
-            // UNION de la fila de comisiones (25.00, 0) y la del costo del mes (0, 1500.00): Find lee la primera.
+            // UNION de la fila de comisiones y la del costo del mes, en el orden que dé el servidor: las dos llegan.
             using (ReportProcess report = Report())
-                Assert.Equal("{\"COMISIONES\":0.00,\"COSTOMES\":1500.00}", report.FeesCosts(Start, Date));
+            {
+                string fees = report.FeesCosts(Start, Date);
+                Assert.Contains("{\"COMISIONES\":25.00,\"COSTOMES\":0.00}", fees);
+                Assert.Contains("{\"COMISIONES\":0.00,\"COSTOMES\":1500.00}", fees);
+            }
         }
 
         [Fact]

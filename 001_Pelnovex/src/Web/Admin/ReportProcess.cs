@@ -1587,7 +1587,7 @@ namespace Pelnovex.Web.Admin
 
         public string FeesCosts(string startDate, string endDate)
         {
-            return FindJson(SqlFeesCosts, new DataParam[] { new DataParam("fechaini", startDate), new DataParam("fechafin", endDate) });
+            return SelectJson(SqlFeesCosts, new DataParam[] { new DataParam("fechaini", startDate), new DataParam("fechafin", endDate) });
         }
 
         public string PurchaseLastMonths()
