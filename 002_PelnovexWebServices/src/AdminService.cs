@@ -928,9 +928,9 @@ namespace Pelnovex.Web.Services
 
                 jsonResult = totalizer.SaveDocument(jsonDocument);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                jsonResult = "{\"error\":\"Desconocido\" }" + ex.Message;
+                jsonResult = "{\"error\":\"Desconocido\" }";
             }
             finally { if (totalizer != null) totalizer.Dispose(); }
 

@@ -89,5 +89,12 @@ namespace Pelnovex.Tests
             Settings.Default["SLMPort"] = StandIn.FreePort();
             Assert.Equal("{\"error\":\"SLM--1000 Error desconocido\" }", new AdminService().Report_CashBanks());
         }
+
+        [Fact]
+        public void TheBuiltInConnectionHoldsNoCredentials()
+        {
+            // Las credenciales de la base de datos vienen de la configuración, no del ensamblado.
+            Assert.DoesNotContain("Password", (string)Settings.Default.Properties["DBServer"].DefaultValue);
+        }
     }
 }

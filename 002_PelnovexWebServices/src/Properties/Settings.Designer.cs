@@ -15,7 +15,7 @@ namespace Pelnovex.Web.Services.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Data Source=dbhost.example\\MSSQLSERVER2008;Initial Catalog=PruebaW;Persist Secur" +
-            "ity Info=True;User ID=sa;Password=<password>")]
+            "ity Info=True")]
         public string DBServer {
             get {
                 return ((string)(this["DBServer"]));
