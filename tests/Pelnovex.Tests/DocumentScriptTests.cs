@@ -22,7 +22,8 @@ namespace Pelnovex.Tests
     'Payment': { 'Amount': 112.00, 'Pays': [ { 'Type': 0, 'Amount': 112.00 } ] },
     'Financing': { 'Interest': [ { 'Percentage': 5, 'Amount': 1.50 }, { 'Percentage': 2, 'Amount': 0.60 } ] } },
   'AdditionalField': [ { 'Table': 'SAFACT_01', 'Type': '_fldStr', 'Field': 'Placa', 'Value': 'ABC-123' },
-                       { 'Table': 'SAFACT_02', 'Type': '_fldInt', 'Field': 'Km', 'Value': 1500 } ],
+                       { 'Table': 'SAFACT_02', 'Type': '_fldInt', 'Field': 'Km', 'Value': 1500 },
+                       { 'Table': 'SAFACT_02', 'Type': '_fldDate', 'Field': 'FechaEnt', 'Value': '2026-03-05' } ],
   'Items': [ { 'Id': 'P001', 'Type': 0, 'Sign': 1, 'Ubication': '01', 'Quantity': 2, 'Price': 50.00, 'Total': 100.00,
                'Description': [ 'Tornillo 3/4' ], 'Tax': [ { 'Id': 'IVA', 'Percentage': 12, 'Base': 100.00, 'Amount': 12.00 } ],
                'Lote': { 'Id': 0, 'Number': 'L1', 'Info': { 'Price1': 55.5, 'Emission': '2026-01-15', 'Expiration': '2027-01-31' } } } ]
@@ -58,7 +59,7 @@ namespace Pelnovex.Tests
             Assert.Contains(" INSERT INTO SATAXVTA ([CodSucu],[TipoFac],[NumeroD],[CodTaxs],[TGravable],[MtoTax],[Monto]) VALUES('00000','A',@NUMERODOC,'IVA',100.00,12,12.00)", sql);
             // Los campos adicionales de cada tabla, no solo de la última.
             Assert.Contains(" INSERT INTO SAFACT_01 ([CodSucu],[TipoFac],[NumeroD],[Placa]) VALUES('00000','A',@NUMERODOC,'ABC-123')", sql);
-            Assert.Contains(" INSERT INTO SAFACT_02 ([CodSucu],[TipoFac],[NumeroD],[Km]) VALUES('00000','A',@NUMERODOC,1500)", sql);
+            Assert.Contains(" INSERT INTO SAFACT_02 ([CodSucu],[TipoFac],[NumeroD],[Km],[FechaEnt]) VALUES('00000','A',@NUMERODOC,1500,'2026-03-05 00:00:00')", sql);
             Assert.Contains(" EXEC TR_ADM_UPDATE_EXISTENCIAS 'P001','01',-2,0,'2026-03-01'", sql);
             Assert.Contains(" INSERT INTO SALOTE (CodProd,CodUbic,NroLote) VALUES('P001','01','L1')", sql);
             Assert.Contains(" UPDATE SALOTE SET [Cantidad] = [Cantidad] + -2, [Precio1]=55.5,[FechaE]='2026-01-15',[FechaV]='2027-01-31' WHERE NroUnico = @NROUNICOLOT", sql);
@@ -84,6 +85,18 @@ namespace Pelnovex.Tests
             Assert.Contains(" IF NOT EXISTS( SELECT * FROM SAPVPR WITH (NOLOCK) WHERE (CodProv = 'PR001') AND (CodItem = 'P001'))", sql);
             Assert.DoesNotContain("SAFACT", sql);
             Assert.EndsWith(" COMMIT TRANSACTION OPERATIONUNIQUE;\nSELECT @NUMERRORS AS ERROR, ISNULL(@NUMERODOC, '') AS NUMEROD, ISNULL(@NROUNICODOC, 0) AS NROUNICODOC;", sql);
+        }
+
+        [Fact]
+        public void APurchaseReturnFromAnOrderKeepsTheSerialsOfItsParts()
+        {
+            // Las partes siguen el documento de origen de su ítem: una orden de compra no deja seriales.
+            string sql = Generate(PurchaseJson.Replace("'DocType': 'H'", "'DocType': 'I'")
+                .Replace("'Total': 30.00,", "'Total': 30.00, 'OriginalDoc': { 'Type': 'L', 'Doc': 'OC0001' },")
+                .Replace("'Quantity': 1 }", "'Quantity': 1, 'Serial': [ 'SN-9' ] }"));
+
+            Assert.Contains(" INSERT INTO SASEPRCOM ([CodSucu],[CodProv],[TipoCom],[NumeroD],[CodUbic],[CodItem],[NroLinea],[NroLineaC],[NroSerial]) VALUES('00000','PR001','I',@NUMERODOC,'01','P002',1,1,'SN-9')", sql);
+            Assert.DoesNotContain("SASERI", sql);
         }
     }
 }

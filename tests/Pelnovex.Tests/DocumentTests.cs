@@ -56,6 +56,8 @@ namespace Pelnovex.Tests
             Assert.Equal("{\"Campo1\":\"Transportes Uno\"}", Row("SELECT Campo1 FROM SAFACT_01 WHERE NumeroD = '00000005'"));
             Assert.Equal("{\"Existen\":38.000}", Row("SELECT Existen FROM SAEXIS WHERE CodProd = 'P003' AND CodUbic = 'DEP1'"));
             Assert.Equal("{\"ValueInt\":6}", Row("SELECT ValueInt FROM SACORRELSIS WHERE CodSucu = '00000' AND FieldName = 'PrxFact'"));
+            Assert.Equal("{\"TipoFac\":\"A\",\"NumeroD\":\"00000005\",\"Cantidad\":2.000,\"Precio\":100.0000}",
+                Row("SELECT TipoFac, NumeroD, Cantidad, Precio FROM SACLPR WHERE CodClie = 'CLI03' AND CodItem = 'P003'"));
 
             // El mismo número otra vez: el documento ya existe.
             Assert.Equal("{\"ERROR\":1004,\"NUMEROD\":\"00000005\",\"NROUNICODOC\":0}", Save(Sale.Replace("'DocNumber': ''", "'DocNumber': '00000005'")));
@@ -74,6 +76,22 @@ namespace Pelnovex.Tests
             Assert.Equal("{\"CodProv\":\"PRV01\",\"Monto\":600.0000}", Row("SELECT CodProv, Monto FROM SACOMP WHERE TipoCom = 'H' AND NumeroD = 'C-900'"));
             Assert.Equal("{\"CodItem\":\"P004\",\"Cantidad\":3.000,\"Costo\":200.0000}", Row("SELECT CodItem, Cantidad, Costo FROM SAITEMCOM WHERE NumeroD = 'C-900'"));
             Assert.Equal("{\"Existen\":6.000}", Row("SELECT Existen FROM SAEXIS WHERE CodProd = 'P004' AND CodUbic = 'DEP1'"));
+
+            // Sin número: las compras no tienen correlativo, y el error lo dice.
+            Assert.Contains("Cannot insert the value NULL into column 'NumeroD'", Save(purchase.Replace("'C-900'", "''")));
+        }
+
+        [Fact]
+        public void AnInvoiceFromAnOrderTakesItsQuantityOffTheOrder()
+        {
+            // El pedido PE0001 pide 5 de P001; la factura los entrega desde DEP2 y el pedido se cierra.
+            string sale = Sale.Replace("'DocNumber': ''", "'DocNumber': 'F-PE1'").Replace("'P003'", "'P001'").Replace("'DEP1'", "'DEP2'")
+                .Replace("'Quantity': 2,", "'Quantity': 5, 'OriginalDoc': { 'Branch': '00000', 'Type': 'E', 'Doc': 'PE0001', 'Line': 1, 'Quantity': 5, 'Ubication': 'DEP1' },");
+
+            Assert.StartsWith("{\"ERROR\":0,\"NUMEROD\":\"F-PE1\",", Save(sale));
+            Assert.Equal("{\"N\":0}", Row("SELECT COUNT(*) AS N FROM SAITEMFAC WHERE TipoFac = 'E' AND NumeroD = 'PE0001'"));
+            Assert.Equal("{\"N\":0}", Row("SELECT COUNT(*) AS N FROM SAFACT WHERE TipoFac = 'E' AND NumeroD = 'PE0001'"));
+            Assert.Equal("{\"CantCom\":0.000}", Row("SELECT CantCom FROM SAEXIS WHERE CodProd = 'P001' AND CodUbic = 'DEP1'"));
         }
 
         [Fact]

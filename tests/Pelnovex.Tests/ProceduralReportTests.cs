@@ -55,7 +55,11 @@ namespace Pelnovex.Tests
         public void TotComsnSeller()
         {
             using (ReportProcess report = Report())
+            {
                 Assert.Equal("{\"COMISIONES_VEND\":116.00}", report.TotComsnSeller(Start, Date));
+                // FS0001: 6 + 4 de comisiones y 1 % de 150 - 10 de segundo descuento.
+                Assert.Equal("{\"COMISIONES_VEND\":11.40}", report.TotComsnSeller("2025-12-01", "2025-12-31"));
+            }
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using Pelnovex.Web.Admin;
+using Pelnovex.Web.Storage;
 using Xunit;
 
 namespace Pelnovex.Tests
@@ -49,10 +50,10 @@ namespace Pelnovex.Tests
                 Assert.Equal("[{\"CODCLIE\":\"CLI01\",\"DESCRIP\":\"Comercial Andes\",\"OBSERVA\":\"Cliente con saldo\",\"TELEF\":\"0212-5550101\",\"CLASE\":\"MAYOR\",\"SALDO\":2000.0000}," +
                     "{\"CODCLIE\":\"CLI02\",\"DESCRIP\":\"Distribuidora Sol\",\"OBSERVA\":\"Convenio vencido\",\"TELEF\":\"0212-5550102\",\"CLASE\":\"MAYOR\",\"SALDO\":650.0000}]",
                     report.AnalyticalCustomerH(Date));
-                // La cuota vencida hace un día va a 1-30 pero no a MONTOV (> 1 día).
+                // La cuota vencida hace un día va a 1-30 y a MONTOV.
                 Assert.Contains("{\"TIPOCXC\":\"CUO\",\"NUMEROD\":\"C0001\",\"DETALLE\":\"Cuota 1/1\",\"FECHAV\":\"2026-06-29\",\"DIAS\":1,\"MONTOPV\":0.0000,\"MONTO130\":100.0000," +
-                    "\"MONTO3160\":0.0000,\"MONTO6190\":0.0000,\"MONTO91\":0.0000,\"MONTOV\":0.0000,\"TOTAL\":100.0000}", report.AnalyticalCustomerD("CLI02", Date));
-                Assert.Equal("{\"MONTOPORVENCER\":1150.000,\"MONTO130\":600.000,\"MONTO3160\":200.000,\"MONTO6190\":300.000,\"MONTO91\":400.000,\"MONTOVENCIDO\":1400.000}",
+                    "\"MONTO3160\":0.0000,\"MONTO6190\":0.0000,\"MONTO91\":0.0000,\"MONTOV\":100.0000,\"TOTAL\":100.0000}", report.AnalyticalCustomerD("CLI02", Date));
+                Assert.Equal("{\"MONTOPORVENCER\":1150.000,\"MONTO130\":600.000,\"MONTO3160\":200.000,\"MONTO6190\":300.000,\"MONTO91\":400.000,\"MONTOVENCIDO\":1500.000}",
                     report.TotDistAcctsReceivable(Date));
                 Assert.StartsWith("[{\"CODCLIE\":\"CLI02\",\"NUMEROD\":\"A0003\",\"DETALLE\":\"Factura A0003\",\"FECHAE\":\"2026-01-29T00:00:00\",\"FECHAV\":\"2026-02-28T00:00:00\",\"TIPOCXC\":\"FAC\",\"DIAS\":122,\"GRUPO\":\"G91+\",\"TOTAL\":400.0000}",
                     report.BillsReceivableCust("CLI02", Date));
@@ -77,7 +78,8 @@ namespace Pelnovex.Tests
             {
                 Assert.Equal("{\"TEFECTOSXPAGAR\":600.0000}", report.TotEffectsPayable());
                 Assert.Equal("{\"EFECTOSXCOBRAR\":300.0000}", report.EffectsReceivable(Date));
-                Assert.Equal("{\"VENCIDO\":150.00,\"PORVENCER\":300.00}", report.EffectsReceivableDO(Date));
+                // G0001 venció el 2026-04-16; G0002 vence el 2026-08-10.
+                Assert.Equal("{\"VENCIDO\":300.00,\"PORVENCER\":150.00}", report.EffectsReceivableDO(Date));
                 Assert.Equal("[{\"CODPROV\":\"PRV01\",\"DESCRIP\":\"Proveedor Uno\",\"NUMEROD\":\"GP001\",\"FECHAV\":\"2026-05-01\",\"SALDO\":250.0000}," +
                     "{\"CODPROV\":\"PRV02\",\"DESCRIP\":\"Proveedor Dos\",\"NUMEROD\":\"GP002\",\"FECHAV\":\"2026-02-10\",\"SALDO\":350.0000}]", report.EffectsPayableD(Date));
             }
@@ -125,12 +127,18 @@ namespace Pelnovex.Tests
         [Fact]
         public void PurchasesOfTheLastMonths()
         {
-            // La compra de prueba es de hace dos meses.
+            // La compra de prueba es de hace dos meses, con un renglón de 400 y otro de 200.
             DateTime month = DateTime.Today.AddMonths(-2);
             using (ReportProcess report = Report())
+            using (DataContext other = new DataContext(m_ConnectionString))
             {
-                Assert.Equal("[{\"MONTO\":600.0000,\"ANIO\":" + month.Year + ",\"MES\":" + month.Month + ",\"PRODUCTO\":\"Producto Uno\"}]", report.PurchasesProdD());
+                Assert.Equal("[{\"MONTO\":400.0000,\"ANIO\":" + month.Year + ",\"MES\":" + month.Month + ",\"PRODUCTO\":\"Producto Uno\"}," +
+                    "{\"MONTO\":200.0000,\"ANIO\":" + month.Year + ",\"MES\":" + month.Month + ",\"PRODUCTO\":\"Producto Tres\"}]", report.PurchasesProdD());
+                // Otra sesión con su propia tabla de resultado abierta.
+                other.BeginChanges();
+                other.Update("CREATE TABLE ##RESULT (MES INT)");
                 Assert.Contains("{\"MES\":" + month.Month + ",\"ANIO\":" + month.Year + ",\"MONTO\":600.000}", report.PurchaseLastMonths());
+                other.CancelChanges();
             }
         }
 
@@ -188,6 +196,8 @@ namespace Pelnovex.Tests
             using (ReportProcess report = Report())
             {
                 Assert.Equal("{\"COMISIONSERV\":15.0000}", report.ServiceFees(Start, Date));
+                // FS0001, con dos renglones de servicio, cuenta su comisión una vez.
+                Assert.Equal("{\"COMISIONSERV\":10.0000}", report.ServiceFees("2025-12-01", "2025-12-31"));
                 Assert.Equal("{\"COMICOB\":10.000,\"COMIVTA\":70.000,\"TOTAL\":80.000}", report.ComsnSellers(Start, Date));
                 Assert.StartsWith("[{\"NUMEROD\":\"FA0001\",\"FECHA\":\"2026-01-15\",\"DESCRIPCION\":\"Comercial Andes\",\"MTOCOMICOB\":0.0000,\"MTOCOMIVTA\":20.0000,\"TOTAL\":20.0000}", report.ComsnSellersD(Start, Date));
             }

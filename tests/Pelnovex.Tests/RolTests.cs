@@ -40,8 +40,10 @@ namespace Pelnovex.Tests
         [Fact]
         public void TheLevelRowWhenTheUserHasNone()
         {
-            // Usuario 002, nivel "7" (SData1[192] es un espacio): la fila _N_7 del módulo 2.
-            Assert.Equal("{\"RegParamDta\":null,\"Modulo\":2,\"NoParam\":3,\"Active\":0,\"Editable\":0,\"PwdRequired\":0,\"Flags\":true}", Params("002", 2, 3));
+            // Usuario 002, nivel "7" (SData1[192] es un espacio): la fila _N_7 del módulo 2 y sus datos,
+            // un texto y luego un entero.
+            Assert.Equal("{\"RegParamDta\":[{\"DtaType\":2,\"IntData\":0,\"StrData\":\"Texto del nivel 7\",\"ExtData\":0.0},{\"DtaType\":1,\"IntData\":4,\"StrData\":\"\",\"ExtData\":0.0}]," +
+                "\"Modulo\":2,\"NoParam\":3,\"Active\":0,\"Editable\":0,\"PwdRequired\":0,\"Flags\":true}", Params("002", 2, 3));
         }
 
         [Fact]

@@ -34,6 +34,9 @@ namespace Pelnovex.Tests
                     "{\"TIPO\":2,\"CODPROD\":\"P001\",\"PERIODO\":\"TOTAL\",\"CNTVENTAS\":18.000,\"MTOVENTAS\":1800.0000}," +
                     "{\"TIPO\":3,\"CODPROD\":\"P001\",\"PERIODO\":\"PROMEDIO\",\"CNTVENTAS\":9.000,\"MTOVENTAS\":900.0000}]",
                     totalizer.SaleStatistics("saeprd", "codprod", "P001", "202601", "CntVentas", "MtoVentas"));
+                // Campos con alias, el primero también.
+                Assert.Contains("{\"TIPO\":2,\"CODPROD\":\"P001\",\"PERIODO\":\"TOTAL\",\"CANTIDAD\":18.000,\"MONTO\":1800.0000}",
+                    totalizer.SaleStatistics("saeprd", "codprod", "P001", "202601", "CntVentas AS Cantidad", "(MtoVentas) AS Monto"));
             }
         }
     }

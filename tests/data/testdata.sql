@@ -197,6 +197,19 @@ VALUES
   ('00000', 'A', 'FR0002', 1, 0, 'P001', 'DEP1', 'V01', NULL, 'Producto Uno', 1, 0, 0, DATEADD(MM, -4, GETDATE()), 1, 9, 100, 60, 900)
 GO
 
+-- FS0001, alone in December 2025: two service lines and a second discount.
+INSERT INTO SAFACT (CodSucu, TipoFac, NumeroD, Signo, CodClie, CodVend, CodUsua, CodEsta, Descrip, FechaE, FechaV,
+  Monto, Descto2, MtoTotal, Contado, CancelE, CostoSrv, TotalSrv, MtoComiVta, MtoComiCob)
+VALUES ('00000', 'A', 'FS0001', 1, 'CLI03', 'V01', '001', 'EST1', 'Cliente Sin Saldo', '2025-12-15 10:00:00', '2025-12-15',
+  150, 10, 140, 140, 140, 50, 150, 6, 4)
+GO
+
+INSERT INTO SAITEMFAC (CodSucu, TipoFac, NumeroD, NroLinea, NroLineaC, CodItem, CodUbic, CodVend, Descrip1, Signo, EsServ, FechaE, CantMayor, Cantidad, Precio, Costo, TotalItem)
+VALUES
+  ('00000', 'A', 'FS0001', 1, 0, 'S001', 'DEP1', 'V01', 'Servicio Tecnico', 1, 1, '2025-12-15 10:00:00', 1, 1, 100, 30, 100),
+  ('00000', 'A', 'FS0001', 2, 0, 'S002', 'DEP1', 'V01', 'Instalacion', 1, 1, '2025-12-15 10:00:00', 1, 1, 50, 20, 50)
+GO
+
 INSERT INTO SATAXVTA (CodSucu, TipoFac, NumeroD, CodTaxs, TGravable, MtoTax, Monto)
 VALUES
   ('00000', 'A', 'FA0001', 'IVA', 1000, 16, 160),
@@ -230,7 +243,8 @@ VALUES
   ('00000', 'H', 'CO0001', 'PRV01', 2, 0, 'P003', 'DEP1', 'Producto Tres', 1, '2026-01-20', 1, 10, 20, 200),
   ('00000', 'H', 'CO0002', 'PRV02', 1, 0, 'P002', 'DEP1', 'Producto Dos', 1, '2026-03-10', 1, 25, 60, 1500),
   ('00000', 'I', 'CO0003', 'PRV01', 1, 0, 'P003', 'DEP1', 'Producto Tres', -1, '2026-04-05', 1, 5, 20, 100),
-  ('00000', 'H', 'CR0001', 'PRV03', 1, 0, 'P001', 'DEP1', 'Producto Uno', 1, DATEADD(MM, -2, GETDATE()), 1, 10, 60, 600)
+  ('00000', 'H', 'CR0001', 'PRV03', 1, 0, 'P001', 'DEP1', 'Producto Uno', 1, DATEADD(MM, -2, GETDATE()), 1, 10, 40, 400),
+  ('00000', 'H', 'CR0001', 'PRV03', 2, 0, 'P003', 'DEP1', 'Producto Tres', 1, DATEADD(MM, -2, GETDATE()), 1, 10, 20, 200)
 GO
 
 INSERT INTO SATAXCOM (CodSucu, TipoCom, NumeroD, CodProv, CodTaxs, TGravable, MtoTax, Monto)
@@ -356,7 +370,7 @@ GO
 
 -- Parameters by key: user '_U_001' (module 1, parameter 1), user '_U_002' (module 0, parameter 0:
 -- the login), level '_N_05' and '_N_7' (module 2, parameter 3), station and general keys.
--- Rol reads SSPARD always with the user key.
+-- Rol reads SSPARD with the key of the SSPARM row it found.
 INSERT INTO SSPARM (CodParm, Modulo, Parametro, Activo, Clave)
 VALUES
   ('_U_001', 1, 1, 1, 0),
@@ -377,5 +391,7 @@ VALUES
   ('_U_001', 2, 3, 3, 0, NULL, 3.75),
   ('_N_05', 2, 3, 1, 99, NULL, 0),
   ('_N_05', 2, 3, 2, 0, 'Dato bajo la clave de nivel', 0),
-  ('_N_05', 2, 3, 3, 0, NULL, 99.99)
+  ('_N_05', 2, 3, 3, 0, NULL, 99.99),
+  ('_N_7', 2, 3, 1, 0, 'Texto del nivel 7', 0),
+  ('_N_7', 2, 3, 2, 4, NULL, 0)
 GO

@@ -53,6 +53,7 @@ namespace Pelnovex.Web.Admin
             SqlAdd("\n @MONTO        DECIMAL(28,4),", false);
             SqlAdd("\n @PORCT        DECIMAL(28,4),", false);
             SqlAdd("\n @NUMERODOC    VARCHAR(20),", false);
+            SqlAdd("\n @NUMERONCR    VARCHAR(20),", false);
             SqlAdd("\n @NROUNICODOC  INT,", false);
             SqlAdd("\n @NROUNICOLOT  INT,", false);
             SqlAdd("\n @CORRELATIVO  INT,", false);
@@ -316,7 +317,7 @@ namespace Pelnovex.Web.Admin
             {
                 //Primer filtro es cuando el campo no tiene criterio valido,
                 //no se agrega
-                if (string.IsNullOrWhiteSpace(parseWhere) && (Datatype(kv.Value)))
+                if (Datatype(kv.Value))
                 {
                     parsefld += (string.IsNullOrWhiteSpace(parsefld) ? "" : ",") + '[' + kv.Key + ']';
                     if ((kv.Value.GetType() == typeof(string)) || (kv.Value.GetType() == typeof(char)))
@@ -583,7 +584,7 @@ namespace Pelnovex.Web.Admin
                             break;
                         case "_fldDate":
                             {
-                                DictFldVal.Add(item.Field, Convert.ToDateTime(item.Value));
+                                DictFldVal.Add(item.Field, Convert.ToDateTime(item.Value).ToString(longDateYMD));
                                 NumFlds++;
                             }
                             break;
@@ -728,7 +729,7 @@ namespace Pelnovex.Web.Admin
 
         private void SaveUpdateSerials(Parts part)
         {
-            char origenDocType = new char();
+            char origenDocType = dG.Items[itCount - 1].OriginalDoc.Type;
             string wSeriales = string.Empty;
 
             foreach (string srl in part.Serial)
@@ -915,7 +916,7 @@ namespace Pelnovex.Web.Admin
                 sqlC2 = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD", "NroLinea", "NroLineaC" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc), item.OriginalDoc.Line.ToString(), item.OriginalDoc.LineC.ToString() });
                 if (ListB.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
                     sqlC2 += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
-                SqlAdd(" UPDATE " + DefaultsTypes.trDetailTable + " WITH (ROWLOCK) SET " + SqlSuma("Cantidad", cant) + " WHERE " + sqlC2, false);
+                SqlAdd(" UPDATE " + DefaultsTypes.trDetailTable + " WITH (ROWLOCK) SET " + SqlSuma("Cantidad", -cant) + " WHERE " + sqlC2, false);
 
                 //UPDATE PARA SAEXIS  . SOLO DESDE FACTURAS Y COMPRAS ESTIONDS
                 if (dG.DocType == 'A' || dG.DocType =='H')

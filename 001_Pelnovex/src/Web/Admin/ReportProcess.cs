@@ -40,7 +40,7 @@ namespace Pelnovex.Web.Admin
                 "         SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) >= 61 AND DATEDIFF(DAY ,TR.FECHAV,@varFechaE) <= 90 " +
                 "			THEN TR.SALDO ELSE 0 END)) AS MONTO6190, " +
                 "         SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) >= 91 THEN TR.SALDO ELSE 0 END)) AS MONTO91, " +
-                "         SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) > 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV, " +
+                "         SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) >= 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV, " +
                 "         SUM(TR.SALDO) AS TOTAL " +
                 "         FROM SAACXP AS TR " +
                 "         WHERE TR.SALDO > 0 AND DATEDIFF(DD,@varFechaE,TR.FECHAE)<=0 AND (TR.DOCUMENT NOT LIKE 'REVERSO RETENCION I.V.A%') " +
@@ -69,7 +69,7 @@ namespace Pelnovex.Web.Admin
             "		SUM((CASE WHEN DATEDIFF(DAY,TR.FECHAV,@varFechaE) >= 31 AND DATEDIFF(DAY,TR.FECHAV,@varFechaE) <= 60 THEN TR.SALDO ELSE 0 END)) AS MONTO3160, " +
             "		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) >= 61 AND DATEDIFF(DAY ,TR.FECHAV,@varFechaE) <= 90 THEN TR.SALDO ELSE 0 END)) AS MONTO6190, " +
             "		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) >= 91 THEN TR.SALDO ELSE 0 END)) AS MONTO91, " +
-            "		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) > 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV, " +
+            "		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) >= 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV, " +
             "		SUM(TR.SALDO) AS TOTAL " +
             "	FROM SAACXP TR " +
             "	WHERE DATEDIFF(DD,@varFechaE,TR.FECHAE)<=0 AND TR.SALDO > 0 AND TR.DOCUMENT NOT LIKE 'REVERSO RETENCION I.V.A%' AND " +
@@ -90,7 +90,7 @@ namespace Pelnovex.Web.Admin
             "		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) >= 31 AND DATEDIFF(DAY ,TR.FECHAV,@varFechaE) <= 60 THEN TR.SALDO ELSE 0 END)) AS MONTO3160, " +
             "		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) >= 61 AND DATEDIFF(DAY ,TR.FECHAV,@varFechaE) <= 90 THEN TR.SALDO ELSE 0 END)) AS MONTO6190, " +
             "		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) >= 91 THEN TR.SALDO ELSE 0 END)) AS MONTO91, " +
-            "		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) > 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV " +
+            "		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@varFechaE) >= 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV " +
             "	FROM SAACXC TR " +
             "	WHERE DATEDIFF(DD,@varFechaE,TR.FECHAE)<=0 AND TR.SALDO > 0 AND SUBSTRING(TR.TIPOCXC,1,1) in('1','2','6','7') " +
             "	GROUP BY TR.CODCLIE ,TR.TIPOCXC,TR.NUMEROD, TR.DOCUMENT,TR.FECHAE, TR.FECHAV) AS T WHERE T.CODCLIE=PR.CODCLIE ORDER BY T.CODCLIE,T.FECHAV,T.NUMEROD ";
@@ -111,7 +111,7 @@ namespace Pelnovex.Web.Admin
             "		SUM((CASE WHEN DATEDIFF(DAY,TR.FECHAV,@varFechaE) >= 31 AND DATEDIFF(DAY,TR.FECHAV,@varFechaE) <= 60 THEN TR.SALDO ELSE 0 END)) AS MONTO3160, " +
             "		SUM((CASE WHEN DATEDIFF(DAY,TR.FECHAV,@varFechaE) >= 61 AND DATEDIFF(DAY,TR.FECHAV,@varFechaE) <= 90 THEN TR.SALDO ELSE 0 END)) AS MONTO6190, " +
             "		SUM((CASE WHEN DATEDIFF(DAY,TR.FECHAV,@varFechaE) >= 91 THEN TR.SALDO ELSE 0 END)) AS MONTO91, " +
-            "		SUM((CASE WHEN DATEDIFF(DAY,TR.FECHAV,@varFechaE) > 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV, " +
+            "		SUM((CASE WHEN DATEDIFF(DAY,TR.FECHAV,@varFechaE) >= 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV, " +
             "		SUM(TR.SALDO) AS TOTAL " +
             "	FROM SAACXC TR " +
             "	WHERE DATEDIFF(DD,@varFechaE,TR.FECHAE)<=0 AND TR.SALDO > 0 AND SUBSTRING(TR.TIPOCXC,1,1) in('1','2','6','7') " +
@@ -147,9 +147,9 @@ namespace Pelnovex.Web.Admin
             "AND CC.SALDO > 0 AND (CC.TIPOCXC='60')";
 
         private const string SqlEffectsReceivableDO = "DECLARE @VENCIDO DECIMAL(28,2) DECLARE @PORVENCER DECIMAL(28,2) " +
-            "SET DATEFORMAT YMD SET @PORVENCER = (SELECT ISNULL(SUM(CC.SALDO),0.00) AS EFECTOSXCOBRAR FROM SAACXC CC INNER JOIN SACLIE CL ON CL.CODCLIE=CC.CODCLIE " +
+            "SET DATEFORMAT YMD SET @VENCIDO = (SELECT ISNULL(SUM(CC.SALDO),0.00) AS EFECTOSXCOBRAR FROM SAACXC CC INNER JOIN SACLIE CL ON CL.CODCLIE=CC.CODCLIE " +
             "WHERE SUBSTRING(CONVERT(VARCHAR,CC.FECHAV,120),1,10)<= @fechafin AND CC.SALDO > 0 AND (CC.TIPOCXC='60')) " +
-            "SET @VENCIDO = (SELECT ISNULL(SUM(CC.SALDO),0.00) AS EFECTOSXCOBRAR FROM SAACXC CC INNER JOIN SACLIE CL ON CL.CODCLIE=CC.CODCLIE " +
+            "SET @PORVENCER = (SELECT ISNULL(SUM(CC.SALDO),0.00) AS EFECTOSXCOBRAR FROM SAACXC CC INNER JOIN SACLIE CL ON CL.CODCLIE=CC.CODCLIE " +
             "WHERE SUBSTRING(CONVERT(VARCHAR,CC.FECHAV,120),1,10)> @fechafin AND CC.SALDO > 0 AND (CC.TIPOCXC='60')) SELECT @VENCIDO VENCIDO,@PORVENCER PORVENCER";
         #endregion Effects Receivable
 
@@ -304,7 +304,7 @@ namespace Pelnovex.Web.Admin
 				private const string SqlPaymentsLastMonths = "DECLARE @fechaini DATE DECLARE @fechafin DATE \n" +
                                                             "SET @fechaini = DATEADD(MM,-6,CAST(DATEADD(DD,-(DAY(GETDATE())-1),GETDATE()) AS DATE)) \n" +
                                                             "SET @fechafin = CAST(DATEADD(DD,-(DAY(GETDATE())),GETDATE()) AS DATE) " +
-                                                            "SELECT A.*, CAST(0.00 AS DECIMAL(18,3)) AS MONTO INTO ##RESULT FROM " +
+                                                            "SELECT A.*, CAST(0.00 AS DECIMAL(18,3)) AS MONTO INTO #RESULT FROM " +
                                                             "(SELECT MONTH(@fechaini) AS MES, YEAR(@fechaini) as ANIO " +
                                                             "UNION " +
                                                             "SELECT MONTH(DATEADD(mm,1,@fechaini)) AS MES, YEAR(dateadd(mm,1,@fechaini)) AS ANIO " +
@@ -316,11 +316,11 @@ namespace Pelnovex.Web.Admin
                                                             "SELECT MONTH(dateadd(mm,4,@fechaini)) AS MES, YEAR(dateadd(mm,4,@fechaini)) AS ANIO " +
                                                             "UNION " +
                                                             "SELECT MONTH(dateadd(mm,5,@fechaini)) AS MES, YEAR(dateadd(mm,5,@fechaini)) AS ANIO ) AS A " +
-                                                            "UPDATE ##RESULT SET MONTO = (SELECT ISNULL(SUM(B.MONTO), 0.00) " +
+                                                            "UPDATE #RESULT SET MONTO = (SELECT ISNULL(SUM(B.MONTO), 0.00) " +
 			                                                            "FROM SAPAGCXC AS B " +
 			                                                            "WHERE YEAR(B.FECHAE) = ANIO AND MONTH(B.FECHAE) = MES AND " +
 			                                                            "(B.TIPOCXC = '10' OR B.TIPOCXC LIKE '2%' OR B.TIPOCXC = '70') " +
-			                                                            "AND B.ESRETEN <> 1 AND B.MONTO > 0.00 ) SELECT * FROM ##RESULT DROP TABLE ##RESULT";
+			                                                            "AND B.ESRETEN <> 1 AND B.MONTO > 0.00 ) SELECT * FROM #RESULT DROP TABLE #RESULT";
 
 			                                                            
 
@@ -335,7 +335,7 @@ namespace Pelnovex.Web.Admin
         private const string SqlSalesLastMonths = "DECLARE @fechaini DATE DECLARE @fechafin DATE " +
                                                     "SET @fechaini = DATEADD(MM,-6,CAST(DATEADD(DD,-(DAY(GETDATE())-1),GETDATE()) AS DATE)) " +
                                                     "SET @fechafin = CAST(DATEADD(DD,-(DAY(GETDATE())),GETDATE()) AS DATE) " +
-                                                    "SELECT A.*, CAST(0.00 AS DECIMAL(18,3)) AS MONTO INTO ##RESULT FROM " +
+                                                    "SELECT A.*, CAST(0.00 AS DECIMAL(18,3)) AS MONTO INTO #RESULT FROM " +
                                                     "(SELECT MONTH(@fechaini) AS MES, YEAR(@fechaini) as ANIO " +
                                                     "UNION " +
                                                     "SELECT MONTH(DATEADD(mm,1,@fechaini)) AS MES, YEAR(dateadd(mm,1,@fechaini)) AS ANIO " +
@@ -347,9 +347,9 @@ namespace Pelnovex.Web.Admin
                                                     "SELECT MONTH(dateadd(mm,4,@fechaini)) AS MES, YEAR(dateadd(mm,4,@fechaini)) AS ANIO " +
                                                     "UNION " +
                                                     "SELECT MONTH(dateadd(mm,5,@fechaini)) AS MES, YEAR(dateadd(mm,5,@fechaini)) AS ANIO ) AS A " +
-                                                    "UPDATE ##RESULT SET MONTO = (SELECT ISNULL(SUM(B.MONTO*B.SIGNO), 0.00) " +
+                                                    "UPDATE #RESULT SET MONTO = (SELECT ISNULL(SUM(B.MONTO*B.SIGNO), 0.00) " +
 			                                                    "FROM SAFACT AS B " +
-			                                                    "WHERE YEAR(B.FECHAE) = ANIO AND MONTH(B.FECHAE) = MES AND B.TIPOFAC IN('A','B')) SELECT * FROM ##RESULT DROP TABLE ##RESULT";
+			                                                    "WHERE YEAR(B.FECHAE) = ANIO AND MONTH(B.FECHAE) = MES AND B.TIPOFAC IN('A','B')) SELECT * FROM #RESULT DROP TABLE #RESULT";
         #endregion Sales graph analysis
 
         #region Sales Invoice Credit D
@@ -401,9 +401,9 @@ namespace Pelnovex.Web.Admin
 
         #region Services service
         private const string SqlServiceFees = "SET DATEFORMAT YMD " +
-            "SELECT ISNULL(SUM(S.MTOCOMICOB + S.MTOCOMIVTA),0.00) COMISIONSERV FROM SAITEMFAC SF INNER JOIN SAFACT S ON SF.NUMEROD = S.NUMEROD " +
-				"INNER JOIN SASERV SV ON SF.CODITEM = SV.CODSERV "+
-				"WHERE CONVERT(VARCHAR(10),S.FECHAE,120) >= @fechaini AND CONVERT(VARCHAR(10),S.FECHAE,120) <= @fechafin \n"+
+            "SELECT ISNULL(SUM(S.MTOCOMICOB + S.MTOCOMIVTA),0.00) COMISIONSERV FROM SAFACT S WHERE EXISTS(SELECT SF.NUMEROD FROM SAITEMFAC SF " +
+				"INNER JOIN SASERV SV ON SF.CODITEM = SV.CODSERV WHERE SF.NUMEROD = S.NUMEROD) "+
+				"AND CONVERT(VARCHAR(10),S.FECHAE,120) >= @fechaini AND CONVERT(VARCHAR(10),S.FECHAE,120) <= @fechafin \n"+
 				"AND (S.TIPOFAC = 'A' OR S.TIPOFAC = 'B')";
 
         private const string SqlServiceFeesD = "SET DATEFORMAT YMD SELECT S.NUMEROD,SF.CODITEM,SF.DESCRIP1,CONVERT(VARCHAR(10),S.FECHAE,120) FECHA,S.MONTO,SF.PRECIO,SF.CANTIDAD,"+
@@ -459,7 +459,7 @@ namespace Pelnovex.Web.Admin
 			"	SUM((CASE WHEN DATEDIFF(DAY ,TR.FechaV,@fechae) >= 61 AND DATEDIFF(DAY ,TR.FechaV,@fechae) <= " +
 			"		90 THEN TR.Saldo ELSE 0 END)) AS MONTO6190, " +
 			"	SUM((CASE WHEN DATEDIFF(DAY ,TR.FechaV,@fechae) >= 91 THEN TR.Saldo ELSE 0 END)) AS MONTO91, " +
-			"	SUM((CASE WHEN DATEDIFF(day ,TR.FechaV,@fechae) > 1 THEN TR.Saldo ELSE 0 END)) AS MONTOV, " +
+			"	SUM((CASE WHEN DATEDIFF(day ,TR.FechaV,@fechae) >= 1 THEN TR.Saldo ELSE 0 END)) AS MONTOV, " +
 			"	SUM(TR.Saldo) AS TOTAL " +
 			"	FROM SAACXP AS TR " +
 			"	WHERE TR.Saldo > 0 and DATEDIFF(dd,@fechae,TR.FechaE)<=0 AND (TR.Document Not Like 'REVERSO RETENCION I.V.A%') and " +
@@ -500,7 +500,7 @@ namespace Pelnovex.Web.Admin
 			"	SUM((CASE WHEN DATEDIFF(DAY ,TR.FechaV,@fechae) >= 31 AND DATEDIFF(DAY ,TR.FechaV,@fechae) <= 60 THEN TR.Saldo ELSE 0 END)) AS MONTO3160, " +
 			"	SUM((CASE WHEN DATEDIFF(DAY ,TR.FechaV,@fechae) >= 61 AND DATEDIFF(DAY ,TR.FechaV,@fechae) <= 90 THEN TR.Saldo ELSE 0 END)) AS MONTO6190, " +
 			"	SUM((CASE WHEN DATEDIFF(DAY ,TR.FechaV,@fechae) >= 91 THEN TR.Saldo ELSE 0 END)) AS MONTO91, " +
-			"	SUM((CASE WHEN DATEDIFF(day ,TR.FechaV,@fechae) > 1 THEN TR.Saldo ELSE 0 END)) AS MONTOV, " +
+			"	SUM((CASE WHEN DATEDIFF(day ,TR.FechaV,@fechae) >= 1 THEN TR.Saldo ELSE 0 END)) AS MONTOV, " +
 			"	SUM(TR.Saldo) AS TOTAL " +
 			"	FROM SAACXP AS TR " +
 			"	WHERE TR.Saldo > 0 and DATEDIFF(dd,@fechae,TR.FechaE)<=0 AND (TR.Document Not Like 'REVERSO RETENCION I.V.A%') and " +
@@ -548,7 +548,7 @@ namespace Pelnovex.Web.Admin
 			"		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@fechae) >= 61 AND DATEDIFF(DAY ,TR.FECHAV,@fechae) <= 90 " +
 			"		THEN TR.SALDO ELSE 0 END)) AS MONTO6190, " +
 			"		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@fechae) >= 91 THEN TR.SALDO ELSE 0 END)) AS MONTO91, " +
-			"		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@fechae) > 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV " +
+			"		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@fechae) >= 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV " +
 			"	FROM SAACXC TR " +
 			"	WHERE DATEDIFF(DD,@fechae,TR.FECHAE)<=0 AND TR.SALDO > 0 AND SUBSTRING(TR.TIPOCXC,1,1) IN('1','2','6','7') " +
 			"	GROUP BY TR.CODCLIE ,TR.TIPOCXC,TR.NUMEROD, TR.DOCUMENT,TR.FECHAE, TR.FECHAV) AS T " +
@@ -589,7 +589,7 @@ namespace Pelnovex.Web.Admin
 			"		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@fechae) >= 61 AND DATEDIFF(DAY ,TR.FECHAV,@fechae) <= 90 " +
 			"		THEN TR.SALDO ELSE 0 END)) AS MONTO6190, " +
 			"		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@fechae) >= 91 THEN TR.SALDO ELSE 0 END)) AS MONTO91, " +
-			"		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@fechae) > 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV " +
+			"		SUM((CASE WHEN DATEDIFF(DAY ,TR.FECHAV,@fechae) >= 1 THEN TR.SALDO ELSE 0 END)) AS MONTOV " +
 			"	FROM SAACXC TR " +
 			"	WHERE DATEDIFF(DD,@fechae,TR.FECHAE)<=0 AND TR.SALDO > 0 AND SUBSTRING(TR.TIPOCXC,1,1) IN('1','2','6','7') " +
 			"	GROUP BY TR.CODCLIE ,TR.TIPOCXC,TR.NUMEROD, TR.DOCUMENT,TR.FECHAE, TR.FECHAV) AS T " +
@@ -965,10 +965,10 @@ namespace Pelnovex.Web.Admin
                                                 "	AND (SF.TIPOFAC = 'A' OR SF.TIPOFAC = 'B') AND S.FECHAE>=@fechaini AND S.FECHAE<=@fechafin " +
                                                 "	AND ISNULL(S.NUMEROR,'') = ''";
 
-        private const string SqlSalesProdD = "SELECT SUM(F.MONTO*F.SIGNO)AS MONTO,DATEPART(YYYY,F.FECHAE)AS ANIO,DATEPART(MM,F.FECHAE)AS MES,D.DESCRIP1 AS PRODUCTO " +
+        private const string SqlSalesProdD = "SELECT SUM(D.TOTALITEM*F.SIGNO)AS MONTO,DATEPART(YYYY,F.FECHAE)AS ANIO,DATEPART(MM,F.FECHAE)AS MES,D.DESCRIP1 AS PRODUCTO " +
             "FROM SAFACT F,SAITEMFAC D WHERE F.NUMEROD=D.NUMEROD AND DATEDIFF(DD,F.FECHAE,DATEADD(MM,-7,GETDATE()-DATEPART(DD,GETDATE()-1)))<=0 AND " +
 			"DATEDIFF(DD,F.FECHAE,DATEADD(MM,-1,GETDATE()))>=0 AND F.TIPOFAC IN('A','B') GROUP BY DATEPART(YYYY,F.FECHAE),DATEPART(MM,F.FECHAE),D.DESCRIP1 ORDER BY MONTO DESC,ANIO,MES";
-        private const string SqlPurchasesProdD = "SELECT SUM(C.MONTO*C.SIGNO)AS MONTO,DATEPART(YYYY,C.FECHAE)AS ANIO,DATEPART(MM,C.FECHAE)AS MES,I.DESCRIP1 AS PRODUCTO " +
+        private const string SqlPurchasesProdD = "SELECT SUM(I.TOTALITEM*C.SIGNO)AS MONTO,DATEPART(YYYY,C.FECHAE)AS ANIO,DATEPART(MM,C.FECHAE)AS MES,I.DESCRIP1 AS PRODUCTO " +
             "FROM SACOMP C,SAITEMCOM I WHERE C.NUMEROD=I.NUMEROD AND DATEDIFF(DD,C.FECHAE,DATEADD(MM,-7,GETDATE()-DATEPART(DD,GETDATE()-1)))<=0 AND " +
 			"DATEDIFF(DD,C.FECHAE,DATEADD(MM,-1,GETDATE()))>=0 AND C.TIPOCOM IN('H','I') GROUP BY DATEPART(YYYY,C.FECHAE),DATEPART(MM,C.FECHAE),I.DESCRIP1 ORDER BY MONTO DESC,ANIO,MES";
 
@@ -1038,7 +1038,7 @@ namespace Pelnovex.Web.Admin
         private const string SqlPurchaseLastMonths = "DECLARE @fechaini DATE DECLARE @fechafin DATE " +
                                                 "SET @fechaini = DATEADD(MM,-6,CAST(DATEADD(DD,-(DAY(GETDATE())-1),GETDATE()) AS DATE)) " +
                                                 "SET @fechafin = CAST(DATEADD(DD,-(DAY(GETDATE())),GETDATE()) AS DATE) " +
-                                                "SELECT A.*, CAST(0.00 AS DECIMAL(18,3)) AS MONTO INTO ##RESULT FROM " +
+                                                "SELECT A.*, CAST(0.00 AS DECIMAL(18,3)) AS MONTO INTO #RESULT FROM " +
                                                 "(SELECT MONTH(@fechaini) AS MES, YEAR(@fechaini) as ANIO " +
                                                 "UNION " +
                                                 "SELECT MONTH(DATEADD(mm,1,@fechaini)) AS MES, YEAR(dateadd(mm,1,@fechaini)) AS ANIO " +
@@ -1050,9 +1050,9 @@ namespace Pelnovex.Web.Admin
                                                 "SELECT MONTH(dateadd(mm,4,@fechaini)) AS MES, YEAR(dateadd(mm,4,@fechaini)) AS ANIO " +
                                                 "UNION " +
                                                 "SELECT MONTH(dateadd(mm,5,@fechaini)) AS MES, YEAR(dateadd(mm,5,@fechaini)) AS ANIO ) AS A " +
-                                                "UPDATE ##RESULT SET MONTO = (SELECT ISNULL(SUM(B.MONTO*B.SIGNO),0)AS MONTO " +
+                                                "UPDATE #RESULT SET MONTO = (SELECT ISNULL(SUM(B.MONTO*B.SIGNO),0)AS MONTO " +
                                                             "FROM SACOMP AS B " +
-                                                            "WHERE YEAR(B.FECHAE) = ANIO AND MONTH(B.FECHAE) = MES AND B.TIPOCOM IN('H','I')) SELECT * FROM ##RESULT DROP TABLE ##RESULT ";
+                                                            "WHERE YEAR(B.FECHAE) = ANIO AND MONTH(B.FECHAE) = MES AND B.TIPOCOM IN('H','I')) SELECT * FROM #RESULT DROP TABLE #RESULT ";
 
         private const string SqlSalesNumber = "SELECT	COUNT(*) CUENTA FROM DBO.SAFACT S WHERE (S.TIPOFAC = 'A' OR S.TIPOFAC = 'B') AND CONVERT(VARCHAR(10),S.FECHAE,120) >= @fechaini AND " +
 			"CONVERT(VARCHAR(10),S.FECHAE,120) <=  @fechafin";
@@ -1106,7 +1106,7 @@ namespace Pelnovex.Web.Admin
 			" BEGIN \n" +
 			"SET @MontoTablaVenta = 0.00 SET @TotalVenta = 0.00 SET @TotalCobranza = 0.00 SET @MontoTablaCobranza = 0.00 SET @varMontoT = 0.00 SET @MontoTablaUtilidad = 0.00 SET @Cancelado = 0.00 " +
 			"SET @Costo = 0.00 SET @ComisionesGlobales = 0.00 SET @ComisionesVentas = 0.00 SET @ComisionesCobranzas = 0.00 SET @ComiVta = 0.00 SET @ComiCob = 0.00 SET @PorcUtilidad  = 0.00 SELECT @ComiVta = ISNULL(SUM(MtoComiVta),0.00) FROM SAFACT WHERE CodVend = @varCodVend AND CAST(FechaE AS DATE) >= @FechaI AND\n" +
-			"	CAST(FechaE AS DATE) <= @FechaF GROUP BY CodVend SELECT @ComiCob = ISNULL(SUM(sf.MtoComiCob),0.00) FROM SAFACT sf WHERE CodVend = @varCodVend AND (CAST(SF.FechaE AS DATE) >= @FechaI AND CAST(SF.FechaE AS DATE) <= @FechaF) SELECT @ComiCob = @ComiCob + ISNULL(SUM(Comision),0.00) FROM saacxc WHERE CodVend = @varCodVend AND (CAST(FechaE AS DATE) >= @FechaI AND CAST(FechaE AS DATE) <= @FechaF) GROUP BY CodVend SELECT @TotalVenta = ISNULL(SUM((Monto - (Descto1 - Descto2)- Fletes)*Signo),0.00) FROM SAFACT WHERE CodVend = @varCodVend AND (CAST(FechaE AS DATE) >= @FechaI AND CAST(FechaE AS DATE) <= @FechaF) GROUP BY CodVend SELECT @TotalCobranza = @TotalCobranza + ISNULL(SUM(BaseImpo),0.00) FROM SAACXC WHERE CodVend = @varCodVend AND (CAST(FechaE AS DATE) >= @FechaI AND CAST(FechaE AS DATE) <= @FechaF) \n" +
+			"	CAST(FechaE AS DATE) <= @FechaF GROUP BY CodVend SELECT @ComiCob = ISNULL(SUM(sf.MtoComiCob),0.00) FROM SAFACT sf WHERE CodVend = @varCodVend AND (CAST(SF.FechaE AS DATE) >= @FechaI AND CAST(SF.FechaE AS DATE) <= @FechaF) SELECT @ComiCob = @ComiCob + ISNULL(SUM(Comision),0.00) FROM saacxc WHERE CodVend = @varCodVend AND (CAST(FechaE AS DATE) >= @FechaI AND CAST(FechaE AS DATE) <= @FechaF) GROUP BY CodVend SELECT @TotalVenta = ISNULL(SUM((Monto - (Descto1 + Descto2)- Fletes)*Signo),0.00) FROM SAFACT WHERE CodVend = @varCodVend AND (CAST(FechaE AS DATE) >= @FechaI AND CAST(FechaE AS DATE) <= @FechaF) GROUP BY CodVend SELECT @TotalCobranza = @TotalCobranza + ISNULL(SUM(BaseImpo),0.00) FROM SAACXC WHERE CodVend = @varCodVend AND (CAST(FechaE AS DATE) >= @FechaI AND CAST(FechaE AS DATE) <= @FechaF) \n" +
 			"	AND TipoCxc Like '4%' AND FromTran=1 DECLARE ComCob cursor for SELECT ((sf.CancelA + sf.CancelE + sf.CancelC + sf.CancelT) - " +
 			"       (sf.CancelA + sf.CancelE + sf.CancelC + sf.CancelT) / " +
 			"       ((sf.Monto-(sf.Descto1+sf.Descto2)+sf.MtoTax)*sf.MtoTax))*sf.Signo as Monto FROM SAFACT sf, SACLIE sc WHERE sf.codvend = @varCodVend AND (sf.TipoFac = 'A' or sf.TipoFac = 'B') AND sf.CodClie = sc.CodClie AND \n" +

@@ -90,8 +90,8 @@ namespace Pelnovex.Web.Admin {
 				foreach (var item in fldNames) {
 					stFields += string.IsNullOrWhiteSpace(stFields) ? "," + item : "," + item;
 					if (item.IndexOf(" AS ") > 0) {
-						stSum += (string.IsNullOrWhiteSpace(stSum) ? "" : ",") + " SUM(" + item.Substring(1, item.IndexOf(')'));
-						stAvg += (string.IsNullOrWhiteSpace(stAvg) ? "" : ",") + " AVG(" + item.Substring(1, item.IndexOf(')'));
+						stSum += ", SUM(" + item.Substring(0, item.IndexOf(" AS ")) + ")";
+						stAvg += ", AVG(" + item.Substring(0, item.IndexOf(" AS ")) + ")";
 					} else {
 						stSum += string.IsNullOrWhiteSpace(stSum) ? ", SUM(" + item + ")" : ", SUM(" + item + ")";
 						stAvg += string.IsNullOrWhiteSpace(stAvg) ? ", AVG(" + item + ")" : ", AVG(" + item + ")";

@@ -109,8 +109,8 @@ namespace Pelnovex.Web.Roles
 				paramData.Active = (int)((IDictionary<string, object>)RegUserOrLevel[0])["Activo"];
 				paramData.PwdRequired = (int)((IDictionary<string, object>)RegUserOrLevel[0])["Clave"];
 
-				// busca la información adicional
-				RegInfoAdditional = GetInfoAdittional(UKey, paramData.Modulo, paramData.NoParam);
+				// busca la información adicional bajo la clave en que se encontró el parámetro
+				RegInfoAdditional = GetInfoAdittional((string)((IDictionary<string, object>)RegUserOrLevel[0])["CodParm"], paramData.Modulo, paramData.NoParam);
 				if (RegInfoAdditional.Count != 0)
 				{
 					// 100 is only the starting capacity; more rows can still be added.
@@ -118,11 +118,10 @@ namespace Pelnovex.Web.Roles
 					for (i = 0; i < RegInfoAdditional.Count; i++)
 					{
 						int ndato = (int)((IDictionary<string, object>)RegInfoAdditional[i])["NoData"];
-						// DtaType is taken from the NoData column, which is also the sort column
-						// of the query, so the row number selects which field below is filled.
-						paramData.RegParamDta.Add(new Reg1PData { DtaType = (int)((IDictionary<string, object>)RegInfoAdditional[i])["NoData"], IntData = 0, StrData = "", ExtData = decimal.Zero });
+						// DtaType sale de la columna que trae el dato: SData texto, FData decimal, si no IData entero.
+						IDictionary<string, object> dato = (IDictionary<string, object>)RegInfoAdditional[i];
+						paramData.RegParamDta.Add(new Reg1PData { DtaType = dato["SData"] != DBNull.Value ? 2 : ((decimal)dato["FData"] != decimal.Zero ? 3 : 1), IntData = 0, StrData = "", ExtData = decimal.Zero });
 
-						// A type other than 1, 2 or 3 keeps the blanks set above: 0, "" and zero.
 						switch (paramData.RegParamDta[i].DtaType)
 						{
 							case 1: //Integer
