@@ -26,7 +26,6 @@ namespace SqlServerStandIn
             try
             {
                 engine = new SqliteEngine();
-                AppDomain.CurrentDomain.ProcessExit += (_, _) => ((object)engine as IDisposable)?.Dispose();
                 var scripts = new List<string> { Path.Combine(AppContext.BaseDirectory, "schema.sql") };
                 for (int i = 1; i < args.Length; i++) scripts.Add(args[i]);
                 foreach (var path in scripts)
