@@ -100,11 +100,15 @@ namespace Pelnovex.Tests
             string release = @"{ 'DefaultBranch': '00000', 'DocType': 'P', 'DocNumber': '', 'UserCode': '001',
   'EmissionDate': '2026-07-01T09:00:00', 'ExpirationDate': '2026-07-01T00:00:00', 'PostingDate': '2026-07-01T00:00:00',
   'InventoryDetail': { 'Use': 'Consumo interno', 'Responsible': 'Jose Rios' },
-  'Items': [ { 'Id': 'P001', 'Type': 0, 'Sign': 1, 'Ubication': 'DEP1', 'Quantity': 5, 'Cost': 60.00, 'Total': 300.00 } ] }";
+  'Items': [ { 'Id': 'P001', 'Type': 0, 'Sign': 1, 'Ubication': 'DEP1', 'Quantity': 5, 'Cost': 60.00, 'Total': 300.00 },
+             { 'Id': 'P002', 'Type': 0, 'Sign': 1, 'Ubication': 'DEP1', 'Quantity': 1, 'Cost': 30.00, 'Total': 30.00 } ] }";
+            string stock = Row("SELECT Existen - 1 AS Existen FROM SAEXIS WHERE CodProd = 'P002' AND CodUbic = 'DEP1'");
 
             Assert.StartsWith("{\"ERROR\":0,\"NUMEROD\":\"DS00000003\",", Save(release));
             Assert.Equal("{\"CodItem\":\"P001\",\"Cantidad\":5.000}", Row("SELECT CodItem, Cantidad FROM SAITEMOPI WHERE TipoOpI = 'P' AND NumeroD = 'DS00000003'"));
+            // Cada renglón descarga su existencia, no solo el primero.
             Assert.Equal("{\"Existen\":35.000}", Row("SELECT Existen FROM SAEXIS WHERE CodProd = 'P001' AND CodUbic = 'DEP1'"));
+            Assert.Equal(stock, Row("SELECT Existen FROM SAEXIS WHERE CodProd = 'P002' AND CodUbic = 'DEP1'"));
             Assert.Equal("{\"Signo\":-1}", Row("SELECT Signo FROM SAOPEI WHERE TipoOpI = 'P' AND NumeroD = 'DS00000003'"));
             using (ReportProcess report = new ReportProcess(m_ConnectionString))
                 Assert.Equal("[{\"DOCUMENTO\":\"DS00000003\",\"FECHA\":\"2026-07-01\",\"USO\":\"Consumo interno\",\"OPERACION\":\"\",\"DESCARGOS\":0.0000}]",
