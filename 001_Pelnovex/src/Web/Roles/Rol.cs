@@ -106,34 +106,34 @@ namespace Pelnovex.Web.Roles
 			if (wasFound)
 			{
 				// Encontro el parametro general y permisos
-				paramData.Active = (int)((IDictionary<string, object>)RegUserOrLevel[0])["Activo"];
-				paramData.PwdRequired = (int)((IDictionary<string, object>)RegUserOrLevel[0])["Clave"];
+				paramData.Active = (int)RegUserOrLevel[0]["Activo"];
+				paramData.PwdRequired = (int)RegUserOrLevel[0]["Clave"];
 
 				// busca la información adicional bajo la clave en que se encontró el parámetro
-				RegInfoAdditional = GetInfoAdittional((string)((IDictionary<string, object>)RegUserOrLevel[0])["CodParm"], paramData.Modulo, paramData.NoParam);
+				RegInfoAdditional = GetInfoAdittional((string)RegUserOrLevel[0]["CodParm"], paramData.Modulo, paramData.NoParam);
 				if (RegInfoAdditional.Count != 0)
 				{
 					// 100 is only the starting capacity; more rows can still be added.
 					paramData.RegParamDta = new List<Reg1PData>(MaxNoOfDtaP);
 					for (i = 0; i < RegInfoAdditional.Count; i++)
 					{
-						int ndato = (int)((IDictionary<string, object>)RegInfoAdditional[i])["NoData"];
+						int ndato = (int)RegInfoAdditional[i]["NoData"];
 						// DtaType sale de la columna que trae el dato: SData texto, FData decimal, si no IData entero.
-						IDictionary<string, object> dato = (IDictionary<string, object>)RegInfoAdditional[i];
+						DataRow dato = RegInfoAdditional[i];
 						paramData.RegParamDta.Add(new Reg1PData { DtaType = dato["SData"] != DBNull.Value ? 2 : ((decimal)dato["FData"] != decimal.Zero ? 3 : 1), IntData = 0, StrData = "", ExtData = decimal.Zero });
 
 						switch (paramData.RegParamDta[i].DtaType)
 						{
 							case 1: //Integer
-								paramData.RegParamDta[i].IntData = (int)((IDictionary<string, object>)RegInfoAdditional[i])["IData"];
+								paramData.RegParamDta[i].IntData = (int)RegInfoAdditional[i]["IData"];
 								break;
 
 							case 2: //String
-								paramData.RegParamDta[i].StrData = ((IDictionary<string, object>)RegInfoAdditional[i])["SData"].ToString();
+								paramData.RegParamDta[i].StrData = RegInfoAdditional[i]["SData"].ToString();
 								break;
 
 							case 3: //Flotante
-								paramData.RegParamDta[i].ExtData = (decimal)((IDictionary<string, object>)RegInfoAdditional[i])["FData"];
+								paramData.RegParamDta[i].ExtData = (decimal)RegInfoAdditional[i]["FData"];
 								break;
 						}
 					}
@@ -185,9 +185,9 @@ namespace Pelnovex.Web.Roles
 				user.Flags = true;
 
 				var DataF2 = new string[3] {
-					((IDictionary<string, object>)rowData)["SData1"].ToString(),
-					((IDictionary<string, object>)rowData)["SData2"].ToString(),
-					((IDictionary<string, object>)rowData)["SData3"].ToString()};
+					rowData["SData1"].ToString(),
+					rowData["SData2"].ToString(),
+					rowData["SData3"].ToString()};
 
 				// The level is two characters: position 192 of SData1 followed by position 76 of
 				// SData2. A shorter string throws IndexOutOfRangeException.
