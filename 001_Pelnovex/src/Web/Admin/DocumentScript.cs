@@ -39,7 +39,7 @@ namespace Pelnovex.Web.Admin
         string LastN;
         double CantMayor;
         string parseVal, parsefld, parseSet, parseCmd, parseWhere;
-        List<char> ListA, ListB, ListC;
+        List<char> SalesTypes, PurchaseTypes, InventoryTypes;
 
         void UpdateMainTable()
         {
@@ -178,7 +178,7 @@ namespace Pelnovex.Web.Admin
                     break;
             }
             //Esos si necesitan correlativo
-            if (ListA.Contains(docType) || ListC.Contains(docType) || docType == 'L' || docType == 'S'|| docType=='M')
+            if (SalesTypes.Contains(docType) || InventoryTypes.Contains(docType) || docType == 'L' || docType == 'S'|| docType=='M')
                 SqlAdd(" EXEC SP_ADM_PROXCORREL '00000',NULL," + QuotedStr(tmpDigCorr) + ", @NUMERODOC OUTPUT;\n", false);
             else
                 SqlAdd(" SET @NUMERONCR = @NUMERODOC;\n", false);
@@ -253,9 +253,9 @@ namespace Pelnovex.Web.Admin
         {
             sqlCmd = new StringBuilder(string.Empty);
             KeyWords = new List<string>() { "GETDATE()", "@NUMERODOC", "@CORRELATIVO", "@EXISTANTUND", "@EXISTANT" };
-            ListA = new List<char>() { 'A', 'B', 'C', 'D', 'E', 'F', 'G' };
-            ListB = new List<char>() { 'H', 'I', 'J', 'K', 'L', 'M' };
-            ListC = new List<char>() { 'N', 'O', 'P', 'Q', 'R' };
+            SalesTypes = new List<char>() { 'A', 'B', 'C', 'D', 'E', 'F', 'G' };
+            PurchaseTypes = new List<char>() { 'H', 'I', 'J', 'K', 'L', 'M' };
+            InventoryTypes = new List<char>() { 'N', 'O', 'P', 'Q', 'R' };
 
         }
 
@@ -553,7 +553,7 @@ namespace Pelnovex.Web.Admin
                     previousTableName = item.Table;
                     SqlPrepareFields(previousTableName, stMainWhere);
                     DictFldVal.Add("CodSucu", dG.DefaultBranch);
-                    if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+                    if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
                         DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
                     DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
                     DictFldVal.Add("NumeroD", "@NUMERODOC");
@@ -674,7 +674,7 @@ namespace Pelnovex.Web.Admin
                 //Insertar seriales
                 SqlPrepareFields(DefaultsTypes.trSerialTable, "");
                 DictFldVal.Add("CodSucu", dG.DefaultBranch);
-                if (dG.DocType == 'S' || ListB.Contains(dG.DocType))
+                if (dG.DocType == 'S' || PurchaseTypes.Contains(dG.DocType))
                     DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
                 DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
                 DictFldVal.Add("NumeroD", "@NUMERODOC");
@@ -737,7 +737,7 @@ namespace Pelnovex.Web.Admin
                 //Insertar seriales
                 SqlPrepareFields(DefaultsTypes.trSerialTable, "");
                 DictFldVal.Add("CodSucu", dG.DefaultBranch);
-                if (dG.DocType == 'S' || ListB.Contains(dG.DocType))
+                if (dG.DocType == 'S' || PurchaseTypes.Contains(dG.DocType))
                     DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
                 DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
                 DictFldVal.Add("NumeroD", "@NUMERODOC");
@@ -914,7 +914,7 @@ namespace Pelnovex.Web.Admin
             if (item.OriginalDoc.Type != ' ' && usaOrigen.Contains(item.OriginalDoc.Type))
             {
                 sqlC2 = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD", "NroLinea", "NroLineaC" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc), item.OriginalDoc.Line.ToString(), item.OriginalDoc.LineC.ToString() });
-                if (ListB.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
+                if (PurchaseTypes.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
                     sqlC2 += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
                 SqlAdd(" UPDATE " + DefaultsTypes.trDetailTable + " WITH (ROWLOCK) SET " + SqlSuma("Cantidad", -cant) + " WHERE " + sqlC2, false);
 
@@ -947,7 +947,7 @@ namespace Pelnovex.Web.Admin
                     if (dG.KeepOriginal <= 0)
                     {
                         condic2 = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc) });
-                        if (ListB.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
+                        if (PurchaseTypes.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
                             condic2 += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
                         sqlC2 = condic2 + " AND " + SqlWhere(new string[] { "NroLinea", "Cantidad" }, new string[] { item.OriginalDoc.Line.ToString(), "0" });
                         SqlAdd(SqlDelete(DefaultsTypes.trDetailTable, sqlC2 + '\n' ), false);
@@ -990,7 +990,7 @@ namespace Pelnovex.Web.Admin
         private void SaveItemRenglon(Item item)
         {
             SqlPrepareFields(DefaultsTypes.trDetailTable, stMainWhere);
-            if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+            if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
                 DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
             DictFldVal.Add("CodSucu", dG.DefaultBranch);
             DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
@@ -1068,7 +1068,7 @@ namespace Pelnovex.Web.Admin
         private void SaveItemRenglon(Parts part)
         {
             SqlPrepareFields(DefaultsTypes.trDetailTable, stMainWhere);
-            if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+            if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
                 DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
             DictFldVal.Add("CodSucu", dG.DefaultBranch);
             DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
@@ -1153,7 +1153,7 @@ namespace Pelnovex.Web.Admin
                 SqlPrepareFields(DefaultsTypes.trDetailTaxTable, stMainWhere);
 
                 DictFldVal.Add("CodSucu", dG.DefaultBranch);
-                if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+                if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
                     DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
 
                 DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
@@ -1177,7 +1177,7 @@ namespace Pelnovex.Web.Admin
             {
                 SqlPrepareFields(txTable, stMainWhere);
                 DictFldVal.Add("CodSucu", dG.DefaultBranch);
-                if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+                if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
                     DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
                 DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
                 DictFldVal.Add("NumeroD", "@NUMERODOC");
@@ -1325,7 +1325,7 @@ namespace Pelnovex.Web.Admin
                 "(CODSUCU = " + QuotedStr(dG.DefaultBranch) + ") AND " 
                 + "(" + DefaultsTypes.trType + " = " + QuotedStr(dG.DocType.ToString()) + ") AND "
                 + "(NUMEROD = @NUMERODOC)",false);
-            if (ListB.Contains(dG.DocType) || dG.DocType == 'S')
+            if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
                 SqlAdd(" AND " +"(CODPROV = " + QuotedStr(dG.SalesPurchaseDetail.Person.Id) + ")", false);
             SqlAdd(")\nBEGIN\n", false);
 
