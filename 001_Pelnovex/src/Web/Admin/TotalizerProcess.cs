@@ -79,7 +79,7 @@ namespace Pelnovex.Web.Admin {
 		}
 
 		/// <summary>
-		/// Estad√≠sticas de Ventas
+		/// Estadísticas de Ventas
 		/// </summary>
 		public string SaleStatistics(string dbTable, string idCodigo, string idValue, string idPeriodo, params string[] fldNames) {
 			string stResult = string.Empty;
