@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Pelnovex.Web.Admin;
 using System.ServiceModel;
-using System.Text;
 using Pelnovex.Web.Services.Properties;
 
 namespace Pelnovex.Web.Services
@@ -1917,7 +1916,7 @@ namespace Pelnovex.Web.Services
 
                 jsonBalance = report.ExplorationBanks(codeBank, date);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 jsonBalance = "{\"error\":\"Desconocido\" }";
             }
@@ -1938,7 +1937,7 @@ namespace Pelnovex.Web.Services
 
                 jsonBalance = report.CashBanks();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 jsonBalance = "{\"error\":\"Desconocido\" }";
             }
@@ -2212,7 +2211,7 @@ namespace Pelnovex.Web.Services
 
                 jsonReport = report.WithholdingIVA(startDate, endDate);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 jsonReport = "{\"error\":\"Desconocido\" }";
             }
@@ -2233,7 +2232,7 @@ namespace Pelnovex.Web.Services
 
                 jsonReport = report.InventoryFixtures();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 jsonReport = "{\"error\":\"Desconocido\" }";
             }
@@ -2464,7 +2463,7 @@ namespace Pelnovex.Web.Services
 
                 jsonReport = report.FeesCosts(startDate, endDate);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 jsonReport = "{\"error\":\"Desconocido\" }";
             }
@@ -2485,7 +2484,7 @@ namespace Pelnovex.Web.Services
 
                 jsonPurchase = report.PurchaseLastMonths();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 jsonPurchase = "{\"error\":\"Desconocido\" }";
             }
@@ -2506,7 +2505,7 @@ namespace Pelnovex.Web.Services
 
                 jsonSales = report.SalesNumber(startDate, endDate);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 jsonSales = "{\"error\":\"Desconocido\" }";
             }
@@ -2527,7 +2526,7 @@ namespace Pelnovex.Web.Services
 
                 jsonComsn = report.ComsnSellers(startDate, endDate);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 jsonComsn = "{\"error\":\"Desconocido\" }";
             }
@@ -2548,7 +2547,7 @@ namespace Pelnovex.Web.Services
 
                 jsonComsn = report.ComsnSellersD(startDate, endDate);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 jsonComsn = "{\"error\":\"Desconocido\" }";
             }
@@ -2569,7 +2568,7 @@ namespace Pelnovex.Web.Services
 
                 jsonTotal = report.TotComsnSeller(startDate, endDate);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 jsonTotal = "{\"error\":\"Desconocido\" }";
             }
