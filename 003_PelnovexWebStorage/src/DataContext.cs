@@ -19,7 +19,6 @@ namespace Pelnovex.Web.Storage
 		#endregion
 
 		// Properties
-		//@Field
 		private DbProvider m_Provider;
 
 		// Methods

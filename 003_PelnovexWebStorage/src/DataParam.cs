@@ -8,9 +8,7 @@ namespace Pelnovex.Web.Storage
 	public sealed class DataParam
 	{
 		// Properties
-		//@Field
 		private string m_Name;
-		//@Field
 		private readonly Object m_Value;
 
 		public string Name

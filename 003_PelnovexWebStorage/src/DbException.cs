@@ -8,7 +8,6 @@ namespace Pelnovex.Web.Storage
 	public sealed class DbException : Exception
 	{
 		// Properties
-		//@Field
 		private string m_Command;
 
 		public string Command

@@ -30,7 +30,7 @@ namespace Pelnovex.Web.Storage
 			{
 				// Commit and Rollback reset this to null, so a new BeginTrans can start a fresh
 				// transaction.
-				return !object.ReferenceEquals(this.m_Transaction, (object)null);
+				return !object.ReferenceEquals(this.m_Transaction, null);
 			}
 		}
 
