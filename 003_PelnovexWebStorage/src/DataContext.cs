@@ -2,6 +2,7 @@ namespace Pelnovex.Web.Storage
 {
 	using System;
 	using System.Collections.Generic;
+	using System.Data.SqlClient;
 
 	/// <summary>
 	/// Wraps one DbProvider, so every query and the optional transaction share one connection.
@@ -18,10 +19,8 @@ namespace Pelnovex.Web.Storage
 
 		#endregion
 
-		// Properties
 		private DbProvider m_Provider;
 
-		// Methods
 		public bool BeginChanges()
 		{
 			return m_Provider.BeginTrans();
@@ -41,7 +40,7 @@ namespace Pelnovex.Web.Storage
 		{
 			DataRow row = new DataRow();
 			// Outside a transaction the connection stays open until the finally block closes it.
-			System.Data.SqlClient.SqlDataReader reader = m_Provider.Select(queryString, filters);
+			SqlDataReader reader = m_Provider.Select(queryString, filters);
 			try
 			{
 				// With no rows the caller gets an empty DataRow, never null.
@@ -79,16 +78,16 @@ namespace Pelnovex.Web.Storage
 		public List<DataRow> Select(string queryString, params DataParam[] filters)
 		{
 			List<DataRow> rows = new List<DataRow>();
-			System.Data.SqlClient.SqlDataReader reader = m_Provider.Select(queryString, filters);
+			SqlDataReader reader = m_Provider.Select(queryString, filters);
 			try
 			{
 				if (reader != null && reader.HasRows)
 				{
 					while (reader.Read())
 					{
-						DataRow temp = new DataRow();
-						temp.Fill(reader);
-						rows.Add(temp);
+						DataRow row = new DataRow();
+						row.Fill(reader);
+						rows.Add(row);
 
 					}
 				}
@@ -112,9 +111,9 @@ namespace Pelnovex.Web.Storage
 		/// Leaves the connection open outside a transaction; it is closed only by Dispose, commit
 		/// or rollback.
 		/// </summary>
-		public int Update(string queryString, params DataParam[] filters)
+		public int Update(string queryString, params DataParam[] queryParams)
 		{
-			return m_Provider.Update(queryString, filters);
+			return m_Provider.Update(queryString, queryParams);
 		}
 	}
 }

@@ -7,7 +7,6 @@ namespace Pelnovex.Web.Storage
 	/// </summary>
 	public sealed class DataParam
 	{
-		// Properties
 		private string m_Name;
 		private readonly Object m_Value;
 

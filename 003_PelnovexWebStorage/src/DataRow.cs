@@ -11,13 +11,12 @@ namespace Pelnovex.Web.Storage
 	/// </summary>
 	public sealed class DataRow : Dictionary<string, Object>
 	{
-		// Methods
-		public void Fill(SqlDataReader data)
+		public void Fill(SqlDataReader reader)
 		{
-			for (int index = 0; index < data.FieldCount; index++)
+			for (int index = 0; index < reader.FieldCount; index++)
 			{
 				// SQL NULL arrives as DBNull.Value, not null.
-				this.Add(data.GetName(index), data.GetValue(index));
+				this.Add(reader.GetName(index), reader.GetValue(index));
 			}
 		}
 	}

@@ -7,7 +7,6 @@ namespace Pelnovex.Web.Storage
 	/// </summary>
 	public sealed class DbException : Exception
 	{
-		// Properties
 		private string m_Command;
 
 		public string Command
@@ -18,10 +17,10 @@ namespace Pelnovex.Web.Storage
 			}
 		}
 
-		public DbException(string comand, string message)
-            : base(message)
+		public DbException(string command, string message)
+			: base(message)
 		{
-			this.m_Command = comand;
+			this.m_Command = command;
 		}
 	}
 }

@@ -30,11 +30,10 @@ namespace Pelnovex.Web.Storage
 			{
 				// Commit and Rollback reset this to null, so a new BeginTrans can start a fresh
 				// transaction.
-				return !object.ReferenceEquals(this.m_Transaction, null);
+				return this.m_Transaction != null;
 			}
 		}
 
-		// Methods
 		public void Close()
 		{
 			if (this.m_Connection != null)
@@ -172,7 +171,7 @@ namespace Pelnovex.Web.Storage
 			SqlCommand command = new SqlCommand(commandString, this.Connection(), this.m_Transaction);
 			// CommandTimeout is in seconds, so 10000 is roughly 2.8 hours.
 			command.CommandTimeout = 10000;
-			for (int i = 0; i <= commandParams.Length - 1; i++)
+			for (int i = 0; i < commandParams.Length; i++)
 			{
 				command.Parameters.AddWithValue(commandParams[i].Name, commandParams[i].Value);
 			}
