@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Pelnovex.Web.Admin;
-using System.ServiceModel;
 using Pelnovex.Web.Services.Properties;
 
 namespace Pelnovex.Web.Services
@@ -173,20 +172,20 @@ namespace Pelnovex.Web.Services
         public string Auth_Login(string codUser)
         {
             string jsonUser = "";
-            LoginProcess Login = new LoginProcess(Settings.Default.DBServer);
+            LoginProcess login = new LoginProcess(Settings.Default.DBServer);
 
             try
             {
                 InitSDKLicense();
                 if (!m_SDKStatus) return m_SDKMessage;
 
-                jsonUser = Login.GetLogin(codUser);
+                jsonUser = login.GetLogin(codUser);
             }
             catch (Exception)
             {
                 jsonUser = "{\"error\":\"Desconocido\" }";
             }
-            finally { if (Login != null) Login.Dispose(); }
+            finally { if (login != null) login.Dispose(); }
 
             return jsonUser;
         }
@@ -237,7 +236,7 @@ namespace Pelnovex.Web.Services
 
         public string Info_Query(string fields, string tables, string wheres, string orders)
         {
-            string jsonQty = "";
+            string jsonQuery = "";
             InfoProcess info = new InfoProcess(Settings.Default.DBServer);
 
             try
@@ -245,15 +244,15 @@ namespace Pelnovex.Web.Services
                 InitSDKLicense();
                 if (!m_SDKStatus) return m_SDKMessage;
 
-                jsonQty = info.GetInfoQuery(fields, tables, wheres, orders);
+                jsonQuery = info.GetInfoQuery(fields, tables, wheres, orders);
             }
             catch (Exception)
             {
-                jsonQty = "{\"error\":\"Desconocido\" }";
+                jsonQuery = "{\"error\":\"Desconocido\" }";
             }
             finally { if (info != null) info.Dispose(); }
 
-            return jsonQty;
+            return jsonQuery;
         }
         #endregion
 
