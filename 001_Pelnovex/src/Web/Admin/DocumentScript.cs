@@ -13,7 +13,7 @@ namespace Pelnovex.Web.Admin
     public class DocumentScript
     {
         /// <summary>
-        /// Diccionario, contenido de campos y valores para SQL actioms
+        /// Diccionario, contenido de campos y valores para las sentencias SQL
         /// </summary>
         public Dictionary<string, object> DictFldVal = new Dictionary<string, object>();
         string longDateYMD = "yyyy-MM-dd HH:mm:ss";
@@ -67,7 +67,7 @@ namespace Pelnovex.Web.Admin
         /// <summary>
         /// Establece el tipo de documento con el cual estaremos trabajando
         /// </summary>
-        /// <param name="docType">A-Factura, B-Devolución, C-N/Entrega, D-Nota Crédio, E-Pedido,F-Pre Factura, G-Factura Cotiza, H-Compra, I-Devolción Compra, J-Nota Débito, K-Nota de Crédito, L-Órden Compra, M-O.C. Salida</param>
+        /// <param name="docType">A-Factura, B-Devolución, C-N/Entrega, D-Devolución N/Entrega, E-Pedido,F-Pre Factura, G-Factura Cotiza, H-Compra, I-Devolución Compra, J-Nota Débito, K-Nota de Crédito, L-Órden Compra, M-O.C. Salida</param>
         private void SetDefaultsTypes(char docType)
         {
             switch (docType)
@@ -221,7 +221,7 @@ namespace Pelnovex.Web.Admin
             return strOut;
         }
 
-        private bool Datatype(object obj)
+        private bool HasValue(object obj)
         {
             if (obj.GetType() == typeof(int))
             {
@@ -230,12 +230,12 @@ namespace Pelnovex.Web.Admin
             }
             else if (obj.GetType() == typeof(string))
             {
-                if (((string)obj != "0") & (!string.IsNullOrWhiteSpace((string)obj)))
+                if (((string)obj != "0") && (!string.IsNullOrWhiteSpace((string)obj)))
                     return true;
             }
             else if (obj.GetType() == typeof(char))
             {
-                if (((char)obj != '0') & (!char.IsWhiteSpace((char)obj)))
+                if (((char)obj != '0') && (!char.IsWhiteSpace((char)obj)))
                     return true;
             }
             else if (obj.GetType() == typeof(decimal))
@@ -266,7 +266,7 @@ namespace Pelnovex.Web.Admin
                 sqlCmd.AppendLine(SQLERRORCOUNT);
         }
 
-        private void sqlCommitTran()
+        private void SqlCommitTran()
         {
             SqlAdd("\nIF @NUMERRORS > 0", false);
             SqlAdd("\n ROLLBACK TRANSACTION OPERATIONUNIQUE;", false);
@@ -277,10 +277,7 @@ namespace Pelnovex.Web.Admin
 
         private string SqlIfNotExistIns(string fileName, string[] fldNames, string[] fldValues)
         {
-            string stIns = string.Empty;
-
-            stIns = " IF NOT EXISTS(" + SqlSelect(fileName, "*", SqlWhere(fldNames, fldValues)) + ")\n" + SqlInsert(fileName, fldNames, fldValues);
-            return stIns;
+            return " IF NOT EXISTS(" + SqlSelect(fileName, "*", SqlWhere(fldNames, fldValues)) + ")\n" + SqlInsert(fileName, fldNames, fldValues);
         }
 
         private string SqlUpdateFields()
@@ -317,7 +314,7 @@ namespace Pelnovex.Web.Admin
             {
                 //Primer filtro es cuando el campo no tiene criterio valido,
                 //no se agrega
-                if (Datatype(kv.Value))
+                if (HasValue(kv.Value))
                 {
                     parsefld += (string.IsNullOrWhiteSpace(parsefld) ? "" : ",") + '[' + kv.Key + ']';
                     if ((kv.Value.GetType() == typeof(string)) || (kv.Value.GetType() == typeof(char)))
@@ -328,7 +325,7 @@ namespace Pelnovex.Web.Admin
                     else if ((kv.Value.GetType() == typeof(decimal)) || (kv.Value.GetType() == typeof(double)))
                     {
                         parseVal += (string.IsNullOrWhiteSpace(parseVal) ? "" : ",") + Convert.ToDecimal(kv.Value).ToString(CultureInfo.InvariantCulture);
-                        parseSet += (string.IsNullOrWhiteSpace(parseSet) ? "" : ",") + '[' + kv.Key + ']' + '=' + Convert.ToDecimal(kv.Value).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                        parseSet += (string.IsNullOrWhiteSpace(parseSet) ? "" : ",") + '[' + kv.Key + ']' + '=' + Convert.ToDecimal(kv.Value).ToString(CultureInfo.InvariantCulture);
                     }
                     else if ((kv.Value.GetType() == typeof(int)))
                     {
@@ -340,21 +337,21 @@ namespace Pelnovex.Web.Admin
         }
 
         /// <summary>
-        /// Creates the [keydata=od]+'='+[data]List used on UPDATE statements
+        /// Creates the [key]=value list used on UPDATE statements
         /// </summary>
         /// <param name="kvp">Key and data</param>
-        /// <param name="ins">Formart for insert?apha</param>
+        /// <param name="ins">Format for insert: only then is the list built</param>
         public string SetFields(Dictionary<string, object> kvp, bool ins)
         {
             string vl = string.Empty;
             foreach (KeyValuePair<string, object> kv in kvp)
             {
-                if (ins && (Datatype(kv.Value)))
+                if (ins && (HasValue(kv.Value)))
                 {
                     if ((kv.Value.GetType() == typeof(string)) || (kv.Value.GetType() == typeof(char)))
                         vl += (string.IsNullOrWhiteSpace(vl) ? "" : ",") + '[' + kv.Key + ']' + '=' + QuotedStr(kv.Value.ToString());
                     else if ((kv.Value.GetType() == typeof(decimal)) || (kv.Value.GetType() == typeof(double)))
-                        vl += (string.IsNullOrWhiteSpace(vl) ? "" : ",") + '[' + kv.Key + ']' + '=' + Convert.ToDecimal(kv.Value).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                        vl += (string.IsNullOrWhiteSpace(vl) ? "" : ",") + '[' + kv.Key + ']' + '=' + Convert.ToDecimal(kv.Value).ToString(CultureInfo.InvariantCulture);
                     else if ((kv.Value.GetType() == typeof(int)))
                         vl += (string.IsNullOrWhiteSpace(vl) ? "" : ",") + '[' + kv.Key + ']' + '=' + kv.Value.ToString();
                 }
@@ -441,11 +438,10 @@ namespace Pelnovex.Web.Admin
             DictFldVal.Add("CodUsua", dG.UserCode);
             DictFldVal.Add("CodEsta", dG.StationCode);
             DictFldVal.Add("CodOper", dG.OperationCode);
-            int i;
-            for (i = 0; i < dG.Comments.Count; i++)
+            for (int i = 0; i < dG.Comments.Count; i++)
                 DictFldVal.Add("Notas" + (i + 1), dG.Comments[i]);
 
-            //Saves Additional Infos is stype CAMPOS EXTRAS, ESPECIFICO TRANSPORTADORA
+            //Saves Additional Infos of type CAMPOS EXTRAS, ESPECIFICO TRANSPORTADORA
             foreach (AdditionalInfos info in dG.AdditionalInfo)
             {
                 switch (info.Id)
@@ -535,11 +531,11 @@ namespace Pelnovex.Web.Admin
             }
         }
 
-        private void SaveAdditionalFlds(List<AdditionalFields> AdditionalFields, string[] flds, string[] values)
+        private void SaveAdditionalFlds(List<AdditionalFields> additionalFields, string[] flds, string[] values)
         {
             string previousTableName = string.Empty;
             int NumFlds = 0;
-            foreach (AdditionalFields item in AdditionalFields)
+            foreach (AdditionalFields item in additionalFields)
             {
 
                 if (previousTableName != item.Table)
@@ -868,11 +864,11 @@ namespace Pelnovex.Web.Admin
 
         private string SqlSuma(string fldName, decimal fldValue)
         {
-            return '[' + fldName + ']' + " = " + '[' + fldName + ']' + " + " + fldValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return '[' + fldName + ']' + " = " + '[' + fldName + ']' + " + " + fldValue.ToString(CultureInfo.InvariantCulture);
         }
         private string SqlSuma(string fldName, double fldValue)
         {
-            return '[' + fldName + ']' + " = " + '[' + fldName + ']' + " + " + fldValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return '[' + fldName + ']' + " = " + '[' + fldName + ']' + " + " + fldValue.ToString(CultureInfo.InvariantCulture);
         }
         private string SqlSuma(string fldName, int fldValue)
         {
@@ -883,8 +879,8 @@ namespace Pelnovex.Web.Admin
         {
             List<char> usaOrigen = new List<char>() { 'C', 'G', 'M', 'J', 'L', 'R' };
             double cant;
-            string sqlC2;
-            string condic2 = string.Empty;
+            string lineWhere;
+            string docWhere = string.Empty;
             Signo = 1;
             if (dG.DocType == 'B')
                 Signo = -1;
@@ -913,12 +909,12 @@ namespace Pelnovex.Web.Admin
 
             if (item.OriginalDoc.Type != ' ' && usaOrigen.Contains(item.OriginalDoc.Type))
             {
-                sqlC2 = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD", "NroLinea", "NroLineaC" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc), item.OriginalDoc.Line.ToString(), item.OriginalDoc.LineC.ToString() });
+                lineWhere = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD", "NroLinea", "NroLineaC" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc), item.OriginalDoc.Line.ToString(), item.OriginalDoc.LineC.ToString() });
                 if (PurchaseTypes.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
-                    sqlC2 += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
-                SqlAdd(" UPDATE " + DefaultsTypes.trDetailTable + " WITH (ROWLOCK) SET " + SqlSuma("Cantidad", -cant) + " WHERE " + sqlC2, false);
+                    lineWhere += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
+                SqlAdd(" UPDATE " + DefaultsTypes.trDetailTable + " WITH (ROWLOCK) SET " + SqlSuma("Cantidad", -cant) + " WHERE " + lineWhere, false);
 
-                //UPDATE PARA SAEXIS  . SOLO DESDE FACTURAS Y COMPRAS ESTIONDS
+                //UPDATE PARA SAEXIS  . SOLO DESDE FACTURAS Y COMPRAS
                 if (dG.DocType == 'A' || dG.DocType =='H')
                 {
                     if (item.OriginalDoc.Type == 'E' || item.OriginalDoc.Type == 'L')
@@ -946,15 +942,15 @@ namespace Pelnovex.Web.Admin
                 {
                     if (dG.KeepOriginal <= 0)
                     {
-                        condic2 = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc) });
+                        docWhere = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc) });
                         if (PurchaseTypes.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
-                            condic2 += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
-                        sqlC2 = condic2 + " AND " + SqlWhere(new string[] { "NroLinea", "Cantidad" }, new string[] { item.OriginalDoc.Line.ToString(), "0" });
-                        SqlAdd(SqlDelete(DefaultsTypes.trDetailTable, sqlC2 + '\n' ), false);
-                        SqlAdd(SqlDelete(DefaultsTypes.trDetailTable, sqlC2 + " AND "), false);
-                        SqlAdd("       (NOT (NroLinea In (SELECT NROLINEA FROM " + DefaultsTypes.trDetailTable + " WHERE " + condic2 + " AND (NROLINEAC=0))))\n", false);
-                        SqlAdd(" IF NOT EXISTS(SELECT NumeroD FROM " + DefaultsTypes.trDetailTable + " WITH (NOLOCK)  WHERE " + condic2 + ")\n", false);
-                        SqlAdd(" " + SqlDelete(DefaultsTypes.trMainTable, condic2 + '\n' ), false);
+                            docWhere += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
+                        lineWhere = docWhere + " AND " + SqlWhere(new string[] { "NroLinea", "Cantidad" }, new string[] { item.OriginalDoc.Line.ToString(), "0" });
+                        SqlAdd(SqlDelete(DefaultsTypes.trDetailTable, lineWhere + '\n' ), false);
+                        SqlAdd(SqlDelete(DefaultsTypes.trDetailTable, lineWhere + " AND "), false);
+                        SqlAdd("       (NOT (NroLinea In (SELECT NROLINEA FROM " + DefaultsTypes.trDetailTable + " WHERE " + docWhere + " AND (NROLINEAC=0))))\n", false);
+                        SqlAdd(" IF NOT EXISTS(SELECT NumeroD FROM " + DefaultsTypes.trDetailTable + " WITH (NOLOCK)  WHERE " + docWhere + ")\n", false);
+                        SqlAdd(" " + SqlDelete(DefaultsTypes.trMainTable, docWhere + '\n' ), false);
                     }
                     LastN = (item.OriginalDoc.Branch + item.OriginalDoc.Vendor + item.OriginalDoc.Type + item.OriginalDoc.Doc);
                 }
@@ -1006,8 +1002,7 @@ namespace Pelnovex.Web.Admin
             DictFldVal.Add("Refere", item.Reference);
             DictFldVal.Add("CodUbic", item.Ubication);
             DictFldVal.Add("CantMayor", CantMayor);
-            int i;
-            for (i = 0; i < item.Description.Count; i++)
+            for (int i = 0; i < item.Description.Count; i++)
                 DictFldVal.Add("Descrip" + (i + 1), item.Description[i]);
             DictFldVal.Add("Cantidad", item.Quantity);
             DictFldVal.Add("TotalItem", item.Total);
@@ -1084,8 +1079,7 @@ namespace Pelnovex.Web.Admin
             DictFldVal.Add("Refere", part.Reference);
             DictFldVal.Add("CodUbic", part.Ubication);
             DictFldVal.Add("CantMayor", CantMayor);
-            int i;
-            for (i = 0; i < part.Description.Count; i++)
+            for (int i = 0; i < part.Description.Count; i++)
                 DictFldVal.Add("Descrip" + (i + 1), part.Description[i]);
             DictFldVal.Add("Cantidad", part.Quantity);
             DictFldVal.Add("TotalItem", part.Total);
@@ -1149,7 +1143,7 @@ namespace Pelnovex.Web.Admin
         {
             for (int o = 0; o < aTaxesItem.Count; o++)
             {
-                //"3.ImpuestosItems
+                //Impuestos del ítem
                 SqlPrepareFields(DefaultsTypes.trDetailTaxTable, stMainWhere);
 
                 DictFldVal.Add("CodSucu", dG.DefaultBranch);
@@ -1195,9 +1189,9 @@ namespace Pelnovex.Web.Admin
         private void UpdateProduct(Item item)
         {
             SignoExist = 0;
-            //"2.- EXISTENCIAS
+            //EXISTENCIAS
             SqlAdd(" SELECT @EXISTANT = EXISTEN, @EXISTANTUND = EXUNIDAD FROM SAEXIS WITH (NOLOCK) WHERE " + SqlWhere(new string[] { "CodProd", "CodUbic" }, new string[] { QuotedStr(item.Id), QuotedStr(item.Ubication) }) + "\n", false);
-            //"Only for non free items
+            //Only for non free items
             if (item.Free <= 0 && item.Composed <= 0)
             {
                 switch (dG.DocType)
@@ -1206,7 +1200,7 @@ namespace Pelnovex.Web.Admin
                     case 'C':
                     case 'I':
                     case 'J':
-                    case 'P'://this should be substractive, is a loss
+                    case 'P'://this should be subtractive, is a loss
                         UpdateExist(item, -1);
                         break;
                     case 'B':
@@ -1232,9 +1226,9 @@ namespace Pelnovex.Web.Admin
         private void UpdateProduct(Parts part)
         {
             SignoExist = 0;
-            //"2.- EXISTENCIAS
+            //EXISTENCIAS
             SqlAdd(" SELECT @EXISTANT = EXISTEN, @EXISTANTUND = EXUNIDAD FROM SAEXIS WITH (NOLOCK) WHERE " + SqlWhere(new string[] { "CodProd", "CodUbic" }, new string[] { QuotedStr(part.Id), QuotedStr(part.Ubication) }) + "\n", false);
-            //"Only for non free items
+            //Only for non free items
 
             if (part.Free <= 0 && part.Composed <= 0)
             {
@@ -1244,7 +1238,7 @@ namespace Pelnovex.Web.Admin
                     case 'C':
                     case 'I':
                     case 'J':
-                    case 'P'://this should be substractive, is a loss
+                    case 'P'://this should be subtractive, is a loss
                         UpdateExist(part, -1);
                         break;
                     case 'B':
@@ -1311,7 +1305,7 @@ namespace Pelnovex.Web.Admin
             dG = doc;
             SqlBeginTran();
             SetDefaultsTypes(dG.DocType);
-            SqlAdd("SET @CORRELATIVO = " + Convert.ToInt32((string.IsNullOrWhiteSpace(dG.DocNumber))) + ";\n", false);
+            SqlAdd("SET @CORRELATIVO = " + Convert.ToInt32(string.IsNullOrWhiteSpace(dG.DocNumber)) + ";\n", false);
 
 
             //Asigna un número de documento Confirmado solo si este tiene un valor asignado
@@ -1336,7 +1330,7 @@ namespace Pelnovex.Web.Admin
             {
                 case 'A': //Factura Venta
                 case 'B': //Devolución Venta
-                case 'C': //Notas de Entrea
+                case 'C': //Notas de Entrega
                 case 'D': //Notas Devolución Venta
                 case 'E': //Pedido
                 case 'F': //Pró-Factura
@@ -1365,7 +1359,7 @@ namespace Pelnovex.Web.Admin
                 SqlAdd(doc.LastSql, false);
             SqlAdd("END\n" + "ELSE\n"
                 + " SET @NUMERRORS=1004;", false);
-            sqlCommitTran();
+            SqlCommitTran();
             return sqlCmd.ToString();
         }
     }
