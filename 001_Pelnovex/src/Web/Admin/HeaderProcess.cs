@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Newtonsoft.Json;
 using Pelnovex.Web.Storage;
 
@@ -76,11 +77,10 @@ namespace Pelnovex.Web.Admin
 
             try
             {
-                DataRow returnRow = new DataRow();
                 // Find gives back a single row. If no customer matches, the result is expected to
                 // be an empty row (Count 0, as the other methods test), which serializes as an
                 // empty object.
-                returnRow = m_Context.Find(SqlGetCustomer, new DataParam("CodClie", codClie));
+                DataRow returnRow = m_Context.Find(SqlGetCustomer, new DataParam("CodClie", codClie));
                 strResult = JsonConvert.SerializeObject(returnRow, Formatting.None);
             }
             catch (DbException err)
@@ -98,11 +98,10 @@ namespace Pelnovex.Web.Admin
             string strResult = "{\"error\":\"Desconocido\" }";
             try
             {
-                DataRow rowAgreement = new DataRow();
                 // This reads the base agreement (ESBASE=1) before the JSON is parsed, so the
                 // default is ready to use. When no base agreement exists, the row has no CODCONV
                 // key and the caller's value is kept as it is.
-                rowAgreement = m_Context.Find(SqlGetAgreement);
+                DataRow rowAgreement = m_Context.Find(SqlGetAgreement);
                 Customer customer = JsonConvert.DeserializeObject<Customer>(jsonClie);
 
                 // New customers are always stored as active, whatever the JSON says. SaveCustomer
@@ -168,9 +167,8 @@ namespace Pelnovex.Web.Admin
 
             try
             {
-                System.Collections.Generic.List<DataRow> returnRow = new System.Collections.Generic.List<DataRow>();
-                returnRow = m_Context.Select(SqlGetReturnsAdditional, new DataParam("CodClie", codClie));
-                strResult = JsonConvert.SerializeObject(returnRow, Formatting.None);
+                List<DataRow> rows = m_Context.Select(SqlGetReturnsAdditional, new DataParam("CodClie", codClie));
+                strResult = JsonConvert.SerializeObject(rows, Formatting.None);
             }
             catch (DbException err)
             {
@@ -186,9 +184,8 @@ namespace Pelnovex.Web.Admin
 
             try
             {
-                System.Collections.Generic.List<DataRow> returnRow = new System.Collections.Generic.List<DataRow>();
-                returnRow = m_Context.Select(SqlGetCustomerAgreements, new DataParam("CodConv", codConv));
-                strResult = JsonConvert.SerializeObject(returnRow, Formatting.None);
+                List<DataRow> rows = m_Context.Select(SqlGetCustomerAgreements, new DataParam("CodConv", codConv));
+                strResult = JsonConvert.SerializeObject(rows, Formatting.None);
             }
             catch (DbException err)
             {
@@ -204,8 +201,7 @@ namespace Pelnovex.Web.Admin
 
             try
             {
-                DataRow returnRow = new DataRow();
-                returnRow = m_Context.Find(SqlGetSeller, new DataParam("CodVend", codVend));
+                DataRow returnRow = m_Context.Find(SqlGetSeller, new DataParam("CodVend", codVend));
                 strResult = JsonConvert.SerializeObject(returnRow, Formatting.None);
             }
             catch (DbException err)
@@ -222,8 +218,7 @@ namespace Pelnovex.Web.Admin
 
             try
             {
-                DataRow returnRow = new DataRow();
-                returnRow = m_Context.Find(SqlGetDeposit, new DataParam("CodUbic", codUbic));
+                DataRow returnRow = m_Context.Find(SqlGetDeposit, new DataParam("CodUbic", codUbic));
                 strResult = JsonConvert.SerializeObject(returnRow, Formatting.None);
             }
             catch (DbException err)
@@ -244,9 +239,8 @@ namespace Pelnovex.Web.Admin
 	
             try
             {
-                System.Collections.Generic.List<DataRow> returnRow= new System.Collections.Generic.List<DataRow>();
-                returnRow = m_Context.Select(SqlGetSuppliers,new DataParam("page",page),new DataParam("pagesize",pagesize));
-                strResult = JsonConvert.SerializeObject(returnRow, Formatting.None);
+                List<DataRow> rows = m_Context.Select(SqlGetSuppliers,new DataParam("page",page),new DataParam("pagesize",pagesize));
+                strResult = JsonConvert.SerializeObject(rows, Formatting.None);
             }
             catch(DbException err)
             {
@@ -262,8 +256,7 @@ namespace Pelnovex.Web.Admin
 	
             try
             {
-                DataRow returnRow= new DataRow();
-                returnRow = m_Context.Find(SqlGetSupplier, new DataParam("codprov",codProv));
+                DataRow returnRow = m_Context.Find(SqlGetSupplier, new DataParam("codprov",codProv));
                 strResult = JsonConvert.SerializeObject(returnRow, Formatting.None);
             }
             catch(DbException err)
@@ -280,8 +273,7 @@ namespace Pelnovex.Web.Admin
             try
             {
                 Supplier supplier = JsonConvert.DeserializeObject<Supplier>(jsonSupplier);
-                DataRow rowResult = new DataRow();
-                rowResult = m_Context.Find(SqlGetSupplier,new DataParam("codprov",supplier.CodProv));
+                DataRow rowResult = m_Context.Find(SqlGetSupplier,new DataParam("codprov",supplier.CodProv));
             	// The existence check runs before the transaction begins, so two concurrent adds
             	// with the same code can both pass it. In that case the INSERT fails and the catch
             	// returns the exception.
@@ -428,10 +420,9 @@ namespace Pelnovex.Web.Admin
             string strResult = "{\"error\":\"Desconocido\" }";
             try
             {
-                DataRow rowResult = new DataRow();
                 // Only the newest payable row by FECHAE decides, through its SALDOACT. Older rows
                 // with a balance do not block the delete.
-                rowResult = m_Context.Find("SELECT SALDOACT FROM SAACXP WHERE CODPROV = @codprov ORDER BY FECHAE DESC", new DataParam("codprov",codProv));
+                DataRow rowResult = m_Context.Find("SELECT SALDOACT FROM SAACXP WHERE CODPROV = @codprov ORDER BY FECHAE DESC", new DataParam("codprov",codProv));
                 // A supplier with no payable rows at all is deleted without any balance check.
                 if (rowResult.Count != 0)
                 {
@@ -466,10 +457,9 @@ namespace Pelnovex.Web.Admin
             string strResult = "{\"error\":\"Desconocido\" }";
             try
             {
-                DataRow rowResult = new DataRow();
                 // Customers follow the same rule as suppliers: only the newest receivable row by
                 // FECHAE is checked. When there are no rows, the delete goes ahead.
-                rowResult = m_Context.Find("SELECT SALDOACT FROM SAACXC WHERE CODCLIE = @codclie ORDER BY FECHAE DESC ", new DataParam("codclie",codClie));
+                DataRow rowResult = m_Context.Find("SELECT SALDOACT FROM SAACXC WHERE CODCLIE = @codclie ORDER BY FECHAE DESC ", new DataParam("codclie",codClie));
                 if (rowResult.Count != 0)
                 {
                     // A nonzero latest SALDOACT, positive or negative, blocks the delete. The
@@ -504,11 +494,10 @@ namespace Pelnovex.Web.Admin
             string strResult = "{\"error\":\"Desconocido\" }";
             try
             {
-                DataRow rowResult = new DataRow();
                 Customer cus = JsonConvert.DeserializeObject<Customer>(jsonCustomer);
                 // The customer must already exist. Otherwise "No encontrado" is returned and no
                 // transaction is started.
-                rowResult = m_Context.Find("SELECT CODCLIE FROM SACLIE WHERE CODCLIE = @codclie", new DataParam("codclie",cus.CodClie));
+                DataRow rowResult = m_Context.Find("SELECT CODCLIE FROM SACLIE WHERE CODCLIE = @codclie", new DataParam("codclie",cus.CodClie));
                 if (rowResult.Count != 0)
                 {
                     if (m_Context.BeginChanges())

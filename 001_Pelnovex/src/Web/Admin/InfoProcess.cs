@@ -55,7 +55,6 @@ namespace Pelnovex.Web.Admin
             try
             {
                 StringBuilder Sql = new StringBuilder(InfoProcess.SqlInfo);
-                List<DataRow> Datos = new List<DataRow>();
 
                 if (string.IsNullOrWhiteSpace(wheres)) wheres = "";
                 Sql.Replace("[Fields]", fields);
@@ -63,7 +62,7 @@ namespace Pelnovex.Web.Admin
                 Sql.Replace("[Tables]", tables);
                 Sql.Replace("[Wheres]", (wheres.Length > 1) ? " WHERE " + wheres : "");
 
-                Datos = m_Context.Select(Sql.ToString(), new DataParam("StartPage", qty + start), new DataParam("EndPage", start));
+                List<DataRow> Datos = m_Context.Select(Sql.ToString(), new DataParam("StartPage", qty + start), new DataParam("EndPage", start));
                 Return = JsonConvert.SerializeObject(Datos, Formatting.None);
             }
             catch (DbException err)
@@ -86,14 +85,13 @@ namespace Pelnovex.Web.Admin
             try
             {
                 StringBuilder Sql = new StringBuilder(InfoProcess.SqlQuantity);
-                List<DataRow> Datos = new List<DataRow>();
 
                 if (string.IsNullOrWhiteSpace(wheres)) wheres = "";
 
                 Sql.Replace("[Tables]", tables);
                 Sql.Replace("[Wheres]", (wheres.Length > 1) ? " WHERE " + wheres : "");
 
-                Datos = m_Context.Select(Sql.ToString());
+                List<DataRow> Datos = m_Context.Select(Sql.ToString());
                 Return = JsonConvert.SerializeObject(Datos, Formatting.None);
             }
             catch (DbException err)
@@ -118,7 +116,6 @@ namespace Pelnovex.Web.Admin
             try
             {
                 StringBuilder Sql = new StringBuilder(InfoProcess.SqlQuerys);
-                List<DataRow> Datos = new List<DataRow>();
 
                 if (string.IsNullOrWhiteSpace(wheres)) wheres = "";
                 if (string.IsNullOrWhiteSpace(orders)) orders = "";
@@ -128,7 +125,7 @@ namespace Pelnovex.Web.Admin
                 Sql.Replace("[Wheres]", (wheres.Length > 1) ? " WHERE " + wheres : "");
                 Sql.Replace("[Orders]", (orders.Length > 1) ? " ORDER BY " + orders : "");
 
-                Datos = m_Context.Select(Sql.ToString());
+                List<DataRow> Datos = m_Context.Select(Sql.ToString());
                 Return = JsonConvert.SerializeObject(Datos, Formatting.None);
             }
             catch (DbException err)

@@ -43,7 +43,7 @@ namespace Pelnovex.Web.Admin
         }
 
         /// <summary>
-        /// Obtiene la información de los campos adicionales de las operaciones de vetas requeridos
+        /// Obtiene la información de los campos adicionales de las operaciones de ventas requeridos
         /// </summary>
         /// <param name="typeOperation">Tipo de operación solicitada</param>
         /// <returns>Cadena JSON con la información de los campos adicionales</returns>
@@ -54,11 +54,9 @@ namespace Pelnovex.Web.Admin
 
             try
             {
-                List<DataRow> Datos = new List<DataRow>();
-
                 // Cada operación son dos números: un parámetro por número
                 string[] Operacion = Operaciones[typeOperation].Split(',');
-                Datos = m_Context.Select(InitProcess.SqlGetAdditionalFields, 
+                List<DataRow> Datos = m_Context.Select(InitProcess.SqlGetAdditionalFields, 
                     new DataParam("TypeOper", Operacion[0]), new DataParam("TypeOperItem", Operacion[1]));
                 Return = JsonConvert.SerializeObject(Datos, Formatting.None);
             }
@@ -82,9 +80,7 @@ namespace Pelnovex.Web.Admin
 
             try
             {
-                DataRow Datos = new DataRow();
-
-                Datos = m_Context.Find(InitProcess.SqlGetCorrelatesOperation,
+                DataRow Datos = m_Context.Find(InitProcess.SqlGetCorrelatesOperation,
                     new DataParam("CodSucu", codSuc),
                     new DataParam("FieldName", fieldName));
                 Return = JsonConvert.SerializeObject(Datos, Formatting.None);
@@ -109,10 +105,9 @@ namespace Pelnovex.Web.Admin
 
             try
             {
-                DataRow Datos = new DataRow();
                 int lenCor = 0;
 
-                Datos = m_Context.Find(InitProcess.SqlGetCorrelatesFact);
+                DataRow Datos = m_Context.Find(InitProcess.SqlGetCorrelatesFact);
                 if (Datos.ContainsKey("LENGTH")) lenCor = System.Convert.ToInt32(Datos["LENGTH"]);
 
                 Datos = m_Context.Find(InitProcess.SqlGetCorrelatesOperation,
@@ -142,9 +137,7 @@ namespace Pelnovex.Web.Admin
 
             try
             {
-                List<DataRow> Datos = new List<DataRow>();
-
-                Datos = m_Context.Select(InitProcess.SqlEcuador, 
+                List<DataRow> Datos = m_Context.Select(InitProcess.SqlEcuador, 
                     new DataParam("CodSucu", codSuc));
                 Return = JsonConvert.SerializeObject(Datos, Formatting.None);
             }

@@ -29,13 +29,12 @@ namespace Pelnovex.Web.Admin {
 		}
 
 		/// <summary>
-		/// Valida los exeptos de convenio
+		/// Valida los descuentos de convenio
 		/// </summary>
 		public string ValidateAgreements(string codClie, decimal montoBase, decimal cantidad, string fechaE) {
 			string stResult = "";
 			try {
-				DataRow dataRow = new DataRow();
-				dataRow = m_Context.Find(SqlValidateAgreements, new DataParam("codclie", codClie)
+				DataRow dataRow = m_Context.Find(SqlValidateAgreements, new DataParam("codclie", codClie)
 				                         , new DataParam("montobase", montoBase)
 				                         , new DataParam("cantidad", cantidad)
 				                         , new DataParam("fechae", fechaE)
@@ -54,11 +53,10 @@ namespace Pelnovex.Web.Admin {
 			string stResult = "";
 			string cmdScript = "";
 			try {
-				DataRow rowResult = new DataRow();
 				DocumentScript scriptTool = new DocumentScript();
 				Document dataDoc = JsonConvert.DeserializeObject<Document>(jsonDocument);
 				cmdScript = scriptTool.Generate(dataDoc);
-				rowResult = m_Context.Find(cmdScript);
+				DataRow rowResult = m_Context.Find(cmdScript);
 				stResult = JsonConvert.SerializeObject(rowResult);
 			} catch (DbException ex) {
 				stResult = JsonConvert.SerializeObject(ex);
@@ -69,8 +67,7 @@ namespace Pelnovex.Web.Admin {
 		public string PaymentInstruments() {
 			string stResult = string.Empty;
 			try {
-				List<DataRow> rows = new List<DataRow>();
-				rows = m_Context.Select(SqlPaymentInstruments);
+				List<DataRow> rows = m_Context.Select(SqlPaymentInstruments);
 				stResult = JsonConvert.SerializeObject(rows);
 			} catch (DbException ex) {
 				stResult = JsonConvert.SerializeObject(ex);
@@ -88,30 +85,27 @@ namespace Pelnovex.Web.Admin {
 				string stSum = string.Empty;
 				string stAvg = string.Empty;
 				foreach (var item in fldNames) {
-					stFields += string.IsNullOrWhiteSpace(stFields) ? "," + item : "," + item;
+					stFields += "," + item;
 					if (item.IndexOf(" AS ") > 0) {
 						stSum += ", SUM(" + item.Substring(0, item.IndexOf(" AS ")) + ")";
 						stAvg += ", AVG(" + item.Substring(0, item.IndexOf(" AS ")) + ")";
 					} else {
-						stSum += string.IsNullOrWhiteSpace(stSum) ? ", SUM(" + item + ")" : ", SUM(" + item + ")";
-						stAvg += string.IsNullOrWhiteSpace(stAvg) ? ", AVG(" + item + ")" : ", AVG(" + item + ")";
+						stSum += ", SUM(" + item + ")";
+						stAvg += ", AVG(" + item + ")";
 					}
 				}
 
-				List<DataRow> rows = new List<DataRow>();
-				{
-					var sqlSales = new System.Text.StringBuilder(SqlSalesStatics);
-					sqlSales.Replace("[stFields]", stFields.ToUpper());
-					sqlSales.Replace("[stSum]", stSum.ToUpper());
-					sqlSales.Replace("[stAvg]", stAvg.ToUpper());
-					sqlSales.Replace("[dbTable]", dbTable.ToUpper());
-					sqlSales.Replace("[idCodigo]", idCodigo.ToUpper());
-					rows = m_Context.Select(sqlSales.ToString(),
-					                        new DataParam("idValue", idValue),
-					                        new DataParam("idPeriodo", idPeriodo)
-					                       );
-					stResult = JsonConvert.SerializeObject(rows);
-				}
+				var sqlSales = new System.Text.StringBuilder(SqlSalesStatics);
+				sqlSales.Replace("[stFields]", stFields.ToUpper());
+				sqlSales.Replace("[stSum]", stSum.ToUpper());
+				sqlSales.Replace("[stAvg]", stAvg.ToUpper());
+				sqlSales.Replace("[dbTable]", dbTable.ToUpper());
+				sqlSales.Replace("[idCodigo]", idCodigo.ToUpper());
+				List<DataRow> rows = m_Context.Select(sqlSales.ToString(),
+				                                      new DataParam("idValue", idValue),
+				                                      new DataParam("idPeriodo", idPeriodo)
+				                                     );
+				stResult = JsonConvert.SerializeObject(rows);
 			} catch (DbException ex) {
 				stResult = JsonConvert.SerializeObject(ex);
 			}
@@ -121,8 +115,7 @@ namespace Pelnovex.Web.Admin {
 		public string WithHoldingTax() {
 			string stResult = string.Empty;
 			try {
-				List<DataRow> rows = new List<DataRow>();
-				rows = m_Context.Select(SqlWithHoldingTax);
+				List<DataRow> rows = m_Context.Select(SqlWithHoldingTax);
 				stResult = JsonConvert.SerializeObject(rows);
 			} catch (DbException ex) {
 				stResult = JsonConvert.SerializeObject(ex);
@@ -133,8 +126,7 @@ namespace Pelnovex.Web.Admin {
 		public string WaitDocumentTypeFac(string tipoFac) {
 			string stResult = string.Empty;
 			try {
-				List<DataRow> rows = new List<DataRow>();
-				rows = m_Context.Select(SqlWaitDocumentTypeFac, new DataParam("tipofac", tipoFac.Trim()));
+				List<DataRow> rows = m_Context.Select(SqlWaitDocumentTypeFac, new DataParam("tipofac", tipoFac.Trim()));
 				stResult = JsonConvert.SerializeObject(rows);
 			} catch (DbException ex) {
 				stResult = JsonConvert.SerializeObject(ex);
