@@ -16,7 +16,7 @@ namespace Pelnovex.Web.Roles
 		private const string SqlInfoAdditional = "SELECT * FROM SSPARD WHERE CodParm = @Ukey AND Modulo = @Modulo AND Parametro = @NoParam ORDER BY NoData";
 		private const string sqlUserExist = "SELECT * FROM SSUSRS WHERE CodUsua = @UserCode";
 
-		Storage.DataContext m_Context;
+		DataContext m_Context;
 		/// <summary>
 		/// GKey and UKey are fields set on each call, so one instance must not serve parallel
 		/// calls.
@@ -26,7 +26,7 @@ namespace Pelnovex.Web.Roles
 
 		public Rol(string conectionString)
 		{
-			m_Context = new Storage.DataContext(conectionString);
+			m_Context = new DataContext(conectionString);
 		}
 
 		/// <summary>
@@ -49,7 +49,6 @@ namespace Pelnovex.Web.Roles
 			bool wasFound = false;
 			List<DataRow> RegUserOrLevel;
 			List<DataRow> RegInfoAdditional;
-			int i;
 
 			// An unknown user gets Flags = false with no defaults filled in, so Active,
 			// PwdRequired and RegParamDta stay at 0 and null.
@@ -85,7 +84,7 @@ namespace Pelnovex.Web.Roles
 			}
 
 			// Busca la información para el UsuarioKey correspondiente
-			RegUserOrLevel = GetInfoUserorLevel(UKey, paramData.Modulo, paramData.NoParam);
+			RegUserOrLevel = GetInfoUserOrLevel(UKey, paramData.Modulo, paramData.NoParam);
 			if (RegUserOrLevel.Count != 0)
 			{
 				wasFound = true;
@@ -93,7 +92,7 @@ namespace Pelnovex.Web.Roles
 			else
 			{
 				// Busca la información para el GrupoKey correspondiente
-				RegUserOrLevel = GetInfoUserorLevel(GKey, paramData.Modulo, paramData.NoParam);
+				RegUserOrLevel = GetInfoUserOrLevel(GKey, paramData.Modulo, paramData.NoParam);
 				if (RegUserOrLevel.Count != 0)
 				{
 					wasFound = true;
@@ -110,12 +109,12 @@ namespace Pelnovex.Web.Roles
 				paramData.PwdRequired = (int)RegUserOrLevel[0]["Clave"];
 
 				// busca la información adicional bajo la clave en que se encontró el parámetro
-				RegInfoAdditional = GetInfoAdittional((string)RegUserOrLevel[0]["CodParm"], paramData.Modulo, paramData.NoParam);
+				RegInfoAdditional = GetInfoAdditional((string)RegUserOrLevel[0]["CodParm"], paramData.Modulo, paramData.NoParam);
 				if (RegInfoAdditional.Count != 0)
 				{
 					// 100 is only the starting capacity; more rows can still be added.
 					paramData.RegParamDta = new List<Reg1PData>(MaxNoOfDtaP);
-					for (i = 0; i < RegInfoAdditional.Count; i++)
+					for (int i = 0; i < RegInfoAdditional.Count; i++)
 					{
 						int ndato = (int)RegInfoAdditional[i]["NoData"];
 						// DtaType sale de la columna que trae el dato: SData texto, FData decimal, si no IData entero.
@@ -143,31 +142,26 @@ namespace Pelnovex.Web.Roles
 
 		}
 
-		private List<DataRow> GetInfoUserorLevel(string codeParm, int modulo, int noParam)
+		private List<DataRow> GetInfoUserOrLevel(string codeParm, int modulo, int noParam)
 		{
-			List<DataRow> rowData = new List<DataRow>();
-			rowData = m_Context.Select(SqlParamUserOrLevel,
+			return m_Context.Select(SqlParamUserOrLevel,
 				new DataParam("Ukey", codeParm),
 				new DataParam("Modulo", modulo),
 				new DataParam("NoParam", noParam));
-			return rowData;
 
 		}
 
 
-		private List<DataRow> GetInfoAdittional(string codeParm, int modulo, int noParam)
+		private List<DataRow> GetInfoAdditional(string codeParm, int modulo, int noParam)
 		{
-			List<DataRow> rowData = new List<DataRow>();
-			rowData = m_Context.Select(SqlInfoAdditional,
+			return m_Context.Select(SqlInfoAdditional,
 				new DataParam("Ukey", codeParm),
 				new DataParam("Modulo", modulo),
 				new DataParam("NoParam", noParam));
-			return rowData;
 		}
 
 		private User UserExist(User user)
 		{
-			DataRow rowData = new DataRow();
 			if (string.IsNullOrEmpty(user.UserCode))
 			{
 				// An empty or null user code is replaced by "001", and that default is kept on the
@@ -176,7 +170,7 @@ namespace Pelnovex.Web.Roles
 			}
 
 			// Buscar Información del usuario
-			rowData = m_Context.Find(sqlUserExist,
+			DataRow rowData = m_Context.Find(sqlUserExist,
 				new DataParam("UserCode", user.UserCode));
 
 			if (rowData.Count != 0)
@@ -184,7 +178,7 @@ namespace Pelnovex.Web.Roles
 				// Trae la data del SSUSRS y calcula el Nivel del Usuario
 				user.Flags = true;
 
-				var DataF2 = new string[3] {
+				var sData = new string[3] {
 					rowData["SData1"].ToString(),
 					rowData["SData2"].ToString(),
 					rowData["SData3"].ToString()};
@@ -196,7 +190,7 @@ namespace Pelnovex.Web.Roles
 				for (int c = 0; c < 2; c++)
 				{
 					int col = iCol[c], pos = iPos[c];
-					valueOfLevel += DataF2[col][pos];
+					valueOfLevel += sData[col][pos];
 				}
 
 				// Trim can shorten the level, for example a space and "5" gives "5", which changes
@@ -206,7 +200,7 @@ namespace Pelnovex.Web.Roles
 			}
 			else
 			{
-				// no encontró el usuario en la tabla SSUSR
+				// no encontró el usuario en la tabla SSUSRS
 				user.Flags = false;
 			}
 			return user;
@@ -238,7 +232,7 @@ namespace Pelnovex.Web.Roles
 			if (paramData.Modulo >= 901 && paramData.Modulo <= 999) { return Mod900(paramData); }
 			// Modules 401 to 699 and any number outside the listed ranges get only the base
 			// values.
-			if (paramData.Modulo >= 1001 && paramData.Modulo <= 1099) { return Mod1000(paramData); ; }
+			if (paramData.Modulo >= 1001 && paramData.Modulo <= 1099) { return Mod1000(paramData); }
 
 
 			return paramData;
