@@ -14,8 +14,8 @@ namespace Pelnovex.Web.Admin
         public Lot()
         {
             Number = "";
-             // -1 is the starting value, so it can be told apart from any Id assigned later.
-             Id = -1;
+            // -1 is the starting value, so it can be told apart from any Id assigned later.
+            Id = -1;
         }
         #endregion
     }

@@ -2,10 +2,8 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 
-using Ice;
 using Newtonsoft.Json;
 using Pelnovex.Web.Storage;
-using System.Data.SqlClient;
 
 namespace Pelnovex.Web.Admin
 {

@@ -11,7 +11,7 @@ namespace Pelnovex.Web.Admin {
     // nombre de la aplicacion
     public const string Apps     = "ADME.ENTP.SLBS";
     
-    // definicion de tipo de contributente..
+    // definicion de tipo de contribuyente..
     public const int    IdAdmin=1;
     /// <summary>
     /// The three taxpayer-type ids are not consecutive, so any code that stores or compares them
@@ -274,7 +274,7 @@ namespace Pelnovex.Web.Admin {
     public const string DBFNITESERVCOM= "SAITESERVCOM";
     public const string DBFNITESERVOPI= "SAITESERVOPI";
 
-    // definicion de DBF de Admiistradores
+    // definicion de DBF de Administradores
     public const string DBSAGRUPOS = "SAAGRUPOS";
     public const string DBSACAMPOS = "SAACAMPOS";
     public const string DBSAAOPER  = "SAAOPER";
@@ -331,7 +331,7 @@ namespace Pelnovex.Web.Admin {
     public const string DBSBCTAP   = "SBCTAP";
 
 
-    // definocion de tablas de mensajeria
+    // definicion de tablas de mensajeria
     public const string DBFNENTRADA  = "SMENTRADA";
     public const string DBFNENVIOHDR = "SMENVIOHDR";
     public const string DBFNENVIOMOV = "SMENVIOMOV";
