@@ -275,9 +275,9 @@ namespace Pelnovex.Web.Admin
             SqlAdd("\nSELECT @NUMERRORS AS ERROR, ISNULL(@NUMERODOC, '') AS NUMEROD, ISNULL(@NROUNICODOC, 0) AS NROUNICODOC;", false);
         }
 
-        private string SqlIfNotExistIns(string fileName, string[] fldNames, string[] fldValues)
+        private string SqlIfNotExistIns(string tableName, string[] fldNames, string[] fldValues)
         {
-            return " IF NOT EXISTS(" + SqlSelect(fileName, "*", SqlWhere(fldNames, fldValues)) + ")\n" + SqlInsert(fileName, fldNames, fldValues);
+            return " IF NOT EXISTS(" + SqlSelect(tableName, "*", SqlWhere(fldNames, fldValues)) + ")\n" + SqlInsert(tableName, fldNames, fldValues);
         }
 
         private string SqlUpdateFields()
@@ -298,13 +298,13 @@ namespace Pelnovex.Web.Admin
             return stIns.ToString();
         }
 
-        private void SqlPrepareFields(string fileName, string condicStr)
+        private void SqlPrepareFields(string tableName, string condicStr)
         {
             DictFldVal.Clear();
             parseVal = string.Empty;
             parsefld = string.Empty;
             parseSet = string.Empty;
-            parseCmd = fileName;
+            parseCmd = tableName;
             parseWhere = condicStr;
         }
 
@@ -359,14 +359,14 @@ namespace Pelnovex.Web.Admin
             return vl;
         }
 
-        private string SqlSelect(string fileName, string fieldStr, string whereStr)
+        private string SqlSelect(string tableName, string fieldStr, string whereStr)
         {
             StringBuilder stSel = new StringBuilder(SQLSELECT);
             if (string.IsNullOrWhiteSpace(fieldStr))
                 fieldStr = "*";
             //Command        
             stSel.Replace("[FIELDS]", fieldStr);
-            stSel.Replace("[TABLE]", fileName);
+            stSel.Replace("[TABLE]", tableName);
             if (!string.IsNullOrWhiteSpace(whereStr)) stSel.Append(" WHERE " + whereStr);
 
             return stSel.ToString();
@@ -384,7 +384,7 @@ namespace Pelnovex.Web.Admin
             return st;
         }
 
-        private string SqlInsert(string fileName, string[] fldNames, string[] fldValues)
+        private string SqlInsert(string tableName, string[] fldNames, string[] fldValues)
         {
             StringBuilder stIns = new StringBuilder(SQLINSERT);
             string stFields = string.Empty, stVals = string.Empty;
@@ -395,28 +395,28 @@ namespace Pelnovex.Web.Admin
                 stVals += fldValues[i] + (i < (fldValues.Length - 1) ? "," : "");
             }
             //Command        
-            stIns.Replace("[TABLE]", fileName);
+            stIns.Replace("[TABLE]", tableName);
             stIns.Replace("[FIELDS]", stFields);
             stIns.Replace("[VALUES]", stVals);
 
             return stIns.ToString();
         }
 
-        private string SqlUpdate(string fileName, string setStr, string whereStr)
+        private string SqlUpdate(string tableName, string setStr, string whereStr)
         {
             StringBuilder stUpd = new StringBuilder(SQLUPDATE);
             //Command        
-            stUpd.Replace("[TABLE]", fileName);
+            stUpd.Replace("[TABLE]", tableName);
             stUpd.Replace("[VALUES]", setStr);
             if (!string.IsNullOrWhiteSpace(whereStr)) stUpd.Append(" WHERE " + whereStr);
             stUpd.Append("\n");
             return stUpd.ToString();
         }
 
-        private string SqlDelete(string filename, string whereStr)
+        private string SqlDelete(string tableName, string whereStr)
         {
             StringBuilder stDel = new StringBuilder(SQLDELETE);
-            stDel.Replace("[TABLE]", filename);
+            stDel.Replace("[TABLE]", tableName);
             if (!string.IsNullOrWhiteSpace(whereStr)) stDel.Append(" WHERE " + whereStr);
             return stDel.ToString();
         }

@@ -19,7 +19,7 @@ namespace Pelnovex.Web.Admin
         /// </summary>
         private const string SqlGetAgreement = "SELECT TOP 1 CODCONV FROM SACONV WHERE ESBASE=1";
         private const string SqlAddCustomer = "INSERT INTO SACLIE (CODCLIE,DESCRIP,ID3,CLASE,CODCONV,REPRESENT,DIREC1,DIREC2,PAIS,ESTADO,CIUDAD,MUNICIPIO,ZIPCODE,TELEF,MOVIL,FAX,EMAIL,FECHAE,OBSERVA,TIPOCLI,ACTIVO) VALUES (@CodClie,@Descrip,@ID3,@Clase,@CodConv,@Represent,@Direc1,@Direc2,@Pais,@Estado,@Ciudad,@Municipio,@ZipCode,@Telef,@Movil,@Fax,@Email,@FechaE,@Observa,@TipoCli,@Activo)";
-        private const string SqlSavcustomer = "UPDATE SACLIE SET DESCRIP=@descrip,ID3=@id3,CLASE=@clase,CODCONV=@codconv,REPRESENT=@represent,DIREC1=@direc1, DIREC2=@direc2,PAIS=@pais,ESTADO=@estado,CIUDAD=@ciudad,MUNICIPIO=@municipio,ZIPCODE=@zipcode,TELEF=@telef, MOVIL=@movil,FAX=@fax,EMAIL=@email,FECHAE=@fechae,OBSERVA=@observa,TIPOCLI=@tipocli,ACTIVO=@activo WHERE CODCLIE = @codclie";
+        private const string SqlSaveCustomer = "UPDATE SACLIE SET DESCRIP=@descrip,ID3=@id3,CLASE=@clase,CODCONV=@codconv,REPRESENT=@represent,DIREC1=@direc1, DIREC2=@direc2,PAIS=@pais,ESTADO=@estado,CIUDAD=@ciudad,MUNICIPIO=@municipio,ZIPCODE=@zipcode,TELEF=@telef, MOVIL=@movil,FAX=@fax,EMAIL=@email,FECHAE=@fechae,OBSERVA=@observa,TIPOCLI=@tipocli,ACTIVO=@activo WHERE CODCLIE = @codclie";
         private const string SqlGetCustomer = "SELECT C.TIPOCLI, C.DESCRIP, C.ID3, C.ACTIVO, C.DIREC1, C.DIREC2, C.TELEF, C.EMAIL, C.CODCONV, C.ESMONEDA, C.CODVEND, C.TIPOPVP, C.DESCTO, C.DIASCRED, C.LIMITECRED,  C.ESCREDITO, C.CODALTE, C.SALDO, C.DESCRIPEXT, C.INTMORA, C.ESTOLERAN, C.DIASTOLE, C.OBSERVA, C.PAGOSA FROM SACLIE C WITH (NOLOCK) WHERE (C.CODCLIE = @CodClie)";
         /// <summary>
         /// Only rows with an open balance (SALDO &gt; 0) and the four listed TIPOCXC codes are
@@ -505,7 +505,7 @@ namespace Pelnovex.Web.Admin
                         // Every listed column is overwritten from the JSON, so fields missing from
                         // it replace the stored values. CODCLIE comes only from the WHERE clause
                         // and is never changed.
-                        m_Context.Update(SqlSavcustomer, 
+                        m_Context.Update(SqlSaveCustomer, 
                             new DataParam("codclie", cus.CodClie),
                             new DataParam("descrip", cus.Descrip),
                             new DataParam("id3", cus.ID3),

@@ -14,7 +14,7 @@ namespace Pelnovex.Web.Admin
 
         private const string SqlQuantity = @"SELECT COALESCE(COUNT(*),0) AS QUANTITY FROM [Tables] [Wheres]";
 
-        private const string SqlQuerys = @"SELECT [Fields] FROM [Tables] [Wheres] [Orders]";
+        private const string SqlQuery = @"SELECT [Fields] FROM [Tables] [Wheres] [Orders]";
 
         // Objeto para manejar las instrucciones hacia la capa data del proceso
         private DataContext m_Context;
@@ -115,7 +115,7 @@ namespace Pelnovex.Web.Admin
             string Return = "";
             try
             {
-                StringBuilder Sql = new StringBuilder(InfoProcess.SqlQuerys);
+                StringBuilder Sql = new StringBuilder(InfoProcess.SqlQuery);
 
                 if (string.IsNullOrWhiteSpace(wheres)) wheres = "";
                 if (string.IsNullOrWhiteSpace(orders)) orders = "";

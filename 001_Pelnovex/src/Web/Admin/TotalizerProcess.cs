@@ -7,7 +7,7 @@ using Pelnovex.Web.Storage;
 namespace Pelnovex.Web.Admin {
 	public sealed class TotalizerProcess : IDisposable {
 		const string SqlValidateAgreements = "SELECT CODCLIE,ISNULL(DESCRIP,'') DESCRIP,ISNULL(CODSUCU,'') CODSUCU,ISNULL(ID3,'') ID3,ISNULL(CLASE,'') CLASE,ISNULL(REPRESENT,'') REPRESENT,ISNULL(DIREC1,'') DIREC1,ISNULL(DIREC2,'') DIREC2,ACTIVO,PAIS,ESTADO,CIUDAD,ISNULL(TELEF,'') TELEF,MOVIL,ISNULL(EMAIL,'') EMAIL,ISNULL(FAX,'') FAX,ISNULL(NIT,'') NIT,ISNULL(CODZONA,'') CODZONA,ISNULL(CODVEND,'') CODVEND,ISNULL(CODCONV,'') CODCONV,TIPOCLI,TIPOPVP,INTMORA,ESCREDITO,LIMITECRED,DIASCRED,ESTOLERAN,DIASTOLE,ISNULL(FECHAE,'') FECHAE,ISNULL(OBSERVA,'') OBSERVA,SALDO,SALDOPTOS,MONTOMAX,MTOMAXCRED,PAGOSA,PROMPAGO,RETENIVA,DESCTO,ISNULL(FECHAUV,'') FECHAUV,MONTOUV,ISNULL(NUMEROUV,'') NUMEROUV,ISNULL(FECHAUP,'') FECHAUP,MONTOUP,ISNULL(NUMEROUP,'') NUMEROUP,ESMONEDA,ISNULL(EDOKC,'') EDOKC,ISNULL(CODALTE,'') CODALTE,TIPOID3,ISNULL(DESCORDER,'') DESCORDER,MUNICIPIO,ISNULL(ZIPCODE,'') ZIPCODE,ISNULL(DESCRIPEXT,'') DESCRIPEXT,TIPOID,DBO.FN_ADM_DESCTOCONVENIO(@codclie, @montobase, @cantidad, @fechae) AS DESCTOCV FROM SACLIE WITH (NOLOCK) WHERE CODCLIE = @codclie";
-		const string SqlSalesStatics = "SELECT 1 AS TIPO,[idCodigo],PERIODO[stFields] FROM [dbTable] WITH (NOLOCK) WHERE ([idCodigo]=@idValue) AND PERIODO>=@idPeriodo \n" +
+		const string SqlSalesStatistics = "SELECT 1 AS TIPO,[idCodigo],PERIODO[stFields] FROM [dbTable] WITH (NOLOCK) WHERE ([idCodigo]=@idValue) AND PERIODO>=@idPeriodo \n" +
 				"UNION \n" +
 				"(SELECT 2,[idCodigo],'TOTAL'[stSum] FROM [dbTable] WITH (NOLOCK) WHERE ([idCodigo]=@idValue ) AND PERIODO>=@idPeriodo GROUP BY [idCodigo]) \n" +
 				"UNION (SELECT 3, [idCodigo],'PROMEDIO' [stAvg] FROM [dbTable] WITH (NOLOCK) WHERE ([idCodigo]=@idValue) AND PERIODO>=@idPeriodo GROUP BY [idCodigo]) \n" +
@@ -95,7 +95,7 @@ namespace Pelnovex.Web.Admin {
 					}
 				}
 
-				var sqlSales = new System.Text.StringBuilder(SqlSalesStatics);
+				var sqlSales = new System.Text.StringBuilder(SqlSalesStatistics);
 				sqlSales.Replace("[stFields]", stFields.ToUpper());
 				sqlSales.Replace("[stSum]", stSum.ToUpper());
 				sqlSales.Replace("[stAvg]", stAvg.ToUpper());
