@@ -1473,14 +1473,14 @@ namespace Pelnovex.Web.Admin
             return FindJson(SqlDebitCreditNotes, new DataParam[] { new DataParam("fechaini", startDate), new DataParam("fechafin", endDate) });
         }
 
-        public string DebitNotesD(string startdate, string endDate)
+        public string DebitNotesD(string startDate, string endDate)
         {
-            return SelectJson(SqlDebitNotesD, new DataParam[] { new DataParam("fechaini", startdate), new DataParam("fechafin", endDate) });
+            return SelectJson(SqlDebitNotesD, new DataParam[] { new DataParam("fechaini", startDate), new DataParam("fechafin", endDate) });
         }
 
-        public string CreditNotesD(string startdate, string endDate)
+        public string CreditNotesD(string startDate, string endDate)
         {
-            return SelectJson(SqlCreditNotesD, new DataParam[] { new DataParam("fechaini", startdate), new DataParam("fechafin", endDate) });
+            return SelectJson(SqlCreditNotesD, new DataParam[] { new DataParam("fechaini", startDate), new DataParam("fechafin", endDate) });
         }
 
         public string AcctsReceivable()
@@ -1613,6 +1613,4 @@ namespace Pelnovex.Web.Admin
             return FindJson(SqlTotComsnSeller, new DataParam[] { new DataParam("fechaini", startDate), new DataParam("fechafin", endDate) });
         }
     }
-
-    
 }

@@ -96,9 +96,12 @@ namespace Pelnovex.Web.Roles
 				if (RegUserOrLevel.Count != 0)
 				{
 					wasFound = true;
-				}else
-				// Busca la información de forma default
-				paramData = DefaultParamDta(paramData);
+				}
+				else
+				{
+					// Busca la información de forma default
+					paramData = DefaultParamDta(paramData);
+				}
 			}
 
 			//Si se encuentra la información la asigna
@@ -116,7 +119,6 @@ namespace Pelnovex.Web.Roles
 					paramData.RegParamDta = new List<Reg1PData>(MaxNoOfDtaP);
 					for (int i = 0; i < RegInfoAdditional.Count; i++)
 					{
-						int ndato = (int)RegInfoAdditional[i]["NoData"];
 						// DtaType sale de la columna que trae el dato: SData texto, FData decimal, si no IData entero.
 						DataRow dato = RegInfoAdditional[i];
 						paramData.RegParamDta.Add(new Reg1PData { DtaType = dato["SData"] != DBNull.Value ? 2 : ((decimal)dato["FData"] != decimal.Zero ? 3 : 1), IntData = 0, StrData = "", ExtData = decimal.Zero });
