@@ -36,9 +36,9 @@ namespace Pelnovex.Web.Admin
         int SignoExist;
         List<String> KeyWords;
         int itCount, ptCount;
-        string LastN;
+        string LastOriginalDoc;
         double CantMayor;
-        string parseVal, parsefld, parseSet, parseCmd, parseWhere;
+        string parseVal, parseFld, parseSet, parseTable, parseWhere;
         List<char> SalesTypes, PurchaseTypes, InventoryTypes;
 
         void UpdateMainTable()
@@ -283,17 +283,17 @@ namespace Pelnovex.Web.Admin
         private string SqlUpdateFields()
         {
             StringBuilder stIns = new StringBuilder();
-            if (!string.IsNullOrWhiteSpace(parsefld) && !string.IsNullOrWhiteSpace(parseVal))
+            if (!string.IsNullOrWhiteSpace(parseFld) && !string.IsNullOrWhiteSpace(parseVal))
             {
                 if (string.IsNullOrWhiteSpace(parseWhere))
                 {
                     stIns = new StringBuilder(SQLINSERT);
-                    stIns.Replace("[TABLE]", parseCmd);
-                    stIns.Replace("[FIELDS]", parsefld);
+                    stIns.Replace("[TABLE]", parseTable);
+                    stIns.Replace("[FIELDS]", parseFld);
                     stIns.Replace("[VALUES]", parseVal);
                 }
                 else
-                    stIns.Append(SqlUpdate(parseCmd, parseSet, parseWhere));
+                    stIns.Append(SqlUpdate(parseTable, parseSet, parseWhere));
             }
             return stIns.ToString();
         }
@@ -302,21 +302,21 @@ namespace Pelnovex.Web.Admin
         {
             DictFldVal.Clear();
             parseVal = string.Empty;
-            parsefld = string.Empty;
+            parseFld = string.Empty;
             parseSet = string.Empty;
-            parseCmd = tableName;
+            parseTable = tableName;
             parseWhere = condicStr;
         }
 
-        private void SqlSetFld(Dictionary<string, object> kvp)
+        private void SqlSetFld(Dictionary<string, object> fieldValues)
         {
-            foreach (KeyValuePair<string, object> kv in kvp)
+            foreach (KeyValuePair<string, object> kv in fieldValues)
             {
                 //Primer filtro es cuando el campo no tiene criterio valido,
                 //no se agrega
                 if (HasValue(kv.Value))
                 {
-                    parsefld += (string.IsNullOrWhiteSpace(parsefld) ? "" : ",") + '[' + kv.Key + ']';
+                    parseFld += (string.IsNullOrWhiteSpace(parseFld) ? "" : ",") + '[' + kv.Key + ']';
                     if ((kv.Value.GetType() == typeof(string)) || (kv.Value.GetType() == typeof(char)))
                     {
                         parseVal += (string.IsNullOrWhiteSpace(parseVal) ? "" : ",") + QuotedStr(kv.Value.ToString());
@@ -339,12 +339,12 @@ namespace Pelnovex.Web.Admin
         /// <summary>
         /// Creates the [key]=value list used on UPDATE statements
         /// </summary>
-        /// <param name="kvp">Key and data</param>
+        /// <param name="fieldValues">Key and data</param>
         /// <param name="ins">Format for insert: only then is the list built</param>
-        public string SetFields(Dictionary<string, object> kvp, bool ins)
+        public string SetFields(Dictionary<string, object> fieldValues, bool ins)
         {
             string vl = string.Empty;
-            foreach (KeyValuePair<string, object> kv in kvp)
+            foreach (KeyValuePair<string, object> kv in fieldValues)
             {
                 if (ins && (HasValue(kv.Value)))
                 {
@@ -597,7 +597,7 @@ namespace Pelnovex.Web.Admin
         private void SaveUpdateItems()
         {
             itCount = 0;
-            LastN = string.Empty;
+            LastOriginalDoc = string.Empty;
 
             foreach (Item it in dG.Items)
             {
@@ -938,7 +938,7 @@ namespace Pelnovex.Web.Admin
                     }
                 }
 
-                if (LastN != (item.OriginalDoc.Branch+item.OriginalDoc.Vendor+item.OriginalDoc.Type+item.OriginalDoc.Doc))
+                if (LastOriginalDoc != (item.OriginalDoc.Branch+item.OriginalDoc.Vendor+item.OriginalDoc.Type+item.OriginalDoc.Doc))
                 {
                     if (dG.KeepOriginal <= 0)
                     {
@@ -952,7 +952,7 @@ namespace Pelnovex.Web.Admin
                         SqlAdd(" IF NOT EXISTS(SELECT NumeroD FROM " + DefaultsTypes.trDetailTable + " WITH (NOLOCK)  WHERE " + docWhere + ")\n", false);
                         SqlAdd(" " + SqlDelete(DefaultsTypes.trMainTable, docWhere + '\n' ), false);
                     }
-                    LastN = (item.OriginalDoc.Branch + item.OriginalDoc.Vendor + item.OriginalDoc.Type + item.OriginalDoc.Doc);
+                    LastOriginalDoc = (item.OriginalDoc.Branch + item.OriginalDoc.Vendor + item.OriginalDoc.Type + item.OriginalDoc.Doc);
                 }
             }
         }
@@ -1167,7 +1167,7 @@ namespace Pelnovex.Web.Admin
 
         private void SaveTaxesSales(string txTable, string[] flds, string[] values)
         {
-            foreach (Tax taxs in dG.SalesPurchaseDetail.Taxes.Taxs)
+            foreach (Tax tax in dG.SalesPurchaseDetail.Taxes.Taxs)
             {
                 SqlPrepareFields(txTable, stMainWhere);
                 DictFldVal.Add("CodSucu", dG.DefaultBranch);
@@ -1177,10 +1177,10 @@ namespace Pelnovex.Web.Admin
                 DictFldVal.Add("NumeroD", "@NUMERODOC");
                 for (int i = 0; i < flds.Length; i++)
                     DictFldVal.Add(flds[i], values[i]);
-                DictFldVal.Add("CodTaxs", taxs.CodTax);
-                DictFldVal.Add("TGravable", taxs.Base);
-                DictFldVal.Add("MtoTax", taxs.Percentage);
-                DictFldVal.Add("Monto", taxs.Amount);
+                DictFldVal.Add("CodTaxs", tax.CodTax);
+                DictFldVal.Add("TGravable", tax.Base);
+                DictFldVal.Add("MtoTax", tax.Percentage);
+                DictFldVal.Add("Monto", tax.Amount);
                 SqlSetFld(DictFldVal);
                 SqlAdd(SqlUpdateFields(), true);
             }
