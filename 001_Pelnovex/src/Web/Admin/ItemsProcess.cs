@@ -128,10 +128,10 @@ namespace Pelnovex.Web.Admin
         /// <summary>
         /// Página de productos o enseres con existencia registrada en el depósito
         /// </summary>
-        public string GetProduct(int isEnser, string codUbic, string order, int page, int pagesize)
+        public string GetProduct(int isEnser, string codUbic, string order, int page, int pageSize)
         {
             return SelectJson(Ordered(SqlGetProductsLoc, order), new DataParam("isenser", isEnser), new DataParam("codubic", codUbic),
-                new DataParam("page", page), new DataParam("pagesize", pagesize));
+                new DataParam("page", page), new DataParam("pagesize", pageSize));
         }
 
         /// <summary>

@@ -388,12 +388,12 @@ namespace Pelnovex.Web.Admin
 
         #endregion ItemsInvoice
 
-        #region Distribution of accounts payable
+        #region Releases
 
         private const string SqlTotReleases = "SET DATEFORMAT YMD SELECT ISNULL(SUM(MONTO),0.00) AS DESCARGOS " +
             "FROM SAOPEI WHERE SUBSTRING(CONVERT(VARCHAR,FECHAE,120),1,10) >= @fechaini AND SUBSTRING(CONVERT(VARCHAR,FECHAE,120),1,10) <= \n " +
 			"@fechafin AND (TIPOOPI='P')";
-        #endregion Distribution of accounts payable
+        #endregion Releases
 
         #region CommissionsSale
 
@@ -1057,7 +1057,7 @@ namespace Pelnovex.Web.Admin
 
         #region Managers fees
 
-    #region ComisionsSellers
+    #region CommissionsSellers
         private const string SqlComsnSellers = "SET DATEFORMAT YMD " +
             "DECLARE @comivta DECIMAL(28,3),@comicob DECIMAL(28,3),@comiserv DECIMAL(28,3) \n" +
 			"SET @comivta = 0.00 \n" +
@@ -1079,7 +1079,7 @@ namespace Pelnovex.Web.Admin
 			"	(TIPOFAC = 'A' OR TIPOFAC = 'B') UNION SELECT B.NUMEROD,CONVERT(VARCHAR(10),B.FECHAE,120) FECHA,B.DOCUMENT DESCRIPCION,B.COMISION MTOCOMICOB, \n" +
 			"	0.00 MTOCOMIVTA,B.COMISION TOTAL FROM SAACXC B WHERE CAST(B.FECHAE AS DATE) >= @fechaini AND CAST(B.FECHAE AS DATE) <= @fechafin AND \n" +
 			"	B.COMISION > 0.00 ORDER BY FECHA,NUMEROD	";
-    #endregion ComisionsSellers
+    #endregion CommissionsSellers
 
         private const string SqlTotComsnSeller = "SET DATEFORMAT YMD DECLARE @varCom_Servicio FLOAT, @varCom_General FLOAT, @varTotal_Comision FLOAT, @varMontoT FLOAT \n" +
 			"DECLARE @varTipoFac VARCHAR(10), @varNumeroD VARCHAR(200), @varFechaE DATETIME, @varCodMeca VARCHAR(10) DECLARE @varPrecio FLOAT, @varMonto FLOAT, @varDescrip VARCHAR(100), @varCantidad FLOAT, @varCantMayor FLOAT \n" +

@@ -551,7 +551,7 @@ namespace Pelnovex.Web.Admin {
     public const string VWNOTIF     = "VW_SASNNOTIF";     
     public const string VWGROUPS    = "VW_SASNGROUPS";    
 
-    // previerw del programa
+    // prefijos del programa
     public const string PREVIEW    = "VW_ADM_";
     public const string PREFUNC    = "FN_ADM_";
     public const string PREPROC    = "SP_ADM_";

@@ -51,11 +51,10 @@ namespace Pelnovex.Web.Admin {
 		/// </summary>
 		public string SaveDocument(string jsonDocument) {
 			string stResult = "";
-			string cmdScript = "";
 			try {
 				DocumentScript scriptTool = new DocumentScript();
 				Document dataDoc = JsonConvert.DeserializeObject<Document>(jsonDocument);
-				cmdScript = scriptTool.Generate(dataDoc);
+				string cmdScript = scriptTool.Generate(dataDoc);
 				DataRow rowResult = m_Context.Find(cmdScript);
 				stResult = JsonConvert.SerializeObject(rowResult);
 			} catch (DbException ex) {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Pelnovex.Web.Storage;
-using Newtonsoft.Json;
 
 namespace Pelnovex.Web.Roles
 {
@@ -14,7 +13,7 @@ namespace Pelnovex.Web.Roles
 		private const string _SSUserCode = "001";
 		private const string SqlParamUserOrLevel = "SELECT * FROM SSPARM WHERE CodParm = @Ukey AND Modulo = @Modulo AND Parametro = @NoParam";
 		private const string SqlInfoAdditional = "SELECT * FROM SSPARD WHERE CodParm = @Ukey AND Modulo = @Modulo AND Parametro = @NoParam ORDER BY NoData";
-		private const string sqlUserExist = "SELECT * FROM SSUSRS WHERE CodUsua = @UserCode";
+		private const string SqlUserExist = "SELECT * FROM SSUSRS WHERE CodUsua = @UserCode";
 
 		DataContext m_Context;
 		/// <summary>
@@ -126,15 +125,15 @@ namespace Pelnovex.Web.Roles
 						switch (paramData.RegParamDta[i].DtaType)
 						{
 							case 1: //Integer
-								paramData.RegParamDta[i].IntData = (int)RegInfoAdditional[i]["IData"];
+								paramData.RegParamDta[i].IntData = (int)dato["IData"];
 								break;
 
 							case 2: //String
-								paramData.RegParamDta[i].StrData = RegInfoAdditional[i]["SData"].ToString();
+								paramData.RegParamDta[i].StrData = dato["SData"].ToString();
 								break;
 
 							case 3: //Flotante
-								paramData.RegParamDta[i].ExtData = (decimal)RegInfoAdditional[i]["FData"];
+								paramData.RegParamDta[i].ExtData = (decimal)dato["FData"];
 								break;
 						}
 					}
@@ -172,7 +171,7 @@ namespace Pelnovex.Web.Roles
 			}
 
 			// Buscar Información del usuario
-			DataRow rowData = m_Context.Find(sqlUserExist,
+			DataRow rowData = m_Context.Find(SqlUserExist,
 				new DataParam("UserCode", user.UserCode));
 
 			if (rowData.Count != 0)
