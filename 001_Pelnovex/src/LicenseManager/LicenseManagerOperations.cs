@@ -76,8 +76,15 @@ public delegate void Callback_ILicenseManagerOther_getValidatedForce(int ret__, 
  
 [System.CodeDom.Compiler.GeneratedCode("slice2cs", "3.4.2")]
 public delegate void Callback_ILicenseManager_setActivation(int ret__, string license);
+/// <summary>
+/// Receives only the status code, since the deactivation reply carries no license text.
+/// </summary>
 [System.CodeDom.Compiler.GeneratedCode("slice2cs", "3.4.2")]
 public delegate void Callback_ILicenseManager_setDesactivation(int ret__);
+/// <summary>
+/// Invoked only on a successful reply, with status code and license text; failures go to
+/// the exception callback.
+/// </summary>
 [System.CodeDom.Compiler.GeneratedCode("slice2cs", "3.4.2")]
 public delegate void Callback_ILicenseManager_getValidated(int ret__, string license);
 [System.CodeDom.Compiler.GeneratedCode("slice2cs", "3.4.2")]
