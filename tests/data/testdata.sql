@@ -1,5 +1,5 @@
 -- Test data for the SQL Server stand-in (stubs/SqlServer): loaded after
--- 003_PelnovexWebStorage/sql/schema.sql. Fixed dates are in the first half of 2026 (reports are
+-- Pelnovex.Web.Storage/sql/schema.sql. Fixed dates are in the first half of 2026 (reports are
 -- tested at 2026-06-30); a few sales, purchases and payments are dated relative to GETDATE()
 -- for the reports that look at the months before today. Branch '00000'. Round amounts.
 
