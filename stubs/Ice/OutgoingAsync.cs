@@ -1,4 +1,4 @@
-// Stand-in for the ZeroC Ice 3.4.2 runtime (not served by any registry): only the members that the slice2cs code in 001_Pelnovex calls.
+// Stand-in for the ZeroC Ice 3.4.2 runtime (not served by any registry): only the members that the slice2cs code in Pelnovex/src calls.
 using System.Collections.Generic;
 using System.Threading;
 
