@@ -41,7 +41,7 @@ namespace Pelnovex.Tests
         {
             // Los puertos de App.config del host: licencias 10000, servicio 8733.
             using (StandIn.LicenseServer(10000))
-            using (new StandIn("mono", StandIn.Built("002_PelnovexWebServices/host", "net48", "Pelnovex.Web.Host.exe")))
+            using (new StandIn("mono", StandIn.Built("Pelnovex.Web.Services/host", "net48", "Pelnovex.Web.Host.exe")))
             using (WebClient client = new WebClient())
             {
                 client.Headers.Add("Content-Type", "text/xml; charset=utf-8");
