@@ -26,7 +26,7 @@ namespace Pelnovex.Web.Admin
         /// <summary>
         /// Documento a generar en formato SQL, propiedad interna
         /// </summary>
-        Document dG;
+        Document document;
         StringBuilder sqlCmd;
         string stMainWhere = string.Empty;
         int Signo;
@@ -124,62 +124,62 @@ namespace Pelnovex.Web.Admin
         private void GetNroCorrelativo(char docType, int docMode)
         {
             
-            string tmpDigCorr = string.Empty;
+            string fieldName = string.Empty;
 
             switch (docType)
             {
                 case 'A': //FACTURA
                     if (docMode > 0)
-                        tmpDigCorr = "PrxFactPV";
+                        fieldName = "PrxFactPV";
                     else
-                        tmpDigCorr = "PrxFact";
+                        fieldName = "PrxFact";
                     break;
                 case 'C': //N/ENTREGA
-                    tmpDigCorr = "PrxNotaEn";
+                    fieldName = "PrxNotaEn";
                     break;
                 case 'D': //NO.DEV.VTA
-                    tmpDigCorr = "PrxDevNEV";
+                    fieldName = "PrxDevNEV";
                     break;
                 case 'F': //P/FACTURA
-                    tmpDigCorr = "PrxProf";
+                    fieldName = "PrxProf";
                     break;
                 case 'B': //DEV.VTA
-                    tmpDigCorr = "PrxDevVta";
+                    fieldName = "PrxDevVta";
                     break;
                 case 'E': //PEDIDO
-                    tmpDigCorr = "PrxPedido";
+                    fieldName = "PrxPedido";
                     break;
                 case 'G': //FACT.COTIZA
-                    tmpDigCorr = "PrxFactEs";
+                    fieldName = "PrxFactEs";
                     break;
                 case 'L': //O.C.ENT
-                    tmpDigCorr = "PrxOrdenC";
+                    fieldName = "PrxOrdenC";
                     break;
                 case 'M': //Orden C. Salida
-                    tmpDigCorr = "PrxCompE";
+                    fieldName = "PrxCompE";
                     break;
                 case 'S': //Cotiza
-                    tmpDigCorr = "PrxCotiza";
+                    fieldName = "PrxCotiza";
                     break;
                 case 'N': //Traslado
-                    tmpDigCorr = "PrxTras";
+                    fieldName = "PrxTras";
                     break;
                 case 'O': //Cargo
-                    tmpDigCorr = "PrxCargo";
+                    fieldName = "PrxCargo";
                     break;
                 case 'P': //Descargo
-                    tmpDigCorr = "PrxDesc";
+                    fieldName = "PrxDesc";
                     break;
                 case 'Q': //Ajuste
-                    tmpDigCorr = "PrxAjust";
+                    fieldName = "PrxAjust";
                     break;
                 case 'R': //Operación Especial
-                    tmpDigCorr = "PrxOpIEsp";
+                    fieldName = "PrxOpIEsp";
                     break;
             }
             //Esos si necesitan correlativo
             if (SalesTypes.Contains(docType) || InventoryTypes.Contains(docType) || docType == 'L' || docType == 'S'|| docType=='M')
-                SqlAdd(" EXEC SP_ADM_PROXCORREL '00000',NULL," + QuotedStr(tmpDigCorr) + ", @NUMERODOC OUTPUT;\n", false);
+                SqlAdd(" EXEC SP_ADM_PROXCORREL '00000',NULL," + QuotedStr(fieldName) + ", @NUMERODOC OUTPUT;\n", false);
             else
                 SqlAdd(" SET @NUMERONCR = @NUMERODOC;\n", false);
         }
@@ -189,23 +189,23 @@ namespace Pelnovex.Web.Admin
             SaveCommonFieldsSalesPurchases();
 
             DictFldVal.Add("EsCorrel", "@CORRELATIVO");
-            DictFldVal.Add("NumeroF", dG.SalesPurchaseDetail.FiscalNumber.FNumber);
-            DictFldVal.Add("NumeroP", dG.SalesPurchaseDetail.FiscalNumber.Printer);
-            DictFldVal.Add("NumeroC", dG.SalesPurchaseDetail.FiscalNumber.Voucher);
-            DictFldVal.Add("CodVend", dG.SalesPurchaseDetail.SalesMen);
-            DictFldVal.Add("CodConv", dG.SalesPurchaseDetail.Agreement);
-            DictFldVal.Add("NumeroR", dG.SalesPurchaseDetail.ReturnInvoice.CodInvoice);
-            if (dG.SalesPurchaseDetail.WithHoldingTax.Amount > 0)
+            DictFldVal.Add("NumeroF", document.SalesPurchaseDetail.FiscalNumber.FNumber);
+            DictFldVal.Add("NumeroP", document.SalesPurchaseDetail.FiscalNumber.Printer);
+            DictFldVal.Add("NumeroC", document.SalesPurchaseDetail.FiscalNumber.Voucher);
+            DictFldVal.Add("CodVend", document.SalesPurchaseDetail.SalesMen);
+            DictFldVal.Add("CodConv", document.SalesPurchaseDetail.Agreement);
+            DictFldVal.Add("NumeroR", document.SalesPurchaseDetail.ReturnInvoice.CodInvoice);
+            if (document.SalesPurchaseDetail.WithHoldingTax.Amount > 0)
             {
-                DictFldVal.Add("NumeroT", dG.SalesPurchaseDetail.WithHoldingTax.Code);
-                DictFldVal.Add("FechaR", dG.SalesPurchaseDetail.WithHoldingTax.Emission);
+                DictFldVal.Add("NumeroT", document.SalesPurchaseDetail.WithHoldingTax.Code);
+                DictFldVal.Add("FechaR", document.SalesPurchaseDetail.WithHoldingTax.Emission);
             }
 
             SqlSetFld(DictFldVal);
             SqlAdd(SqlUpdateFields(), true);
             SqlAdd(" SET @NROUNICODOC = IDENT_CURRENT("+ QuotedStr(DefaultsTypes.trMainTable) +")\n", false);
             SaveTaxesSales(DefaultsTypes.trMainTaxTable, new string[] { }, new string[] { });
-            SaveAdditionalFlds(dG.AdditionalField, new string[] { }, new string[] { });
+            SaveAdditionalFlds(document.AdditionalField, new string[] { }, new string[] { });
         }
 
         private string QuotedStr(string str)
@@ -424,25 +424,25 @@ namespace Pelnovex.Web.Admin
         private void SaveCommonFields()
         {
             Signo = 1;
-            if ((dG.DocType == 'D') || (dG.DocType == 'B') || (dG.DocType == 'I') || (dG.DocType == 'K') || (dG.DocType == 'P'))
+            if ((document.DocType == 'D') || (document.DocType == 'B') || (document.DocType == 'I') || (document.DocType == 'K') || (document.DocType == 'P'))
                 Signo = -1;
             SqlPrepareFields(DefaultsTypes.trMainTable, stMainWhere);
-            DictFldVal.Add("CodSucu", dG.DefaultBranch);
-            DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+            DictFldVal.Add("CodSucu", document.DefaultBranch);
+            DictFldVal.Add(DefaultsTypes.trType, document.DocType);
             DictFldVal.Add("Signo", Signo);
             DictFldVal.Add("NumeroD", "@NUMERODOC");
             DictFldVal.Add("FechaT", "GETDATE()");
-            DictFldVal.Add("FechaI", dG.PostingDate.ToString(longDateYMD));
-            DictFldVal.Add("FechaE", dG.EmissionDate.ToString(longDateYMD));
-            DictFldVal.Add("FechaV", dG.ExpirationDate.ToString(longDateYMD));
-            DictFldVal.Add("CodUsua", dG.UserCode);
-            DictFldVal.Add("CodEsta", dG.StationCode);
-            DictFldVal.Add("CodOper", dG.OperationCode);
-            for (int i = 0; i < dG.Comments.Count; i++)
-                DictFldVal.Add("Notas" + (i + 1), dG.Comments[i]);
+            DictFldVal.Add("FechaI", document.PostingDate.ToString(longDateYMD));
+            DictFldVal.Add("FechaE", document.EmissionDate.ToString(longDateYMD));
+            DictFldVal.Add("FechaV", document.ExpirationDate.ToString(longDateYMD));
+            DictFldVal.Add("CodUsua", document.UserCode);
+            DictFldVal.Add("CodEsta", document.StationCode);
+            DictFldVal.Add("CodOper", document.OperationCode);
+            for (int i = 0; i < document.Comments.Count; i++)
+                DictFldVal.Add("Notas" + (i + 1), document.Comments[i]);
 
             //Saves Additional Infos of type CAMPOS EXTRAS, ESPECIFICO TRANSPORTADORA
-            foreach (AdditionalInfos info in dG.AdditionalInfo)
+            foreach (AdditionalInfos info in document.AdditionalInfo)
             {
                 switch (info.Id)
                 {
@@ -468,46 +468,46 @@ namespace Pelnovex.Web.Admin
         private void SaveCommonFieldsSalesPurchases()
         {
             SaveCommonFields();
-            DictFldVal.Add("Monto", dG.Amount);
-            DictFldVal.Add("TotalPrd", dG.ProductAmount);
-            DictFldVal.Add("TotalSrv", dG.ServiceAmount);
-            DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
-            DictFldVal.Add("ID3", dG.SalesPurchaseDetail.Person.FiscalId);
-            DictFldVal.Add("Descrip", dG.SalesPurchaseDetail.Person.Description);
-            DictFldVal.Add("Direc1", dG.SalesPurchaseDetail.Person.Addres1);
-            DictFldVal.Add("Direc2", dG.SalesPurchaseDetail.Person.Addres2);
-            DictFldVal.Add("Telef", dG.SalesPurchaseDetail.Person.Phones);
-            DictFldVal.Add("OrdenC", dG.Documents.PurchaseOrder);
-            DictFldVal.Add("NroCtrol", dG.Documents.ControlNumber);
-            DictFldVal.Add("MtoTotal", dG.SalesPurchaseDetail.TotalAmount);
-            DictFldVal.Add("Factor", dG.SalesPurchaseDetail.Currency.Factor);
-            DictFldVal.Add("MontoMEx", dG.SalesPurchaseDetail.Currency.Currency);
-            DictFldVal.Add("Fletes", dG.SalesPurchaseDetail.Freight);
-            DictFldVal.Add("TGravable", dG.SalesPurchaseDetail.Taxable);
-            DictFldVal.Add("TExento", dG.SalesPurchaseDetail.Exempt);
-            DictFldVal.Add("DesctoP", dG.SalesPurchaseDetail.PartialDiscount);
-            DictFldVal.Add("Descto1", dG.SalesPurchaseDetail.FirstDiscount);
-            DictFldVal.Add("Descto2", dG.SalesPurchaseDetail.SecondDiscount);
-            DictFldVal.Add("MtoTax", dG.SalesPurchaseDetail.Taxes.Amount);
-            DictFldVal.Add("RetenIVA", dG.SalesPurchaseDetail.WithHoldingTax.Amount);
-            DictFldVal.Add("MtoExtra", dG.SalesPurchaseDetail.OtherCharge);
-            DictFldVal.Add("MtoFinanc", dG.SalesPurchaseDetail.Financing.Amount);
-            DictFldVal.Add("NGiros", dG.SalesPurchaseDetail.Financing.Months);
-            DictFldVal.Add("NMeses", dG.SalesPurchaseDetail.Financing.Months);
-            for (int i = 0; i < dG.SalesPurchaseDetail.Financing.Interest.Count; i++)
+            DictFldVal.Add("Monto", document.Amount);
+            DictFldVal.Add("TotalPrd", document.ProductAmount);
+            DictFldVal.Add("TotalSrv", document.ServiceAmount);
+            DictFldVal.Add(DefaultsTypes.trPersonFld, document.SalesPurchaseDetail.Person.Id);
+            DictFldVal.Add("ID3", document.SalesPurchaseDetail.Person.FiscalId);
+            DictFldVal.Add("Descrip", document.SalesPurchaseDetail.Person.Description);
+            DictFldVal.Add("Direc1", document.SalesPurchaseDetail.Person.Addres1);
+            DictFldVal.Add("Direc2", document.SalesPurchaseDetail.Person.Addres2);
+            DictFldVal.Add("Telef", document.SalesPurchaseDetail.Person.Phones);
+            DictFldVal.Add("OrdenC", document.Documents.PurchaseOrder);
+            DictFldVal.Add("NroCtrol", document.Documents.ControlNumber);
+            DictFldVal.Add("MtoTotal", document.SalesPurchaseDetail.TotalAmount);
+            DictFldVal.Add("Factor", document.SalesPurchaseDetail.Currency.Factor);
+            DictFldVal.Add("MontoMEx", document.SalesPurchaseDetail.Currency.Currency);
+            DictFldVal.Add("Fletes", document.SalesPurchaseDetail.Freight);
+            DictFldVal.Add("TGravable", document.SalesPurchaseDetail.Taxable);
+            DictFldVal.Add("TExento", document.SalesPurchaseDetail.Exempt);
+            DictFldVal.Add("DesctoP", document.SalesPurchaseDetail.PartialDiscount);
+            DictFldVal.Add("Descto1", document.SalesPurchaseDetail.FirstDiscount);
+            DictFldVal.Add("Descto2", document.SalesPurchaseDetail.SecondDiscount);
+            DictFldVal.Add("MtoTax", document.SalesPurchaseDetail.Taxes.Amount);
+            DictFldVal.Add("RetenIVA", document.SalesPurchaseDetail.WithHoldingTax.Amount);
+            DictFldVal.Add("MtoExtra", document.SalesPurchaseDetail.OtherCharge);
+            DictFldVal.Add("MtoFinanc", document.SalesPurchaseDetail.Financing.Amount);
+            DictFldVal.Add("NGiros", document.SalesPurchaseDetail.Financing.Months);
+            DictFldVal.Add("NMeses", document.SalesPurchaseDetail.Financing.Months);
+            for (int i = 0; i < document.SalesPurchaseDetail.Financing.Interest.Count; i++)
             {
                 switch (i)
                 {
-                    case 0: DictFldVal.Add("PctAnual", dG.SalesPurchaseDetail.Financing.Interest[i].Percentage);
+                    case 0: DictFldVal.Add("PctAnual", document.SalesPurchaseDetail.Financing.Interest[i].Percentage);
                         break;
-                    case 1: DictFldVal.Add("PctManejo", dG.SalesPurchaseDetail.Financing.Interest[i].Percentage);
+                    case 1: DictFldVal.Add("PctManejo", document.SalesPurchaseDetail.Financing.Interest[i].Percentage);
                         break;
                 }
-                DictFldVal.Add("MtoInt" + (i + 1), dG.SalesPurchaseDetail.Financing.Interest[i].Amount);
+                DictFldVal.Add("MtoInt" + (i + 1), document.SalesPurchaseDetail.Financing.Interest[i].Amount);
             }
-            DictFldVal.Add("Contado", dG.SalesPurchaseDetail.Payment.Amount);
-            DictFldVal.Add("Credito", dG.SalesPurchaseDetail.TotalAmount - dG.SalesPurchaseDetail.Payment.Amount);
-            foreach (Pay pay in dG.SalesPurchaseDetail.Payment.Pays)
+            DictFldVal.Add("Contado", document.SalesPurchaseDetail.Payment.Amount);
+            DictFldVal.Add("Credito", document.SalesPurchaseDetail.TotalAmount - document.SalesPurchaseDetail.Payment.Amount);
+            foreach (Pay pay in document.SalesPurchaseDetail.Payment.Pays)
             {
                 switch (pay.Type)
                 {
@@ -548,10 +548,10 @@ namespace Pelnovex.Web.Admin
 
                     previousTableName = item.Table;
                     SqlPrepareFields(previousTableName, stMainWhere);
-                    DictFldVal.Add("CodSucu", dG.DefaultBranch);
-                    if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
-                        DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
-                    DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+                    DictFldVal.Add("CodSucu", document.DefaultBranch);
+                    if (PurchaseTypes.Contains(document.DocType) || document.DocType == 'S')
+                        DictFldVal.Add(DefaultsTypes.trPersonFld, document.SalesPurchaseDetail.Person.Id);
+                    DictFldVal.Add(DefaultsTypes.trType, document.DocType);
                     DictFldVal.Add("NumeroD", "@NUMERODOC");
                     for (int o = 0; o < flds.Length; o++)
                         DictFldVal.Add(flds[o], values[o]);
@@ -599,64 +599,64 @@ namespace Pelnovex.Web.Admin
             itCount = 0;
             LastOriginalDoc = string.Empty;
 
-            foreach (Item it in dG.Items)
+            foreach (Item item in document.Items)
             {
                 itCount++;
                 ptCount = 0;
                 CantMayor = 1;
 
-                if ((dG.DocType != 'F') && (dG.DocType != 'S'))
+                if ((document.DocType != 'F') && (document.DocType != 'S'))
                 {
-                    if (it.Type == 0)
+                    if (item.Type == 0)
                     {
-                        UpdateProduct(it);//Actualiza existencia producto
-                        if ((dG.DocType != 'G') && (dG.DocType != 'M') && (dG.DocType != 'R'))
+                        UpdateProduct(item);//Actualiza existencia producto
+                        if ((document.DocType != 'G') && (document.DocType != 'M') && (document.DocType != 'R'))
                         {
-                            if (it.Serial.Count > 0) 
-                                SaveUpdateSerials(it);//Serial
-                            if (it.Lote.Id != -1) 
-                                SaveUpdateLotes(it);//Lotes
+                            if (item.Serial.Count > 0) 
+                                SaveUpdateSerials(item);//Serial
+                            if (item.Lote.Id != -1) 
+                                SaveUpdateLotes(item);//Lotes
                         }
                     }
                 }
-                SaveItemRenglon(it);
-                SaveAdditionalFlds(it.AdditionalField, new string[] { "NroLinea", "NroLineaC", "CodItem" },
-                    new string[] { itCount.ToString(), ptCount.ToString(), it.Id });
+                SaveItemRenglon(item);
+                SaveAdditionalFlds(item.AdditionalField, new string[] { "NroLinea", "NroLineaC", "CodItem" },
+                    new string[] { itCount.ToString(), ptCount.ToString(), item.Id });
 
                 //Impuestos por item (Solo para facturas y compras)
-                if ((dG.DocType == 'A') || (dG.DocType == 'B') || (dG.DocType == 'H') || (dG.DocType == 'D'))
+                if ((document.DocType == 'A') || (document.DocType == 'B') || (document.DocType == 'H') || (document.DocType == 'D'))
                 {
-                    SaveTaxesItem(it.Tax, new string[] { "NroLinea", "NroLineaC", "CodItem" }, new string[] { itCount.ToString(), ptCount.ToString(), it.Id });
-                    SaveItemsPerson(it);
+                    SaveTaxesItem(item.Tax, new string[] { "NroLinea", "NroLineaC", "CodItem" }, new string[] { itCount.ToString(), ptCount.ToString(), item.Id });
+                    SaveItemsPerson(item);
                 }
 
-                CantMayor = it.Quantity;
-                ProcessCompuesto(it.Part);
-                ProcessItemOperacion(it);
+                CantMayor = item.Quantity;
+                ProcessCompuesto(item.Part);
+                ProcessItemOperacion(item);
             }
         }
 
         private void ProcessCompuesto(List<Parts> listParts)
         {
             ptCount = 0;
-            foreach (Parts it in listParts)
+            foreach (Parts part in listParts)
             {
                 ptCount++;
-                if ((dG.DocType != 'F') && (dG.DocType != 'S'))
+                if ((document.DocType != 'F') && (document.DocType != 'S'))
                 {
-                    if (it.Type == 0)
+                    if (part.Type == 0)
                     {
-                        UpdateProduct(it);//Actualiza existencia producto
-                        if ((dG.DocType != 'G') && (dG.DocType != 'M') && (dG.DocType != 'R'))
+                        UpdateProduct(part);//Actualiza existencia producto
+                        if ((document.DocType != 'G') && (document.DocType != 'M') && (document.DocType != 'R'))
                         {
-                            if (it.Serial.Count > 0)
-                                SaveUpdateSerials(it);
-                            if (it.Lote.Id != -1)
-                                SaveUpdateLotes(it);
+                            if (part.Serial.Count > 0)
+                                SaveUpdateSerials(part);
+                            if (part.Lote.Id != -1)
+                                SaveUpdateLotes(part);
                         }
                     }
                 }
-                SaveItemRenglon(it);
+                SaveItemRenglon(part);
             }
         }
 
@@ -669,10 +669,10 @@ namespace Pelnovex.Web.Admin
             {
                 //Insertar seriales
                 SqlPrepareFields(DefaultsTypes.trSerialTable, "");
-                DictFldVal.Add("CodSucu", dG.DefaultBranch);
-                if (dG.DocType == 'S' || PurchaseTypes.Contains(dG.DocType))
-                    DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
-                DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+                DictFldVal.Add("CodSucu", document.DefaultBranch);
+                if (document.DocType == 'S' || PurchaseTypes.Contains(document.DocType))
+                    DictFldVal.Add(DefaultsTypes.trPersonFld, document.SalesPurchaseDetail.Person.Id);
+                DictFldVal.Add(DefaultsTypes.trType, document.DocType);
                 DictFldVal.Add("NumeroD", "@NUMERODOC");
                 DictFldVal.Add("CodUbic", item.Ubication);
                 DictFldVal.Add("CodItem", item.Id);
@@ -685,7 +685,7 @@ namespace Pelnovex.Web.Admin
 
                 //Eliminar de la SASERI
                 wSeriales = SqlWhere(new string[] { "CodProd", "CodUbic", "NroSerial" }, new string[] { QuotedStr(item.Id), QuotedStr(item.Ubication), QuotedStr(srl) });
-                switch (dG.DocType)
+                switch (document.DocType)
                 {
                     case 'A':
                     case 'C':
@@ -725,17 +725,17 @@ namespace Pelnovex.Web.Admin
 
         private void SaveUpdateSerials(Parts part)
         {
-            char origenDocType = dG.Items[itCount - 1].OriginalDoc.Type;
+            char origenDocType = document.Items[itCount - 1].OriginalDoc.Type;
             string wSeriales = string.Empty;
 
             foreach (string srl in part.Serial)
             {
                 //Insertar seriales
                 SqlPrepareFields(DefaultsTypes.trSerialTable, "");
-                DictFldVal.Add("CodSucu", dG.DefaultBranch);
-                if (dG.DocType == 'S' || PurchaseTypes.Contains(dG.DocType))
-                    DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
-                DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+                DictFldVal.Add("CodSucu", document.DefaultBranch);
+                if (document.DocType == 'S' || PurchaseTypes.Contains(document.DocType))
+                    DictFldVal.Add(DefaultsTypes.trPersonFld, document.SalesPurchaseDetail.Person.Id);
+                DictFldVal.Add(DefaultsTypes.trType, document.DocType);
                 DictFldVal.Add("NumeroD", "@NUMERODOC");
                 DictFldVal.Add("CodUbic", part.Ubication);
                 DictFldVal.Add("CodItem", part.Id);
@@ -748,7 +748,7 @@ namespace Pelnovex.Web.Admin
 
                 //Eliminar de la SASERI
                 wSeriales = SqlWhere(new string[] { "CodProd", "CodUbic", "NroSerial" }, new string[] { QuotedStr(part.Id), QuotedStr(part.Ubication), QuotedStr(srl) });
-                switch (dG.DocType)
+                switch (document.DocType)
                 {
                     case 'A':
                     case 'C':
@@ -882,7 +882,7 @@ namespace Pelnovex.Web.Admin
             string lineWhere;
             string docWhere = string.Empty;
             Signo = 1;
-            if (dG.DocType == 'B')
+            if (document.DocType == 'B')
                 Signo = -1;
             if(item.Quantity > item.OriginalDoc.Quantity)
                 cant = item.OriginalDoc.Quantity;
@@ -890,7 +890,7 @@ namespace Pelnovex.Web.Admin
                 cant = item.Quantity;
 
             //Detalle
-            switch (dG.DocType)
+            switch (document.DocType)
             {
                 case 'A':
                 case 'C':
@@ -911,11 +911,11 @@ namespace Pelnovex.Web.Admin
             {
                 lineWhere = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD", "NroLinea", "NroLineaC" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc), item.OriginalDoc.Line.ToString(), item.OriginalDoc.LineC.ToString() });
                 if (PurchaseTypes.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
-                    lineWhere += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
+                    lineWhere += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(document.SalesPurchaseDetail.Person.Id) });
                 SqlAdd(" UPDATE " + DefaultsTypes.trDetailTable + " WITH (ROWLOCK) SET " + SqlSuma("Cantidad", -cant) + " WHERE " + lineWhere, false);
 
                 //UPDATE PARA SAEXIS  . SOLO DESDE FACTURAS Y COMPRAS
-                if (dG.DocType == 'A' || dG.DocType =='H')
+                if (document.DocType == 'A' || document.DocType =='H')
                 {
                     if (item.OriginalDoc.Type == 'E' || item.OriginalDoc.Type == 'L')
                     {
@@ -940,11 +940,11 @@ namespace Pelnovex.Web.Admin
 
                 if (LastOriginalDoc != (item.OriginalDoc.Branch+item.OriginalDoc.Vendor+item.OriginalDoc.Type+item.OriginalDoc.Doc))
                 {
-                    if (dG.KeepOriginal <= 0)
+                    if (document.KeepOriginal <= 0)
                     {
                         docWhere = SqlWhere(new string[] { "CodSucu", DefaultsTypes.trType, "NumeroD" }, new string[] { QuotedStr(item.OriginalDoc.Branch), QuotedStr(item.OriginalDoc.Type.ToString()), QuotedStr(item.OriginalDoc.Doc) });
                         if (PurchaseTypes.Contains(item.OriginalDoc.Type) || item.OriginalDoc.Type == 'S')
-                            docWhere += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id) });
+                            docWhere += " AND " + SqlWhere(new string[] { DefaultsTypes.trPersonFld }, new string[] { QuotedStr(document.SalesPurchaseDetail.Person.Id) });
                         lineWhere = docWhere + " AND " + SqlWhere(new string[] { "NroLinea", "Cantidad" }, new string[] { item.OriginalDoc.Line.ToString(), "0" });
                         SqlAdd(SqlDelete(DefaultsTypes.trDetailTable, lineWhere + '\n' ), false);
                         SqlAdd(SqlDelete(DefaultsTypes.trDetailTable, lineWhere + " AND "), false);
@@ -961,14 +961,14 @@ namespace Pelnovex.Web.Admin
         {
             //DOCUMENTO PERSONA ITEM
             //SAVE,Ultima Compra, Último Costo, Última venta,Último precio, 
-            SqlAdd(SqlIfNotExistIns(DefaultsTypes.trItemsPersonTable, new string[] { DefaultsTypes.trPersonFld, "CodItem" }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id), QuotedStr(item.Id) }), false);
-            SqlPrepareFields(DefaultsTypes.trItemsPersonTable, SqlWhere(new string[] { DefaultsTypes.trPersonFld, "CodItem" }, new string[] { QuotedStr(dG.SalesPurchaseDetail.Person.Id), QuotedStr(item.Id) }));
+            SqlAdd(SqlIfNotExistIns(DefaultsTypes.trItemsPersonTable, new string[] { DefaultsTypes.trPersonFld, "CodItem" }, new string[] { QuotedStr(document.SalesPurchaseDetail.Person.Id), QuotedStr(item.Id) }), false);
+            SqlPrepareFields(DefaultsTypes.trItemsPersonTable, SqlWhere(new string[] { DefaultsTypes.trPersonFld, "CodItem" }, new string[] { QuotedStr(document.SalesPurchaseDetail.Person.Id), QuotedStr(item.Id) }));
 
-            DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+            DictFldVal.Add(DefaultsTypes.trType, document.DocType);
             DictFldVal.Add("NumeroD", "@NUMERODOC");
             DictFldVal.Add("Cantidad", item.Quantity);
-            DictFldVal.Add("FechaE", dG.EmissionDate.ToString(longDateYMD));
-            switch (dG.DocType)
+            DictFldVal.Add("FechaE", document.EmissionDate.ToString(longDateYMD));
+            switch (document.DocType)
             {
                 case 'A'://Venta
                 case 'B':
@@ -986,10 +986,10 @@ namespace Pelnovex.Web.Admin
         private void SaveItemRenglon(Item item)
         {
             SqlPrepareFields(DefaultsTypes.trDetailTable, stMainWhere);
-            if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
-                DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
-            DictFldVal.Add("CodSucu", dG.DefaultBranch);
-            DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+            if (PurchaseTypes.Contains(document.DocType) || document.DocType == 'S')
+                DictFldVal.Add(DefaultsTypes.trPersonFld, document.SalesPurchaseDetail.Person.Id);
+            DictFldVal.Add("CodSucu", document.DefaultBranch);
+            DictFldVal.Add(DefaultsTypes.trType, document.DocType);
             DictFldVal.Add("NumeroD", "@NUMERODOC");
             DictFldVal.Add("NroLinea", itCount);
             DictFldVal.Add("NroLineaC", ptCount);
@@ -997,7 +997,7 @@ namespace Pelnovex.Web.Admin
             DictFldVal.Add("EsServ", item.Type);
             DictFldVal.Add("DEsComp",(item.Part.Count>0)?1:0);
             DictFldVal.Add("DEsSeri", ((item.Serial.Count > 0) ? 1 : 0));
-            DictFldVal.Add("FechaE", dG.EmissionDate.ToString(longDateYMD));
+            DictFldVal.Add("FechaE", document.EmissionDate.ToString(longDateYMD));
             DictFldVal.Add("CodItem", item.Id);
             DictFldVal.Add("Refere", item.Reference);
             DictFldVal.Add("CodUbic", item.Ubication);
@@ -1018,7 +1018,7 @@ namespace Pelnovex.Web.Admin
                 if (item.Lote.Id != -1)
                     DictFldVal.Add("NroUnicoL", item.Lote.Id);
             }
-            switch (dG.DocType)
+            switch (document.DocType)
             {
                 case 'A':
                 case 'B':
@@ -1052,7 +1052,7 @@ namespace Pelnovex.Web.Admin
                     DictFldVal.Add("Costo", item.Cost);
                     break;
             }
-            if ((item.Type == 0) && (dG.DocType != 'G') && (dG.DocType != 'F') && (dG.DocType != 'S') && (dG.DocType != 'M') && (dG.DocType != 'R'))
+            if ((item.Type == 0) && (document.DocType != 'G') && (document.DocType != 'F') && (document.DocType != 'S') && (document.DocType != 'M') && (document.DocType != 'R'))
             {
                 DictFldVal.Add("ExistAntU", "@EXISTANTUND");
                 DictFldVal.Add("ExistAnt", "@EXISTANT");
@@ -1063,10 +1063,10 @@ namespace Pelnovex.Web.Admin
         private void SaveItemRenglon(Parts part)
         {
             SqlPrepareFields(DefaultsTypes.trDetailTable, stMainWhere);
-            if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
-                DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
-            DictFldVal.Add("CodSucu", dG.DefaultBranch);
-            DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+            if (PurchaseTypes.Contains(document.DocType) || document.DocType == 'S')
+                DictFldVal.Add(DefaultsTypes.trPersonFld, document.SalesPurchaseDetail.Person.Id);
+            DictFldVal.Add("CodSucu", document.DefaultBranch);
+            DictFldVal.Add(DefaultsTypes.trType, document.DocType);
             DictFldVal.Add("NumeroD", "@NUMERODOC");
             DictFldVal.Add("NroLinea", itCount);
             DictFldVal.Add("NroLineaC", ptCount);
@@ -1074,7 +1074,7 @@ namespace Pelnovex.Web.Admin
             DictFldVal.Add("EsServ", part.Type);
             DictFldVal.Add("DEsComp", 0);
             DictFldVal.Add("DEsSeri", ((part.Serial.Count > 0) ? 1 : 0));
-            DictFldVal.Add("FechaE", dG.EmissionDate.ToString(longDateYMD));
+            DictFldVal.Add("FechaE", document.EmissionDate.ToString(longDateYMD));
             DictFldVal.Add("CodItem", part.Id);
             DictFldVal.Add("Refere", part.Reference);
             DictFldVal.Add("CodUbic", part.Ubication);
@@ -1096,7 +1096,7 @@ namespace Pelnovex.Web.Admin
                 if (part.Lote.Id != -1)
                     DictFldVal.Add("NroUnicoL", part.Lote.Id);
             }
-            switch (dG.DocType)
+            switch (document.DocType)
             {
                 case 'A':
                 case 'B':
@@ -1130,7 +1130,7 @@ namespace Pelnovex.Web.Admin
                     DictFldVal.Add("Costo", part.Cost);
                     break;
             }
-            if ((part.Type == 0) && (dG.DocType != 'G') && (dG.DocType != 'F') && (dG.DocType != 'S') && (dG.DocType != 'M') && (dG.DocType != 'R'))
+            if ((part.Type == 0) && (document.DocType != 'G') && (document.DocType != 'F') && (document.DocType != 'S') && (document.DocType != 'M') && (document.DocType != 'R'))
             {
                 DictFldVal.Add("ExistAntU", "@EXISTANTUND");
                 DictFldVal.Add("ExistAnt", "@EXISTANT");
@@ -1146,11 +1146,11 @@ namespace Pelnovex.Web.Admin
                 //Impuestos del ítem
                 SqlPrepareFields(DefaultsTypes.trDetailTaxTable, stMainWhere);
 
-                DictFldVal.Add("CodSucu", dG.DefaultBranch);
-                if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
-                    DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
+                DictFldVal.Add("CodSucu", document.DefaultBranch);
+                if (PurchaseTypes.Contains(document.DocType) || document.DocType == 'S')
+                    DictFldVal.Add(DefaultsTypes.trPersonFld, document.SalesPurchaseDetail.Person.Id);
 
-                DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+                DictFldVal.Add(DefaultsTypes.trType, document.DocType);
                 DictFldVal.Add("NumeroD", "@NUMERODOC");
                 for (int i = 0; i < flds.Length; i++)
                     DictFldVal.Add(flds[i], values[i]);
@@ -1167,13 +1167,13 @@ namespace Pelnovex.Web.Admin
 
         private void SaveTaxesSales(string txTable, string[] flds, string[] values)
         {
-            foreach (Tax tax in dG.SalesPurchaseDetail.Taxes.Taxs)
+            foreach (Tax tax in document.SalesPurchaseDetail.Taxes.Taxs)
             {
                 SqlPrepareFields(txTable, stMainWhere);
-                DictFldVal.Add("CodSucu", dG.DefaultBranch);
-                if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
-                    DictFldVal.Add(DefaultsTypes.trPersonFld, dG.SalesPurchaseDetail.Person.Id);
-                DictFldVal.Add(DefaultsTypes.trType, dG.DocType);
+                DictFldVal.Add("CodSucu", document.DefaultBranch);
+                if (PurchaseTypes.Contains(document.DocType) || document.DocType == 'S')
+                    DictFldVal.Add(DefaultsTypes.trPersonFld, document.SalesPurchaseDetail.Person.Id);
+                DictFldVal.Add(DefaultsTypes.trType, document.DocType);
                 DictFldVal.Add("NumeroD", "@NUMERODOC");
                 for (int i = 0; i < flds.Length; i++)
                     DictFldVal.Add(flds[i], values[i]);
@@ -1194,7 +1194,7 @@ namespace Pelnovex.Web.Admin
             //Only for non free items
             if (item.Free <= 0 && item.Composed <= 0)
             {
-                switch (dG.DocType)
+                switch (document.DocType)
                 {
                     case 'A':
                     case 'C':
@@ -1220,7 +1220,7 @@ namespace Pelnovex.Web.Admin
         private void UpdateExist(Item item, int fact = 1)
         {
             SignoExist += fact;
-            SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(item.Id) + "," + QuotedStr(item.Ubication) + "," + (item.Quantity * fact).ToString(CultureInfo.InvariantCulture) + "," + item.IsUnit + "," + QuotedStr (dG.EmissionDate.ToString(shortDateYMD)) + "\n", false);
+            SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(item.Id) + "," + QuotedStr(item.Ubication) + "," + (item.Quantity * fact).ToString(CultureInfo.InvariantCulture) + "," + item.IsUnit + "," + QuotedStr (document.EmissionDate.ToString(shortDateYMD)) + "\n", false);
         }
 
         private void UpdateProduct(Parts part)
@@ -1232,7 +1232,7 @@ namespace Pelnovex.Web.Admin
 
             if (part.Free <= 0 && part.Composed <= 0)
             {
-                switch (dG.DocType)
+                switch (document.DocType)
                 {
                     case 'A':
                     case 'C':
@@ -1258,40 +1258,40 @@ namespace Pelnovex.Web.Admin
         private void UpdateExist(Parts part, int fact = 1)
         {
             SignoExist += fact;
-            SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(part.Id) + "," + QuotedStr(part.Ubication) + "," + (part.Quantity * fact).ToString(CultureInfo.InvariantCulture) + "," + part.IsUnit + "," + QuotedStr(dG.EmissionDate.ToString(shortDateYMD)) + "\n", false);
+            SqlAdd(" EXEC TR_ADM_UPDATE_EXISTENCIAS " + QuotedStr(part.Id) + "," + QuotedStr(part.Ubication) + "," + (part.Quantity * fact).ToString(CultureInfo.InvariantCulture) + "," + part.IsUnit + "," + QuotedStr(document.EmissionDate.ToString(shortDateYMD)) + "\n", false);
         }
 
         private void SaveOperacionInv()
         {
             SaveCommonFields();
-            if (dG.DocType == 'R')
+            if (document.DocType == 'R')
                 DictFldVal.Add("Autori", "TRANSACCION EN ESPERA");
             else 
-                DictFldVal.Add("Autori", dG.InventoryDetail.Authorized);
-            DictFldVal.Add("CodUbic2", dG.InventoryDetail.UbicationCode);
-            DictFldVal.Add("Respon", dG.InventoryDetail.Responsible);
-            DictFldVal.Add("UsoMat", dG.InventoryDetail.Use);
-            DictFldVal.Add("UsoInterno", dG.InventoryDetail.Internal);
+                DictFldVal.Add("Autori", document.InventoryDetail.Authorized);
+            DictFldVal.Add("CodUbic2", document.InventoryDetail.UbicationCode);
+            DictFldVal.Add("Respon", document.InventoryDetail.Responsible);
+            DictFldVal.Add("UsoMat", document.InventoryDetail.Use);
+            DictFldVal.Add("UsoInterno", document.InventoryDetail.Internal);
 
             SqlSetFld(DictFldVal);
             SqlAdd(SqlUpdateFields(), true);
             SqlAdd(" SET @NROUNICODOC = IDENT_CURRENT(" + QuotedStr(DefaultsTypes.trMainTable) + ")\n", false);
-            SaveAdditionalFlds(dG.AdditionalField, new string[] { }, new string[] { });
+            SaveAdditionalFlds(document.AdditionalField, new string[] { }, new string[] { });
         }
 
         private void SaveCompra()
         {
             SaveCommonFieldsSalesPurchases();            
-            DictFldVal.Add("NumeroP", dG.Documents.Importation);
-            DictFldVal.Add("NumeroN", dG.SalesPurchaseDetail.ReturnInvoice.CodInvoice);
-            DictFldVal.Add("OtrosC", dG.SalesPurchaseDetail.OtherCharge);
+            DictFldVal.Add("NumeroP", document.Documents.Importation);
+            DictFldVal.Add("NumeroN", document.SalesPurchaseDetail.ReturnInvoice.CodInvoice);
+            DictFldVal.Add("OtrosC", document.SalesPurchaseDetail.OtherCharge);
 
             SqlSetFld(DictFldVal);
             SqlAdd(SqlUpdateFields(), true);
             SqlAdd(" SET @NROUNICODOC = IDENT_CURRENT(" + QuotedStr(DefaultsTypes.trMainTable) + ")\n", false);
 
             SaveTaxesSales(DefaultsTypes.trMainTaxTable, new string[] { }, new string[] { });
-            SaveAdditionalFlds(dG.AdditionalField, new string[] { }, new string[] { });
+            SaveAdditionalFlds(document.AdditionalField, new string[] { }, new string[] { });
 
         }
 
@@ -1302,31 +1302,31 @@ namespace Pelnovex.Web.Admin
         /// <returns></returns>
         public string Generate(Document doc)
         {
-            dG = doc;
+            document = doc;
             SqlBeginTran();
-            SetDefaultsTypes(dG.DocType);
-            SqlAdd("SET @CORRELATIVO = " + Convert.ToInt32(string.IsNullOrWhiteSpace(dG.DocNumber)) + ";\n", false);
+            SetDefaultsTypes(document.DocType);
+            SqlAdd("SET @CORRELATIVO = " + Convert.ToInt32(string.IsNullOrWhiteSpace(document.DocNumber)) + ";\n", false);
 
 
             //Asigna un número de documento Confirmado solo si este tiene un valor asignado
-            if (!string.IsNullOrWhiteSpace(dG.DocNumber))
-                SqlAdd("SET @NUMERODOC = " + QuotedStr(dG.DocNumber) + ";\n", false);
+            if (!string.IsNullOrWhiteSpace(document.DocNumber))
+                SqlAdd("SET @NUMERODOC = " + QuotedStr(document.DocNumber) + ";\n", false);
             else
-                GetNroCorrelativo(dG.DocType, doc.DocMode);
+                GetNroCorrelativo(document.DocType, doc.DocMode);
 
             //Si aun no existe el documento con ese nro de documento
             SqlAdd("IF NOT EXISTS(SELECT NUMEROD FROM " + DefaultsTypes.trMainTable + " WITH (NOLOCK) WHERE " +
-                "(CODSUCU = " + QuotedStr(dG.DefaultBranch) + ") AND " 
-                + "(" + DefaultsTypes.trType + " = " + QuotedStr(dG.DocType.ToString()) + ") AND "
+                "(CODSUCU = " + QuotedStr(document.DefaultBranch) + ") AND " 
+                + "(" + DefaultsTypes.trType + " = " + QuotedStr(document.DocType.ToString()) + ") AND "
                 + "(NUMEROD = @NUMERODOC)",false);
-            if (PurchaseTypes.Contains(dG.DocType) || dG.DocType == 'S')
-                SqlAdd(" AND " +"(CODPROV = " + QuotedStr(dG.SalesPurchaseDetail.Person.Id) + ")", false);
+            if (PurchaseTypes.Contains(document.DocType) || document.DocType == 'S')
+                SqlAdd(" AND " +"(CODPROV = " + QuotedStr(document.SalesPurchaseDetail.Person.Id) + ")", false);
             SqlAdd(")\nBEGIN\n", false);
 
-            if (!string.IsNullOrWhiteSpace(dG.FirstSql))
-                SqlAdd(dG.FirstSql + "\n", false);
+            if (!string.IsNullOrWhiteSpace(document.FirstSql))
+                SqlAdd(document.FirstSql + "\n", false);
 
-            switch (dG.DocType)
+            switch (document.DocType)
             {
                 case 'A': //Factura Venta
                 case 'B': //Devolución Venta
@@ -1355,7 +1355,7 @@ namespace Pelnovex.Web.Admin
                     break;
             }
             SaveUpdateItems();
-            if (!string.IsNullOrWhiteSpace(dG.LastSql))
+            if (!string.IsNullOrWhiteSpace(document.LastSql))
                 SqlAdd(doc.LastSql, false);
             SqlAdd("END\n" + "ELSE\n"
                 + " SET @NUMERRORS=1004;", false);

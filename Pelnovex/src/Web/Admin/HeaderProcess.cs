@@ -494,10 +494,10 @@ namespace Pelnovex.Web.Admin
             string strResult = "{\"error\":\"Desconocido\" }";
             try
             {
-                Customer cus = JsonConvert.DeserializeObject<Customer>(jsonCustomer);
+                Customer customer = JsonConvert.DeserializeObject<Customer>(jsonCustomer);
                 // The customer must already exist. Otherwise "No encontrado" is returned and no
                 // transaction is started.
-                DataRow rowResult = m_Context.Find("SELECT CODCLIE FROM SACLIE WHERE CODCLIE = @codclie", new DataParam("codclie",cus.CodClie));
+                DataRow rowResult = m_Context.Find("SELECT CODCLIE FROM SACLIE WHERE CODCLIE = @codclie", new DataParam("codclie",customer.CodClie));
                 if (rowResult.Count != 0)
                 {
                     if (m_Context.BeginChanges())
@@ -506,27 +506,27 @@ namespace Pelnovex.Web.Admin
                         // it replace the stored values. CODCLIE comes only from the WHERE clause
                         // and is never changed.
                         m_Context.Update(SqlSaveCustomer, 
-                            new DataParam("codclie", cus.CodClie),
-                            new DataParam("descrip", cus.Descrip),
-                            new DataParam("id3", cus.ID3),
-                            new DataParam("clase", cus.Clase),
-                            new DataParam("codconv", cus.CodConv),
-                            new DataParam("represent", cus.Represent),
-                            new DataParam("direc1", cus.Direc1),
-                            new DataParam("direc2", cus.Direc2),
-                            new DataParam("pais", cus.Pais),
-                            new DataParam("estado", cus.Estado),
-                            new DataParam("ciudad", cus.Ciudad),
-                            new DataParam("municipio", cus.Municipio),
-                            new DataParam("zipcode", cus.ZipCode),
-                            new DataParam("telef", cus.Telef),
-                            new DataParam("movil", cus.Movil),
-                            new DataParam("fax", cus.Fax),
-                            new DataParam("email", cus.Email),
-                            new DataParam("fechae", cus.FechaE),
-                            new DataParam("observa", cus.Observa),
-                            new DataParam("tipocli", cus.TipoCli),
-                            new DataParam("activo", cus.Activo));
+                            new DataParam("codclie", customer.CodClie),
+                            new DataParam("descrip", customer.Descrip),
+                            new DataParam("id3", customer.ID3),
+                            new DataParam("clase", customer.Clase),
+                            new DataParam("codconv", customer.CodConv),
+                            new DataParam("represent", customer.Represent),
+                            new DataParam("direc1", customer.Direc1),
+                            new DataParam("direc2", customer.Direc2),
+                            new DataParam("pais", customer.Pais),
+                            new DataParam("estado", customer.Estado),
+                            new DataParam("ciudad", customer.Ciudad),
+                            new DataParam("municipio", customer.Municipio),
+                            new DataParam("zipcode", customer.ZipCode),
+                            new DataParam("telef", customer.Telef),
+                            new DataParam("movil", customer.Movil),
+                            new DataParam("fax", customer.Fax),
+                            new DataParam("email", customer.Email),
+                            new DataParam("fechae", customer.FechaE),
+                            new DataParam("observa", customer.Observa),
+                            new DataParam("tipocli", customer.TipoCli),
+                            new DataParam("activo", customer.Activo));
 					
                         if (m_Context.SaveChanges())
                         { 
