@@ -1,5 +1,3 @@
-using Pelnovex.Web.Storage;
-
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -298,14 +296,14 @@ namespace Pelnovex.Web.Admin
             return stIns.ToString();
         }
 
-        private void SqlPrepareFields(string tableName, string condicStr)
+        private void SqlPrepareFields(string tableName, string whereStr)
         {
             DictFldVal.Clear();
             parseVal = string.Empty;
             parseFld = string.Empty;
             parseSet = string.Empty;
             parseTable = tableName;
-            parseWhere = condicStr;
+            parseWhere = whereStr;
         }
 
         private void SqlSetFld(Dictionary<string, object> fieldValues)
@@ -1312,7 +1310,7 @@ namespace Pelnovex.Web.Admin
             if (!string.IsNullOrWhiteSpace(document.DocNumber))
                 SqlAdd("SET @NUMERODOC = " + QuotedStr(document.DocNumber) + ";\n", false);
             else
-                GetNroCorrelativo(document.DocType, doc.DocMode);
+                GetNroCorrelativo(document.DocType, document.DocMode);
 
             //Si aun no existe el documento con ese nro de documento
             SqlAdd("IF NOT EXISTS(SELECT NUMEROD FROM " + DefaultsTypes.trMainTable + " WITH (NOLOCK) WHERE " +
@@ -1356,7 +1354,7 @@ namespace Pelnovex.Web.Admin
             }
             SaveUpdateItems();
             if (!string.IsNullOrWhiteSpace(document.LastSql))
-                SqlAdd(doc.LastSql, false);
+                SqlAdd(document.LastSql, false);
             SqlAdd("END\n" + "ELSE\n"
                 + " SET @NUMERRORS=1004;", false);
             SqlCommitTran();

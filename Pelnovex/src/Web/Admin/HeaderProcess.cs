@@ -347,7 +347,7 @@ namespace Pelnovex.Web.Admin
             return strResult;
         }  
 	
-        public string SaveSupplier(string jsonProv)
+        public string SaveSupplier(string jsonSupplier)
         {
             string strResult = "{\"error\":\"Desconocido\" }";
             try
@@ -355,7 +355,7 @@ namespace Pelnovex.Web.Admin
                 // No existence check is made before the UPDATE. Every column, SALDO included, is
                 // overwritten with the values from the JSON, so fields left out of the JSON are
                 // written as their default values.
-                Supplier supplier = JsonConvert.DeserializeObject<Supplier>(jsonProv);
+                Supplier supplier = JsonConvert.DeserializeObject<Supplier>(jsonSupplier);
                 if (m_Context.BeginChanges())
                 {                
                     m_Context.Update(SqlSaveSupplier,

@@ -1,7 +1,3 @@
-using System;
-using System.Data.SqlClient;
-using Pelnovex.Web.Storage;
-
 namespace Pelnovex.Web.Admin {
 /// <summary>
 /// Variables y atributos de uso Global

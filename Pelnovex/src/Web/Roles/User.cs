@@ -1,5 +1,3 @@
-using System;
-
 namespace Pelnovex.Web.Roles {
 	class User {
 		public string UserCode { get; set; }
